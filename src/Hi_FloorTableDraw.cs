@@ -14,7 +14,7 @@ namespace RevitTemplete
 {
     public class Hi_FloorTableDraw : Hi_TempEntity
     {
-        private View m_curView;
+        private Autodesk.Revit.DB.View m_curView;
         private Hi_TDwTable m_tdTable;
         private TextNoteType m_tntFt;
         private TextNoteType m_btnFt;

@@ -1,0 +1,9 @@
+namespace RevitData
+{
+    /// <summary>
+    /// Reads the slab construction-drawing database.
+    /// </summary>
+    public class Hi_DbCstSlabReadInfo : Hi_DbReadInfo
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Autodesk.Revit.DB;
+using RevitGeo;
+
+namespace RevitTool
+{
+    /// <summary>
+    /// Conversion between Revit geometry (feet) and RevitGeo geometry (millimetres).
+    /// </summary>
+    public static class Hi_TGeo
+    {
+        public static XYZ TransPt(Mi_XYZ pt)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        public static Mi_XYZ TransPt(XYZ pt)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        public static Mi_Curve TransCv(Curve cv)
+        {
+            throw new NotImplementedException("#7");
+        }
+
+        //元素底面
+        public static Mi_Area ReturnElementBaseFace(Element elem)
+        {
+            throw new NotImplementedException("#7");
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace RevitTool
+{
+    /// <summary>
+    /// Parameters, shared parameters and entities of elements.
+    /// </summary>
+    public static class Hi_TPara
+    {
+        public static void SetParaValue<T>(Element elem, string strName, T value)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        public static void SetParaValue<T>(Element elem, BuiltInParameter bip, T value)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        public static T GetParaValue<T>(Element elem, string strName)
+        {
+            throw new NotImplementedException("#5");
+        }
+
+        /// <summary>
+        /// Stores the values under the field names in an entity of the schema strSchema.
+        /// </summary>
+        public static void AddElementEntity(Element elem, string strSchema, List<string> lstField, List<string> lstValue)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        /// <summary>
+        /// The value of strField in the entity of strSchema, or "NULL" when there is none.
+        /// </summary>
+        public static string GetElementEntity(Element elem, string strSchema, string strField)
+        {
+            throw new NotImplementedException("#3");
+        }
+
+        public static DefinitionGroup CreateShareParameterGroup(Application app, string strGroup)
+        {
+            throw new NotImplementedException("#6");
+        }
+
+        public static void CreateShareParamterRow(DefinitionGroup group, string strName, ParameterType paraType, bool bVisible)
+        {
+            throw new NotImplementedException("#6");
+        }
+
+        public static void BindSharedParameter(Document doc, Application app, Category category, string strGroup, List<string> lstName, BuiltInParameterGroup paraGroup)
+        {
+            throw new NotImplementedException("#6");
+        }
+
+        public static List<Parameter> ReturnFamilyInstancPara(ExternalCommandData cmdData, BuiltInCategory category)
+        {
+            throw new NotImplementedException("#6");
+        }
+
+        public static List<Parameter> ReturnWallPara(ExternalCommandData cmdData)
+        {
+            throw new NotImplementedException("#6");
+        }
+
+        public static List<Parameter> ReturnSlabPara(ExternalCommandData cmdData)
+        {
+            throw new NotImplementedException("#6");
+        }
+    }
+}

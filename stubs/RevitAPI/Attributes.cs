@@ -1,0 +1,53 @@
+// Part of the Revit stand-in (stubs/RevitAPI): Autodesk.Revit.Attributes and
+// Autodesk.Revit.Exceptions.
+using System;
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode
+    {
+        Automatic,
+        Manual,
+        ReadOnly
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public class TransactionAttribute : Attribute
+    {
+        private TransactionMode m_mode;
+
+        public TransactionAttribute(TransactionMode mode)
+        {
+            m_mode = mode;
+        }
+
+        public TransactionMode Mode
+        {
+            get { return m_mode; }
+        }
+    }
+}
+
+namespace Autodesk.Revit.Exceptions
+{
+    /// <summary>
+    /// Thrown when the user cancels a pick (Esc in Revit; a blank line here).
+    /// </summary>
+    public class OperationCanceledException : ApplicationException
+    {
+        public OperationCanceledException(string message) : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Thrown when the document is changed outside a started transaction.
+    /// </summary>
+    public class ModificationOutsideTransactionException : InvalidOperationException
+    {
+        public ModificationOutsideTransactionException()
+            : base("Attempt to modify the model outside of transaction.")
+        {
+        }
+    }
+}

@@ -1,0 +1,196 @@
+// Part of the Revit stand-in (stubs/RevitAPI): detail curves, line styles, text and other
+// annotation elements of Autodesk.Revit.DB. Nothing is drawn; they hold their data.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public class Color
+    {
+        private byte m_nRed;
+        private byte m_nGreen;
+        private byte m_nBlue;
+
+        public Color(byte red, byte green, byte blue)
+        {
+            m_nRed = red;
+            m_nGreen = green;
+            m_nBlue = blue;
+        }
+
+        public byte Red
+        {
+            get { return m_nRed; }
+        }
+
+        public byte Green
+        {
+            get { return m_nGreen; }
+        }
+
+        public byte Blue
+        {
+            get { return m_nBlue; }
+        }
+    }
+
+    public enum GraphicsStyleType
+    {
+        Projection,
+        Cut
+    }
+
+    /// <summary>
+    /// The projection or cut style of a category; a line style is the style of a Lines subcategory.
+    /// </summary>
+    public class GraphicsStyle : Element
+    {
+        internal GraphicsStyleType m_styleType;
+
+        internal GraphicsStyle(Document doc) : base(doc)
+        {
+        }
+
+        public Category GraphicsStyleCategory
+        {
+            get { return m_category; }
+        }
+
+        public GraphicsStyleType GraphicsStyleType
+        {
+            get { return m_styleType; }
+        }
+    }
+
+    public class CurveElement : Element
+    {
+        internal Element m_lineStyle;
+
+        internal CurveElement(Document doc) : base(doc)
+        {
+        }
+
+        public Curve GeometryCurve
+        {
+            get { return ((LocationCurve)m_location).Curve; }
+            set { ((LocationCurve)m_location).Curve = value; }
+        }
+
+        /// <summary>
+        /// The line style, a GraphicsStyle.
+        /// </summary>
+        public Element LineStyle
+        {
+            get { return m_lineStyle; }
+            set
+            {
+                Element styleOld = m_lineStyle;
+                Modify(() => m_lineStyle = styleOld);
+                m_lineStyle = value;
+            }
+        }
+    }
+
+    public class DetailCurve : CurveElement
+    {
+        internal DetailCurve(Document doc) : base(doc)
+        {
+        }
+    }
+
+    public class DetailCurveArray : IEnumerable
+    {
+        private List<DetailCurve> m_lstCurve = new List<DetailCurve>();
+
+        public void Append(DetailCurve item)
+        {
+            m_lstCurve.Add(item);
+        }
+
+        public DetailCurve get_Item(int index)
+        {
+            return m_lstCurve[index];
+        }
+
+        public int Size
+        {
+            get { return m_lstCurve.Count; }
+        }
+
+        public bool IsEmpty
+        {
+            get { return m_lstCurve.Count == 0; }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return m_lstCurve.GetEnumerator();
+        }
+    }
+
+    public class TextElement : Element
+    {
+        internal TextElement(Document doc) : base(doc)
+        {
+        }
+
+        /// <summary>
+        /// Text height in feet on the printed sheet: the type's TEXT_SIZE.
+        /// </summary>
+        public double Height
+        {
+            get
+            {
+                Element type = m_doc.GetElement(m_idType);
+                Parameter para = type == null ? null : type.get_Parameter(BuiltInParameter.TEXT_SIZE);
+                return para == null ? 0 : para.AsDouble();
+            }
+        }
+    }
+
+    public class TextNote : TextElement
+    {
+        internal TextNote(Document doc) : base(doc)
+        {
+        }
+
+        public TextNoteType TextNoteType
+        {
+            get { return m_doc.GetElement(m_idType) as TextNoteType; }
+            set
+            {
+                ElementId idOld = m_idType;
+                Modify(() => m_idType = idOld);
+                m_idType = value.Id;
+            }
+        }
+    }
+
+    public class TextNoteType : ElementType
+    {
+        internal TextNoteType(Document doc) : base(doc)
+        {
+        }
+    }
+
+    public class Dimension : Element
+    {
+        internal Dimension(Document doc) : base(doc)
+        {
+        }
+    }
+
+    public class DimensionType : ElementType
+    {
+        internal DimensionType(Document doc) : base(doc)
+        {
+        }
+    }
+
+    public class FilledRegionType : ElementType
+    {
+        internal FilledRegionType(Document doc) : base(doc)
+        {
+        }
+    }
+}

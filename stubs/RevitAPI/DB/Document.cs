@@ -1,0 +1,516 @@
+// Part of the Revit stand-in (stubs/RevitAPI): the document, transactions and categories of
+// Autodesk.Revit.DB. A document is opened from a plain-text model file (see ModelFile.cs).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.Exceptions;
+
+// The example host prints which parameter values a command set.
+[assembly: InternalsVisibleTo("RevitHost")]
+
+namespace Autodesk.Revit.DB
+{
+    public class Document
+    {
+        private Application m_app;
+        private string m_strPath;
+        private SortedDictionary<int, Element> m_dicElem = new SortedDictionary<int, Element>();
+        private int m_nNextId = 1;
+        private List<Action> m_lstUndo = new List<Action>();
+        private Settings m_settings;
+        private Creation.Document m_create;
+        internal Transaction m_transCur;
+        internal bool m_bLoading;              // true while the model file is read: no transaction needed
+        internal View m_viewActive;
+
+        internal Document(Application app, string strPath)
+        {
+            m_app = app;
+            m_strPath = strPath;
+            m_bLoading = true;
+            m_settings = new Settings(this);
+            m_create = new Creation.Document(this);
+        }
+
+        public Application Application
+        {
+            get { return m_app; }
+        }
+
+        public string PathName
+        {
+            get { return m_strPath; }
+        }
+
+        public string Title
+        {
+            get { return Path.GetFileNameWithoutExtension(m_strPath); }
+        }
+
+        public View ActiveView
+        {
+            get { return m_viewActive; }
+        }
+
+        public Creation.Document Create
+        {
+            get { return m_create; }
+        }
+
+        public Settings Settings
+        {
+            get { return m_settings; }
+        }
+
+        public bool IsModifiable
+        {
+            get { return m_transCur != null; }
+        }
+
+        public Element GetElement(ElementId id)
+        {
+            Element elem;
+            if (id == null || !m_dicElem.TryGetValue(id.IntegerValue, out elem))
+                return null;
+            return elem;
+        }
+
+        /// <summary>
+        /// Deletes the element and what depends on it: elements it owns (view), hosts, types or
+        /// levels, and the types of a family. Returns the ids of everything deleted.
+        /// </summary>
+        public ICollection<ElementId> Delete(ElementId elementId)
+        {
+            Element elem = GetElement(elementId);
+            if (elem == null)
+                throw new ArgumentException("The element does not exist in the document.");
+
+            List<Element> lstDel = new List<Element>();
+            CollectDependents(elem, lstDel);
+            foreach (Element e in lstDel)
+            {
+                Element eDel = e;
+                Modify(() => m_dicElem[eDel.Id.IntegerValue] = eDel);
+                m_dicElem.Remove(e.Id.IntegerValue);
+            }
+            return lstDel.Select(e => e.Id).ToList();
+        }
+
+        /// <summary>
+        /// Loads a family from a .rfa placeholder file. False, with family null, when the file does
+        /// not exist or a family of that name is already loaded.
+        /// </summary>
+        public bool LoadFamily(string filename, out Family family)
+        {
+            return ModelFile.LoadFamily(this, filename, out family);
+        }
+
+        public void Regenerate()
+        {
+        }
+
+        /// <summary>
+        /// All elements, in id order.
+        /// </summary>
+        internal List<Element> Elements
+        {
+            get { return m_dicElem.Values.ToList(); }
+        }
+
+        internal void AddElement(Element elem)
+        {
+            Modify(() => m_dicElem.Remove(elem.Id.IntegerValue));
+            elem.m_id = NewId();
+            m_dicElem.Add(elem.Id.IntegerValue, elem);
+        }
+
+        internal ElementId NewId()
+        {
+            return new ElementId(m_nNextId++);
+        }
+
+        /// <summary>
+        /// Called before every change: refuses it outside a transaction and records its undo.
+        /// </summary>
+        internal void Modify(Action undo)
+        {
+            if (m_bLoading)
+                return;
+            if (m_transCur == null)
+                throw new ModificationOutsideTransactionException();
+            m_lstUndo.Add(undo);
+        }
+
+        internal void EndTransaction(bool bCommit)
+        {
+            if (!bCommit)
+            {
+                for (int i = m_lstUndo.Count - 1; i >= 0; i--)
+                    m_lstUndo[i]();
+            }
+            m_lstUndo.Clear();
+            m_transCur = null;
+        }
+
+        private void CollectDependents(Element elem, List<Element> lstDel)
+        {
+            if (lstDel.Contains(elem))
+                return;
+            lstDel.Add(elem);
+            foreach (Element e in m_dicElem.Values.ToList())
+            {
+                FamilySymbol fs = e as FamilySymbol;
+                FamilyInstance fi = e as FamilyInstance;
+                Opening op = e as Opening;
+                View view = e as View;
+                if (e.OwnerViewId == elem.Id || e.GetTypeId() == elem.Id || e.LevelId == elem.Id
+                    || (fs != null && fs.Family == elem) || (fi != null && fi.Host == elem)
+                    || (op != null && op.Host == elem) || (view != null && view.GenLevel == elem))
+                {
+                    CollectDependents(e, lstDel);
+                }
+            }
+        }
+    }
+
+    public enum TransactionStatus
+    {
+        Uninitialized,
+        Started,
+        RolledBack,
+        Committed,
+        Pending,
+        Error,
+        Proceed
+    }
+
+    /// <summary>
+    /// One transaction at a time per document. RollBack (and Dispose of a started transaction)
+    /// undoes every change made since Start.
+    /// </summary>
+    public class Transaction : IDisposable
+    {
+        private Document m_doc;
+        private string m_strName;
+        private TransactionStatus m_status = TransactionStatus.Uninitialized;
+
+        public Transaction(Document document, string name)
+        {
+            m_doc = document;
+            m_strName = name;
+        }
+
+        public string GetName()
+        {
+            return m_strName;
+        }
+
+        public TransactionStatus Start()
+        {
+            if (m_doc.m_transCur != null)
+                throw new InvalidOperationException("Another transaction is already started in this document.");
+            if (m_status != TransactionStatus.Uninitialized)
+                throw new InvalidOperationException("The transaction has already been started.");
+            m_doc.m_transCur = this;
+            m_status = TransactionStatus.Started;
+            return m_status;
+        }
+
+        public TransactionStatus Commit()
+        {
+            if (m_status != TransactionStatus.Started)
+                throw new InvalidOperationException("The transaction has not been started.");
+            m_doc.EndTransaction(true);
+            m_status = TransactionStatus.Committed;
+            return m_status;
+        }
+
+        public TransactionStatus RollBack()
+        {
+            if (m_status != TransactionStatus.Started)
+                throw new InvalidOperationException("The transaction has not been started.");
+            m_doc.EndTransaction(false);
+            m_status = TransactionStatus.RolledBack;
+            return m_status;
+        }
+
+        public TransactionStatus GetStatus()
+        {
+            return m_status;
+        }
+
+        public bool HasStarted()
+        {
+            return m_status == TransactionStatus.Started;
+        }
+
+        public bool HasEnded()
+        {
+            return m_status == TransactionStatus.Committed || m_status == TransactionStatus.RolledBack;
+        }
+
+        public void Dispose()
+        {
+            if (m_status == TransactionStatus.Started)
+                RollBack();
+        }
+    }
+
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_Walls = -2000011,
+        OST_Floors = -2000032,
+        OST_Lines = -2000051,
+        OST_FilledRegion = -2000070,
+        OST_GenericAnnotation = -2000150,
+        OST_GenericModel = -2000151,
+        OST_Levels = -2000240,
+        OST_Dimensions = -2000260,
+        OST_Views = -2000279,
+        OST_TextNotes = -2000300,
+        OST_SWallRectOpening = -2000999,
+        OST_StructuralFraming = -2001320,
+        OST_StructuralColumns = -2001330,
+        OST_DetailComponents = -2002000
+    }
+
+    public class Settings
+    {
+        private Categories m_categories;
+
+        internal Settings(Document doc)
+        {
+            m_categories = new Categories(doc);
+        }
+
+        public Categories Categories
+        {
+            get { return m_categories; }
+        }
+    }
+
+    /// <summary>
+    /// The document's categories: one for each BuiltInCategory. The Lines category has the line
+    /// styles as subcategories.
+    /// </summary>
+    public class Categories : IEnumerable<Category>
+    {
+        private Document m_doc;
+        private List<Category> m_lstCat = new List<Category>();
+
+        internal Categories(Document doc)
+        {
+            m_doc = doc;
+            foreach (BuiltInCategory bic in Enum.GetValues(typeof(BuiltInCategory)))
+            {
+                if (bic != BuiltInCategory.INVALID)
+                    m_lstCat.Add(new Category(doc, new ElementId(bic), CategoryName(bic), null));
+            }
+
+            Category catLines = get_Item(BuiltInCategory.OST_Lines);
+            catLines.CreateGraphicsStyles();
+            NewSubcategory(catLines, "Thin Lines").m_nWeightProjection = 1;
+            NewSubcategory(catLines, "Medium Lines").m_nWeightProjection = 3;
+            NewSubcategory(catLines, "Wide Lines").m_nWeightProjection = 5;
+        }
+
+        public Category get_Item(BuiltInCategory categoryId)
+        {
+            return m_lstCat.FirstOrDefault(c => c.Id.IntegerValue == (int)categoryId);
+        }
+
+        public Category get_Item(string name)
+        {
+            return m_lstCat.FirstOrDefault(c => c.Name == name);
+        }
+
+        public int Size
+        {
+            get { return m_lstCat.Count; }
+        }
+
+        /// <summary>
+        /// A new subcategory, with its projection and cut graphics styles.
+        /// </summary>
+        public Category NewSubcategory(Category parentCategory, string name)
+        {
+            if (parentCategory.SubCategories.Contains(name))
+                throw new ArgumentException("The name is already in use for a subcategory of this category.");
+            Category cat = new Category(m_doc, m_doc.NewId(), name, parentCategory);
+            m_doc.Modify(() => parentCategory.SubCategories.Remove(cat));
+            parentCategory.SubCategories.Add(cat);
+            cat.CreateGraphicsStyles();
+            return cat;
+        }
+
+        public IEnumerator<Category> GetEnumerator()
+        {
+            return m_lstCat.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        private static string CategoryName(BuiltInCategory bic)
+        {
+            switch (bic)
+            {
+                case BuiltInCategory.OST_Walls: return "Walls";
+                case BuiltInCategory.OST_Floors: return "Floors";
+                case BuiltInCategory.OST_Lines: return "Lines";
+                case BuiltInCategory.OST_FilledRegion: return "Filled region";
+                case BuiltInCategory.OST_GenericAnnotation: return "Generic Annotations";
+                case BuiltInCategory.OST_GenericModel: return "Generic Models";
+                case BuiltInCategory.OST_Levels: return "Levels";
+                case BuiltInCategory.OST_Dimensions: return "Dimensions";
+                case BuiltInCategory.OST_Views: return "Views";
+                case BuiltInCategory.OST_TextNotes: return "Text Notes";
+                case BuiltInCategory.OST_SWallRectOpening: return "Rectangular Straight Wall Opening";
+                case BuiltInCategory.OST_StructuralFraming: return "Structural Framing";
+                case BuiltInCategory.OST_StructuralColumns: return "Structural Columns";
+                case BuiltInCategory.OST_DetailComponents: return "Detail Items";
+            }
+            return bic.ToString();
+        }
+    }
+
+    public class Category
+    {
+        private Document m_doc;
+        private ElementId m_id;
+        private string m_strName;
+        private Category m_parent;
+        private CategoryNameMap m_subCategories = new CategoryNameMap();
+        private Color m_color = new Color(0, 0, 0);
+        private Dictionary<GraphicsStyleType, GraphicsStyle> m_dicStyle = new Dictionary<GraphicsStyleType, GraphicsStyle>();
+        internal int? m_nWeightProjection = 1;
+        internal int? m_nWeightCut;
+
+        internal Category(Document doc, ElementId id, string strName, Category parent)
+        {
+            m_doc = doc;
+            m_id = id;
+            m_strName = strName;
+            m_parent = parent;
+        }
+
+        public ElementId Id
+        {
+            get { return m_id; }
+        }
+
+        public string Name
+        {
+            get { return m_strName; }
+        }
+
+        public Category Parent
+        {
+            get { return m_parent; }
+        }
+
+        public CategoryNameMap SubCategories
+        {
+            get { return m_subCategories; }
+        }
+
+        public Color LineColor
+        {
+            get { return m_color; }
+            set
+            {
+                Color colorOld = m_color;
+                m_doc.Modify(() => m_color = colorOld);
+                m_color = value;
+            }
+        }
+
+        public void SetLineWeight(int lineWeight, GraphicsStyleType graphicsStyleType)
+        {
+            if (lineWeight < 1 || lineWeight > 16)
+                throw new ArgumentOutOfRangeException("lineWeight");
+            int? nOldProjection = m_nWeightProjection;
+            int? nOldCut = m_nWeightCut;
+            m_doc.Modify(() => { m_nWeightProjection = nOldProjection; m_nWeightCut = nOldCut; });
+            if (graphicsStyleType == GraphicsStyleType.Projection)
+                m_nWeightProjection = lineWeight;
+            else
+                m_nWeightCut = lineWeight;
+        }
+
+        public int? GetLineWeight(GraphicsStyleType graphicsStyleType)
+        {
+            return graphicsStyleType == GraphicsStyleType.Projection ? m_nWeightProjection : m_nWeightCut;
+        }
+
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType)
+        {
+            GraphicsStyle style;
+            m_dicStyle.TryGetValue(graphicsStyleType, out style);
+            return style;
+        }
+
+        internal void CreateGraphicsStyles()
+        {
+            foreach (GraphicsStyleType gst in new[] { GraphicsStyleType.Projection, GraphicsStyleType.Cut })
+            {
+                GraphicsStyle style = new GraphicsStyle(m_doc);
+                style.m_strName = m_strName;
+                style.m_category = this;
+                style.m_styleType = gst;
+                m_doc.AddElement(style);
+                m_dicStyle[gst] = style;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Subcategories by name.
+    /// </summary>
+    public class CategoryNameMap : IEnumerable<Category>
+    {
+        private List<Category> m_lstCat = new List<Category>();
+
+        public bool Contains(string key)
+        {
+            return m_lstCat.Any(c => c.Name == key);
+        }
+
+        public Category get_Item(string key)
+        {
+            return m_lstCat.FirstOrDefault(c => c.Name == key);
+        }
+
+        public int Size
+        {
+            get { return m_lstCat.Count; }
+        }
+
+        internal void Add(Category cat)
+        {
+            m_lstCat.Add(cat);
+        }
+
+        internal void Remove(Category cat)
+        {
+            m_lstCat.Remove(cat);
+        }
+
+        public IEnumerator<Category> GetEnumerator()
+        {
+            return m_lstCat.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}

@@ -1,0 +1,345 @@
+// Part of the Revit stand-in (stubs/RevitAPI): parameters of Autodesk.Revit.DB.
+// Lengths are stored in feet, as in Revit.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace Autodesk.Revit.DB
+{
+    public enum StorageType
+    {
+        None,
+        Integer,
+        Double,
+        String,
+        ElementId
+    }
+
+    public enum ParameterType
+    {
+        Invalid,
+        Text,
+        Integer,
+        Number,
+        Length,
+        YesNo
+    }
+
+    public enum BuiltInParameterGroup
+    {
+        INVALID = -1,
+        PG_DATA = -5000100,
+        PG_ADSK_MODEL_PROPERTIES = -5000300
+    }
+
+    public enum BuiltInParameter
+    {
+        INVALID = -1,
+        TEXT_SIZE = -1001001,
+        TEXT_FONT,
+        TEXT_WIDTH_SCALE,
+        TEXT_STYLE_BOLD,
+        TEXT_STYLE_UNDERLINE,
+        TEXT_BACKGROUND,
+        LEVEL_IS_STRUCTURAL = -1002001,
+        INSTANCE_REFERENCE_LEVEL_PARAM,
+        FAMILY_BASE_LEVEL_PARAM,
+        FAMILY_BASE_LEVEL_OFFSET_PARAM,
+        FAMILY_TOP_LEVEL_PARAM,
+        FAMILY_TOP_LEVEL_OFFSET_PARAM,
+        WALL_BASE_CONSTRAINT,
+        WALL_BASE_OFFSET,
+        WALL_HEIGHT_TYPE,
+        WALL_TOP_OFFSET,
+        WALL_USER_HEIGHT_PARAM,
+        LEVEL_PARAM,
+        FLOOR_ATTR_THICKNESS_PARAM,
+        ALL_MODEL_TYPE_NAME,
+        SYMBOL_NAME_PARAM,
+        VIEW_NAME,
+        ALL_MODEL_MARK
+    }
+
+    /// <summary>
+    /// The name (and kind) of a parameter.
+    /// </summary>
+    public class Definition
+    {
+        private string m_strName;
+
+        internal Definition(string strName)
+        {
+            m_strName = strName;
+        }
+
+        public string Name
+        {
+            get { return m_strName; }
+        }
+    }
+
+    /// <summary>
+    /// A group of definitions in a shared parameter file.
+    /// </summary>
+    public class DefinitionGroup
+    {
+        private string m_strName;
+
+        internal DefinitionGroup(string strName)
+        {
+            m_strName = strName;
+        }
+
+        public string Name
+        {
+            get { return m_strName; }
+        }
+    }
+
+    /// <summary>
+    /// A value on an element. Built-in name parameters (type and view names) read and write
+    /// the name of the element they belong to.
+    /// </summary>
+    public class Parameter
+    {
+        private Element m_owner;
+        private Definition m_def;
+        private StorageType m_st;
+        private BuiltInParameter m_bip;
+        private object m_value;
+        private bool m_bReadOnly;
+        private bool m_bHasValue;
+        internal bool m_bLength;              // a length: stored in feet, shown in mm
+        internal bool m_bSetSinceOpen;        // set through Set() since the document was opened
+
+        internal Parameter(Element owner, string strName, StorageType st, BuiltInParameter bip, object value, bool bLength, bool bReadOnly)
+        {
+            m_owner = owner;
+            m_def = new Definition(strName);
+            m_st = st;
+            m_bip = bip;
+            m_value = value;
+            m_bHasValue = value != null || bip == BuiltInParameter.VIEW_NAME || bip == BuiltInParameter.SYMBOL_NAME_PARAM || bip == BuiltInParameter.ALL_MODEL_TYPE_NAME;
+            m_bLength = bLength;
+            m_bReadOnly = bReadOnly;
+        }
+
+        internal Parameter CopyTo(Element owner)
+        {
+            Parameter para = new Parameter(owner, m_def.Name, m_st, m_bip, m_value, m_bLength, m_bReadOnly);
+            para.m_bHasValue = m_bHasValue;
+            return para;
+        }
+
+        public Definition Definition
+        {
+            get { return m_def; }
+        }
+
+        public StorageType StorageType
+        {
+            get { return m_st; }
+        }
+
+        public Element Element
+        {
+            get { return m_owner; }
+        }
+
+        public bool IsReadOnly
+        {
+            get { return m_bReadOnly; }
+        }
+
+        public bool HasValue
+        {
+            get { return m_bHasValue; }
+        }
+
+        internal BuiltInParameter BuiltInParameter
+        {
+            get { return m_bip; }
+        }
+
+        public string AsString()
+        {
+            return m_st == StorageType.String ? (string)Value : null;
+        }
+
+        public int AsInteger()
+        {
+            return m_st == StorageType.Integer && Value != null ? (int)Value : 0;
+        }
+
+        public double AsDouble()
+        {
+            return m_st == StorageType.Double && Value != null ? (double)Value : 0;
+        }
+
+        public ElementId AsElementId()
+        {
+            return m_st == StorageType.ElementId && Value != null ? (ElementId)Value : ElementId.InvalidElementId;
+        }
+
+        /// <summary>
+        /// The value as Revit shows it: lengths in mm, element ids as the element's name.
+        /// </summary>
+        public string AsValueString()
+        {
+            switch (m_st)
+            {
+                case StorageType.Double:
+                    double dValue = m_bLength ? AsDouble() * 304.8 : AsDouble();
+                    return dValue.ToString("0.###", CultureInfo.InvariantCulture);
+                case StorageType.Integer:
+                    return AsInteger().ToString(CultureInfo.InvariantCulture);
+                case StorageType.String:
+                    return AsString();
+                case StorageType.ElementId:
+                    Element elem = m_owner.Document.GetElement(AsElementId());
+                    return elem == null ? "" : elem.Name;
+            }
+            return null;
+        }
+
+        public bool Set(string value)
+        {
+            return SetValue(StorageType.String, value);
+        }
+
+        public bool Set(int value)
+        {
+            return SetValue(StorageType.Integer, value);
+        }
+
+        public bool Set(double value)
+        {
+            return SetValue(StorageType.Double, value);
+        }
+
+        public bool Set(ElementId value)
+        {
+            return SetValue(StorageType.ElementId, value);
+        }
+
+        /// <summary>
+        /// Stores a value without a transaction and without marking it as set (model loading).
+        /// </summary>
+        internal void Store(object value)
+        {
+            m_value = value;
+            m_bHasValue = value != null;
+        }
+
+        private object Value
+        {
+            get
+            {
+                Element holder = NameHolder();
+                return holder != null ? holder.Name : m_value;
+            }
+        }
+
+        // The element whose name this parameter is, or null.
+        private Element NameHolder()
+        {
+            if (m_bip == BuiltInParameter.VIEW_NAME)
+                return m_owner;
+            if (m_bip != BuiltInParameter.SYMBOL_NAME_PARAM && m_bip != BuiltInParameter.ALL_MODEL_TYPE_NAME)
+                return null;
+            if (m_owner is ElementType)
+                return m_owner;
+            return m_owner.Document.GetElement(m_owner.GetTypeId());
+        }
+
+        private bool SetValue(StorageType st, object value)
+        {
+            if (m_bReadOnly)
+                throw new InvalidOperationException("The parameter is read-only.");
+            if (st != m_st)
+                return false;
+
+            object oldValue = m_value;
+            bool bOldHas = m_bHasValue;
+            bool bOldSet = m_bSetSinceOpen;
+            m_owner.Modify(() => { m_value = oldValue; m_bHasValue = bOldHas; m_bSetSinceOpen = bOldSet; });
+            Element holder = NameHolder();
+            if (holder != null)
+                holder.Name = (string)value;
+            else
+                m_value = value;
+            m_bHasValue = true;
+            m_bSetSinceOpen = true;
+            return true;
+        }
+
+        /// <summary>
+        /// The name Revit shows for a built-in parameter, and whether it is a length.
+        /// </summary>
+        internal static string BuiltInName(BuiltInParameter bip, out bool bLength)
+        {
+            bLength = false;
+            switch (bip)
+            {
+                case BuiltInParameter.TEXT_SIZE: bLength = true; return "Text Size";
+                case BuiltInParameter.TEXT_FONT: return "Text Font";
+                case BuiltInParameter.TEXT_WIDTH_SCALE: return "Width Factor";
+                case BuiltInParameter.TEXT_STYLE_BOLD: return "Bold";
+                case BuiltInParameter.TEXT_STYLE_UNDERLINE: return "Underline";
+                case BuiltInParameter.TEXT_BACKGROUND: return "Background";
+                case BuiltInParameter.LEVEL_IS_STRUCTURAL: return "Structural";
+                case BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM: return "Reference Level";
+                case BuiltInParameter.FAMILY_BASE_LEVEL_PARAM: return "Base Level";
+                case BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM: bLength = true; return "Base Offset";
+                case BuiltInParameter.FAMILY_TOP_LEVEL_PARAM: return "Top Level";
+                case BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM: bLength = true; return "Top Offset";
+                case BuiltInParameter.WALL_BASE_CONSTRAINT: return "Base Constraint";
+                case BuiltInParameter.WALL_BASE_OFFSET: bLength = true; return "Base Offset";
+                case BuiltInParameter.WALL_HEIGHT_TYPE: return "Top Constraint";
+                case BuiltInParameter.WALL_TOP_OFFSET: bLength = true; return "Top Offset";
+                case BuiltInParameter.WALL_USER_HEIGHT_PARAM: bLength = true; return "Unconnected Height";
+                case BuiltInParameter.LEVEL_PARAM: return "Level";
+                case BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM: bLength = true; return "Thickness";
+                case BuiltInParameter.ALL_MODEL_TYPE_NAME: return "Type Name";
+                case BuiltInParameter.SYMBOL_NAME_PARAM: return "Type Name";
+                case BuiltInParameter.VIEW_NAME: return "View Name";
+                case BuiltInParameter.ALL_MODEL_MARK: return "Mark";
+            }
+            return bip.ToString();
+        }
+    }
+
+    /// <summary>
+    /// The parameters of an element.
+    /// </summary>
+    public class ParameterSet : IEnumerable<Parameter>
+    {
+        private List<Parameter> m_lstPara;
+
+        internal ParameterSet(List<Parameter> lstPara)
+        {
+            m_lstPara = lstPara;
+        }
+
+        public int Size
+        {
+            get { return m_lstPara.Count; }
+        }
+
+        public bool IsEmpty
+        {
+            get { return m_lstPara.Count == 0; }
+        }
+
+        public IEnumerator<Parameter> GetEnumerator()
+        {
+            return m_lstPara.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}
