@@ -8,9 +8,20 @@ namespace RevitData
     /// </summary>
     public class Hi_BuildFloor
     {
+        //楼层号，从1开始
+        public int m_nNo;
+        private Hi_FloorInfo m_info = new Hi_FloorInfo();
+
+        public Hi_BuildFloor(int nNo, double dLevelBottom, double dLevelTop)
+        {
+            m_nNo = nNo;
+            m_info.LevelBottom = dLevelBottom;
+            m_info.LevelTop = dLevelTop;
+        }
+
         public Hi_FloorInfo FloorInfo()
         {
-            throw new NotImplementedException("#4");
+            return m_info;
         }
 
         public Hi_BeamSeg FindBeamByGeo(Mi_Curve cv, int nTol)

@@ -1,4 +1,4 @@
-using System;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace RevitTool
@@ -8,19 +8,33 @@ namespace RevitTool
     /// </summary>
     public static class Hi_TFamily
     {
+        //按族名查找族，类型名为空时不检查类型
         public static Family FindFamilyByName(Document doc, string strFamilyName, string strTypeName)
         {
-            throw new NotImplementedException("#3");
+            foreach (Family family in new FilteredElementCollector(doc).OfClass(typeof(Family)))
+            {
+                if (family.Name != strFamilyName)
+                {
+                    continue;
+                }
+                if (strTypeName == "" || family.GetFamilySymbolIds().Any(id => doc.GetElement(id).Name == strTypeName))
+                {
+                    return family;
+                }
+            }
+            return null;
         }
 
         public static FamilySymbol FindFamilySymbolByName(Document doc, string strFamilyName, string strTypeName)
         {
-            throw new NotImplementedException("#3");
+            return new FilteredElementCollector(doc).OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>()
+                .FirstOrDefault(fs => fs.FamilyName == strFamilyName && fs.Name == strTypeName);
         }
 
         public static FamilySymbol FindFamilySymbolByName(Document doc, string strTypeName)
         {
-            throw new NotImplementedException("#5");
+            return new FilteredElementCollector(doc).OfClass(typeof(FamilySymbol)).Cast<FamilySymbol>()
+                .FirstOrDefault(fs => fs.Name == strTypeName);
         }
     }
 }

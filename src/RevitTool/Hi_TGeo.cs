@@ -11,12 +11,12 @@ namespace RevitTool
     {
         public static XYZ TransPt(Mi_XYZ pt)
         {
-            throw new NotImplementedException("#3");
+            return new XYZ(pt.X / 304.8, pt.Y / 304.8, pt.Z / 304.8);
         }
 
         public static Mi_XYZ TransPt(XYZ pt)
         {
-            throw new NotImplementedException("#3");
+            return new Mi_XYZ(pt.X * 304.8, pt.Y * 304.8, pt.Z * 304.8);
         }
 
         public static Mi_Curve TransCv(Curve cv)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -13,17 +14,52 @@ namespace RevitTool
     {
         public static void SetParaValue<T>(Element elem, string strName, T value)
         {
-            throw new NotImplementedException("#3");
+            SetValue(elem.LookupParameter(strName), value);
         }
 
         public static void SetParaValue<T>(Element elem, BuiltInParameter bip, T value)
         {
-            throw new NotImplementedException("#5");
+            SetValue(elem.get_Parameter(bip), value);
+        }
+
+        //按参数的存储类型写入，元素没有该参数时不写
+        private static void SetValue<T>(Parameter para, T value)
+        {
+            if (para == null || para.IsReadOnly)
+            {
+                return;
+            }
+            switch (para.StorageType)
+            {
+                case StorageType.String:
+                    para.Set(Convert.ToString(value, CultureInfo.InvariantCulture));
+                    break;
+                case StorageType.Integer:
+                    para.Set(Convert.ToInt32(value, CultureInfo.InvariantCulture));
+                    break;
+                case StorageType.Double:
+                    para.Set(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+                    break;
+            }
         }
 
         public static T GetParaValue<T>(Element elem, string strName)
         {
-            throw new NotImplementedException("#5");
+            Parameter para = elem.LookupParameter(strName);
+            object objValue;
+            switch (para.StorageType)
+            {
+                case StorageType.Integer:
+                    objValue = para.AsInteger();
+                    break;
+                case StorageType.Double:
+                    objValue = para.AsDouble();
+                    break;
+                default:
+                    objValue = para.AsString();
+                    break;
+            }
+            return (T)Convert.ChangeType(objValue, typeof(T), CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Autodesk.Revit.Attributes
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-    public class TransactionAttribute : Attribute
+    public partial class TransactionAttribute : Attribute
     {
         private TransactionMode m_mode;
 
@@ -33,7 +33,7 @@ namespace Autodesk.Revit.Exceptions
     /// <summary>
     /// Thrown when the user cancels a pick (Esc in Revit; a blank line here).
     /// </summary>
-    public class OperationCanceledException : ApplicationException
+    public partial class OperationCanceledException : ApplicationException
     {
         public OperationCanceledException(string message) : base(message)
         {
@@ -43,7 +43,7 @@ namespace Autodesk.Revit.Exceptions
     /// <summary>
     /// Thrown when the document is changed outside a started transaction.
     /// </summary>
-    public class ModificationOutsideTransactionException : InvalidOperationException
+    public partial class ModificationOutsideTransactionException : InvalidOperationException
     {
         public ModificationOutsideTransactionException()
             : base("Attempt to modify the model outside of transaction.")

@@ -6,7 +6,7 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.Creation
 {
-    public class Document
+    public partial class Document
     {
         private Autodesk.Revit.DB.Document m_doc;
 

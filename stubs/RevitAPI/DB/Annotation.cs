@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class Color
+    public partial class Color
     {
         private byte m_nRed;
         private byte m_nGreen;
@@ -43,7 +43,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// The projection or cut style of a category; a line style is the style of a Lines subcategory.
     /// </summary>
-    public class GraphicsStyle : Element
+    public partial class GraphicsStyle : Element
     {
         internal GraphicsStyleType m_styleType;
 
@@ -62,7 +62,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class CurveElement : Element
+    public partial class CurveElement : Element
     {
         internal Element m_lineStyle;
 
@@ -91,14 +91,14 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class DetailCurve : CurveElement
+    public partial class DetailCurve : CurveElement
     {
         internal DetailCurve(Document doc) : base(doc)
         {
         }
     }
 
-    public class DetailCurveArray : IEnumerable
+    public partial class DetailCurveArray : IEnumerable
     {
         private List<DetailCurve> m_lstCurve = new List<DetailCurve>();
 
@@ -128,7 +128,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class TextElement : Element
+    public partial class TextElement : Element
     {
         internal TextElement(Document doc) : base(doc)
         {
@@ -148,7 +148,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class TextNote : TextElement
+    public partial class TextNote : TextElement
     {
         internal TextNote(Document doc) : base(doc)
         {
@@ -166,28 +166,28 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class TextNoteType : ElementType
+    public partial class TextNoteType : ElementType
     {
         internal TextNoteType(Document doc) : base(doc)
         {
         }
     }
 
-    public class Dimension : Element
+    public partial class Dimension : Element
     {
         internal Dimension(Document doc) : base(doc)
         {
         }
     }
 
-    public class DimensionType : ElementType
+    public partial class DimensionType : ElementType
     {
         internal DimensionType(Document doc) : base(doc)
         {
         }
     }
 
-    public class FilledRegionType : ElementType
+    public partial class FilledRegionType : ElementType
     {
         internal FilledRegionType(Document doc) : base(doc)
         {

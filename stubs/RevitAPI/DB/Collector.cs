@@ -11,7 +11,7 @@ namespace Autodesk.Revit.DB
     /// Filters the document's elements; with a view id, only the elements that view owns.
     /// Each filter narrows the collector and returns it, as in Revit.
     /// </summary>
-    public class FilteredElementCollector : IEnumerable<Element>
+    public partial class FilteredElementCollector : IEnumerable<Element>
     {
         private Document m_doc;
         private ElementId m_idView;
@@ -85,7 +85,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public static class ElementTransformUtils
+    public static partial class ElementTransformUtils
     {
         /// <summary>
         /// Rotates a point-placed element about a vertical axis: its point turns about the axis and

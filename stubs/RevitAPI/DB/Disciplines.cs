@@ -18,7 +18,7 @@ namespace Autodesk.Revit.DB.Structure
 namespace Autodesk.Revit.DB.Architecture
 {
     // Exists only so that the namespace exists.
-    public class Room : Autodesk.Revit.DB.Element
+    public partial class Room : Autodesk.Revit.DB.Element
     {
         internal Room(Autodesk.Revit.DB.Document doc) : base(doc)
         {
@@ -29,7 +29,7 @@ namespace Autodesk.Revit.DB.Architecture
 namespace Autodesk.Revit.DB.Mechanical
 {
     // Exists only so that the namespace exists.
-    public class Duct : Autodesk.Revit.DB.Element
+    public partial class Duct : Autodesk.Revit.DB.Element
     {
         internal Duct(Autodesk.Revit.DB.Document doc) : base(doc)
         {
@@ -40,7 +40,7 @@ namespace Autodesk.Revit.DB.Mechanical
 namespace Autodesk.Revit.DB.Electrical
 {
     // Exists only so that the namespace exists.
-    public class Wire : Autodesk.Revit.DB.Element
+    public partial class Wire : Autodesk.Revit.DB.Element
     {
         internal Wire(Autodesk.Revit.DB.Document doc) : base(doc)
         {

@@ -14,7 +14,7 @@ using Autodesk.Revit.Exceptions;
 
 namespace Autodesk.Revit.DB
 {
-    public class Document
+    public partial class Document
     {
         private Application m_app;
         private string m_strPath;
@@ -192,7 +192,7 @@ namespace Autodesk.Revit.DB
     /// One transaction at a time per document. RollBack (and Dispose of a started transaction)
     /// undoes every change made since Start.
     /// </summary>
-    public class Transaction : IDisposable
+    public partial class Transaction : IDisposable
     {
         private Document m_doc;
         private string m_strName;
@@ -279,7 +279,7 @@ namespace Autodesk.Revit.DB
         OST_DetailComponents = -2002000
     }
 
-    public class Settings
+    public partial class Settings
     {
         private Categories m_categories;
 
@@ -298,7 +298,7 @@ namespace Autodesk.Revit.DB
     /// The document's categories: one for each BuiltInCategory. The Lines category has the line
     /// styles as subcategories.
     /// </summary>
-    public class Categories : IEnumerable<Category>
+    public partial class Categories : IEnumerable<Category>
     {
         private Document m_doc;
         private List<Category> m_lstCat = new List<Category>();
@@ -381,7 +381,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Category
+    public partial class Category
     {
         private Document m_doc;
         private ElementId m_id;
@@ -474,7 +474,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// Subcategories by name.
     /// </summary>
-    public class CategoryNameMap : IEnumerable<Category>
+    public partial class CategoryNameMap : IEnumerable<Category>
     {
         private List<Category> m_lstCat = new List<Category>();
 

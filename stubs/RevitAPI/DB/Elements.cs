@@ -9,7 +9,7 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
-    public class ElementId
+    public partial class ElementId
     {
         private readonly int m_nValue;
 
@@ -62,7 +62,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Element
+    public partial class Element
     {
         internal Document m_doc;
         internal ElementId m_id = ElementId.InvalidElementId;
@@ -182,7 +182,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A type: a family symbol, a text type, a wall type and so on.
     /// </summary>
-    public class ElementType : Element
+    public partial class ElementType : Element
     {
         internal string m_strFamilyName = "";
 
@@ -209,7 +209,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Level : Element
+    public partial class Level : Element
     {
         internal double m_dElevation;
 
@@ -248,7 +248,7 @@ namespace Autodesk.Revit.DB
         Drafting
     }
 
-    public class View : Element
+    public partial class View : Element
     {
         internal ViewType m_viewType;
         internal Level m_level;
@@ -283,21 +283,21 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class ViewPlan : View
+    public partial class ViewPlan : View
     {
         internal ViewPlan(Document doc) : base(doc)
         {
         }
     }
 
-    public class View3D : View
+    public partial class View3D : View
     {
         internal View3D(Document doc) : base(doc)
         {
         }
     }
 
-    public class ViewFamilyType : ElementType
+    public partial class ViewFamilyType : ElementType
     {
         internal ViewFamily m_viewFamily;
 
@@ -314,7 +314,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A loaded family; its types are the FamilySymbols whose Family is this one.
     /// </summary>
-    public class Family : Element
+    public partial class Family : Element
     {
         internal Category m_familyCategory;
         internal List<Parameter> m_lstInstancePara = new List<Parameter>();   // what an instance gets
@@ -334,7 +334,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class FamilySymbol : ElementType
+    public partial class FamilySymbol : ElementType
     {
         internal Family m_family;
         internal bool m_bActive;
@@ -367,7 +367,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class FamilyInstance : Element
+    public partial class FamilyInstance : Element
     {
         internal StructuralType m_structuralType;
         internal Element m_host;
@@ -408,7 +408,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Wall : Element
+    public partial class Wall : Element
     {
         internal double m_dWidth;
 
@@ -425,7 +425,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Opening : Element
+    public partial class Opening : Element
     {
         internal Element m_host;
         internal List<XYZ> m_lstRect = new List<XYZ>();
@@ -448,7 +448,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Floor : Element
+    public partial class Floor : Element
     {
         internal List<XYZ> m_lstBoundary = new List<XYZ>();   // outline at the level, feet
 
@@ -457,7 +457,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class DirectShape : Element
+    public partial class DirectShape : Element
     {
         internal List<XYZ> m_lstBase = new List<XYZ>();       // base outline at m_dBottom, feet
         internal double m_dBottom;
@@ -471,7 +471,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A set of elements, as Revit passes to IExternalCommand.Execute.
     /// </summary>
-    public class ElementSet : IEnumerable
+    public partial class ElementSet : IEnumerable
     {
         private List<Element> m_lstElem = new List<Element>();
 

@@ -7,7 +7,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A point or vector in feet.
     /// </summary>
-    public class XYZ
+    public partial class XYZ
     {
         private readonly double m_dX;
         private readonly double m_dY;
@@ -139,7 +139,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A bound curve: a line or an arc.
     /// </summary>
-    public abstract class Curve
+    public abstract partial class Curve
     {
         public abstract XYZ GetEndPoint(int index);
 
@@ -151,7 +151,7 @@ namespace Autodesk.Revit.DB
         public abstract double Length { get; }
     }
 
-    public class Line : Curve
+    public partial class Line : Curve
     {
         private XYZ m_ptStart;
         private XYZ m_ptEnd;
@@ -186,7 +186,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Arc : Curve
+    public partial class Arc : Curve
     {
         private XYZ m_ptCenter;
         private double m_dRadius;
@@ -266,11 +266,11 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// Where an element is placed.
     /// </summary>
-    public class Location
+    public partial class Location
     {
     }
 
-    public class LocationPoint : Location
+    public partial class LocationPoint : Location
     {
         private Element m_owner;
         private XYZ m_pt;
@@ -319,7 +319,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class LocationCurve : Location
+    public partial class LocationCurve : Location
     {
         private Element m_owner;
         private Curve m_curve;

@@ -64,7 +64,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// The name (and kind) of a parameter.
     /// </summary>
-    public class Definition
+    public partial class Definition
     {
         private string m_strName;
 
@@ -82,7 +82,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A group of definitions in a shared parameter file.
     /// </summary>
-    public class DefinitionGroup
+    public partial class DefinitionGroup
     {
         private string m_strName;
 
@@ -101,7 +101,7 @@ namespace Autodesk.Revit.DB
     /// A value on an element. Built-in name parameters (type and view names) read and write
     /// the name of the element they belong to.
     /// </summary>
-    public class Parameter
+    public partial class Parameter
     {
         private Element m_owner;
         private Definition m_def;
@@ -313,7 +313,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// The parameters of an element.
     /// </summary>
-    public class ParameterSet : IEnumerable<Parameter>
+    public partial class ParameterSet : IEnumerable<Parameter>
     {
         private List<Parameter> m_lstPara;
 

@@ -23,7 +23,7 @@ namespace Autodesk.Revit.UI
     /// <summary>
     /// What Revit passes to a command.
     /// </summary>
-    public class ExternalCommandData
+    public partial class ExternalCommandData
     {
         private UIApplication m_uiApp;
 
@@ -41,7 +41,7 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public class UIApplication
+    public partial class UIApplication
     {
         private Application m_app;
         private UIDocument m_uiDoc;
@@ -71,7 +71,7 @@ namespace Autodesk.Revit.UI
         }
     }
 
-    public class UIDocument
+    public partial class UIDocument
     {
         private Document m_doc;
         private Selection.Selection m_selection;
@@ -113,7 +113,7 @@ namespace Autodesk.Revit.UI
         Close
     }
 
-    public class TaskDialog
+    public partial class TaskDialog
     {
         /// <summary>
         /// Prints "TaskDialog [title] text" and returns Close.
@@ -128,7 +128,7 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.UI.Selection
 {
-    public class Selection
+    public partial class Selection
     {
         internal Selection()
         {
