@@ -9,9 +9,33 @@ namespace RevitTool
     /// </summary>
     public static class Hi_TDwBase
     {
+        //RevitGeo曲线转Revit曲线（毫米转英尺）
+        public static Curve TransCurve(Mi_Curve cv)
+        {
+            XYZ pt1 = Hi_TGeo.TransPt(cv.EndPoint1);
+            XYZ pt2 = Hi_TGeo.TransPt(cv.EndPoint2);
+            Mi_Arc arc = cv as Mi_Arc;
+            if (arc == null)
+            {
+                return Line.CreateBound(pt1, pt2);
+            }
+            // The arc runs counter-clockwise from its start, so its middle point is half the sweep on.
+            Mi_XYZ ptC = arc.EndPointC;
+            double dAng1 = Math.Atan2(arc.EndPoint1.Y - ptC.Y, arc.EndPoint1.X - ptC.X);
+            double dAng2 = Math.Atan2(arc.EndPoint2.Y - ptC.Y, arc.EndPoint2.X - ptC.X);
+            double dSweep = dAng2 - dAng1;
+            while (dSweep <= 0)
+            {
+                dSweep += 2 * Math.PI;
+            }
+            double dMid = dAng1 + dSweep / 2;
+            Mi_XYZ ptMid = new Mi_XYZ(ptC.X + arc.Radius * Math.Cos(dMid), ptC.Y + arc.Radius * Math.Sin(dMid), arc.EndPoint1.Z);
+            return Arc.Create(pt1, pt2, Hi_TGeo.TransPt(ptMid));
+        }
+
         public static DetailCurve CreateLine(Document doc, Mi_Curve cv, View view)
         {
-            throw new NotImplementedException("#3");
+            return doc.Create.NewDetailCurve(view, TransCurve(cv));
         }
 
         public static DetailCurveArray CreatePolyCurve(Document doc, Mi_PolyCurve pc, View view)
@@ -19,9 +43,12 @@ namespace RevitTool
             throw new NotImplementedException("#3");
         }
 
+        //线样式：线类别的子类别，已有时直接使用
         public static GraphicsStyle CreateGraphicsStyle(Document doc, string strName)
         {
-            throw new NotImplementedException("#3");
+            Category catLines = doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);
+            Category catStyle = catLines.SubCategories.Contains(strName) ? catLines.SubCategories.get_Item(strName) : doc.Settings.Categories.NewSubcategory(catLines, strName);
+            return catStyle.GetGraphicsStyle(GraphicsStyleType.Projection);
         }
 
         public static FilledRegionType CreateFilledRegionType(Document doc, Color color, string strName)
