@@ -7,9 +7,12 @@ namespace RevitData
     /// </summary>
     public class Hi_DbReadInfo
     {
+        protected string m_strDbPath;               //打开的数据库文件
+        protected Hi_DbModelData m_DtlModel;        //读出的模型数据，模型数据库才有
+
         public virtual void OpenDataBase(string strPath)
         {
-            throw new NotImplementedException("#5");
+            throw new NotImplementedException("#7");
         }
 
         public virtual void ReadDataBase()
@@ -19,17 +22,17 @@ namespace RevitData
 
         public virtual void ReadTable(int nTable)
         {
-            throw new NotImplementedException("#5");
+            throw new NotImplementedException("#7");
         }
 
         public virtual void CloseDataBase()
         {
-            throw new NotImplementedException("#5");
+            m_strDbPath = null;
         }
 
         public virtual Hi_DbModelData ReturnDtlModel()
         {
-            throw new NotImplementedException("#5");
+            return m_DtlModel;
         }
 
         public virtual Hi_DbCstSlabData ReturnDtlRcSlab()

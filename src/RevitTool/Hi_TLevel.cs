@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace RevitTool
@@ -15,15 +16,19 @@ namespace RevitTool
             throw new NotImplementedException("#4");
         }
 
-        //结构标高
+        //结构标高，按标高从低到高
         public static List<Level> FindStructLevel(Document doc)
         {
-            throw new NotImplementedException("#4");
+            return new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>()
+                .Where(l => l.get_Parameter(BuiltInParameter.LEVEL_IS_STRUCTURAL).AsInteger() == 1)
+                .OrderBy(l => l.Elevation).ToList();
         }
 
+        //按名称查找标高，没有时为null
         public static Level FindLevelByName(Document doc, string strName)
         {
-            throw new NotImplementedException("#4");
+            return new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>()
+                .FirstOrDefault(l => l.Name == strName);
         }
     }
 }

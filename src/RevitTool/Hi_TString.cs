@@ -7,10 +7,25 @@ namespace RevitTool
     /// </summary>
     public static class Hi_TString
     {
-        //钢筋类别代号转文字
+        //钢筋类别代号转文字：1 HPB300，2 HRB335，3 HRB400，4 HRB500，5 CRB550，6 HRB600，其他为空
         public static string GetRebarGradeText(int nGrade)
         {
-            throw new NotImplementedException("#5");
+            switch (nGrade)
+            {
+                case 1:
+                    return "HPB300";
+                case 2:
+                    return "HRB335";
+                case 3:
+                    return "HRB400";
+                case 4:
+                    return "HRB500";
+                case 5:
+                    return "CRB550";
+                case 6:
+                    return "HRB600";
+            }
+            return "";
         }
 
         //替换钢筋强度符号

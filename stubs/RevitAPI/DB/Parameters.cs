@@ -282,7 +282,7 @@ namespace Autodesk.Revit.DB
             bLength = false;
             switch (bip)
             {
-                case BuiltInParameter.TEXT_SIZE: bLength = true; return "Text Size";
+                case BuiltInParameter.TEXT_SIZE: bLength = true; return "文字大小";
                 case BuiltInParameter.TEXT_FONT: return "Text Font";
                 case BuiltInParameter.TEXT_WIDTH_SCALE: return "Width Factor";
                 case BuiltInParameter.TEXT_STYLE_BOLD: return "Bold";
