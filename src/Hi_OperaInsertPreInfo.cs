@@ -333,13 +333,13 @@ namespace RevitTemplete
                     // second argument.
                     int nBtn1 = 0, nBtn2=0; 
                     spColumn.ColumnRest(ref nBtn2,ref nBtn1);
-                    strValue = ConvertToString(nBtn1);
+                    strValue = ConvertToRestString(nBtn1);
                     break;
                 case "柱顶端约束":
                     // This key takes the value passed as the first argument of the same call.
                     int nTop1 = 0, nTop2 = 0;
                     spColumn.ColumnRest(ref nTop1,ref nTop2);
-                    strValue = ConvertToString(nTop1);
+                    strValue = ConvertToRestString(nTop1);
                     break;
                 case "柱底端刚域":
                     float du1 = 0, du2 = 0;

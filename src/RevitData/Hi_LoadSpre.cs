@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 
 namespace RevitData
 {
     /// <summary>
-    /// The pre-processing attributes of one floor and one member kind.
+    /// The pre-processing attributes of one floor and one member kind, read from spre.db beside
+    /// the project last opened with Hi_BuildProject.BdrProjectInfo (table SpreValue).
     /// </summary>
     public class Hi_LoadSpre
     {
@@ -21,34 +24,125 @@ namespace RevitData
             SPRE_WALL = WALL
         }
 
+        //键为"类别|构件号|位置"，值为该构件的属性
+        private Dictionary<string, Dictionary<string, string>> m_dicMember = new Dictionary<string, Dictionary<string, string>>();
+
+        //nFlrNo从1开始；墙读取墙梁和墙柱
         public static Hi_LoadSpre LoadSpre(int nFlrNo, EN_SPREINFOTYPE type)
         {
-            throw new NotImplementedException("#6");
+            Hi_LoadSpre spre = new Hi_LoadSpre();
+            string strFile = ReturnSpreFile();
+            if (!File.Exists(strFile))
+            {
+                return spre;
+            }
+            string strKind1 = "Beam", strKind2 = "Beam";
+            if (type == EN_SPREINFOTYPE.COLUMN)
+            {
+                strKind1 = strKind2 = "Column";
+            }
+            else if (type == EN_SPREINFOTYPE.BRACE)
+            {
+                strKind1 = strKind2 = "Brace";
+            }
+            else if (type == EN_SPREINFOTYPE.WALL)
+            {
+                strKind1 = "WallBeam";
+                strKind2 = "WallColumn";
+            }
+            string strSql = "SELECT Kind, MdlNo, Slot, Name, Value FROM SpreValue WHERE FloorNo = @p0 AND (Kind = @p1 OR Kind = @p2)";
+            foreach (object[] row in Hi_DbSqlite.Query(strFile, strSql, nFlrNo, strKind1, strKind2))
+            {
+                string strKey = row[0] + "|" + row[1] + "|" + row[2];
+                if (!spre.m_dicMember.ContainsKey(strKey))
+                {
+                    spre.m_dicMember[strKey] = new Dictionary<string, string>();
+                }
+                spre.m_dicMember[strKey][(string)row[3]] = row[4] is DBNull ? "" : Convert.ToString(row[4], CultureInfo.InvariantCulture);
+            }
+            return spre;
+        }
+
+        //工程文件夹中的前处理数据文件
+        internal static string ReturnSpreFile()
+        {
+            string strPrj = Hi_BuildProject.m_strPrjPath.Replace('\\', Path.DirectorySeparatorChar);
+            return Path.Combine(Path.GetDirectoryName(strPrj), "spre.db");
+        }
+
+        private Dictionary<string, string> FindMember(string strKind, int nMdlNo, int nSlot)
+        {
+            Dictionary<string, string> dicValue;
+            m_dicMember.TryGetValue(strKind + "|" + nMdlNo + "|" + nSlot, out dicValue);
+            return dicValue;
         }
 
         public bool ReturnSpreBeamInfoByMdlNo(int nMdlNo, ref Hi_SpreBeamInfo info)
         {
-            throw new NotImplementedException("#6");
+            Dictionary<string, string> dicValue = FindMember("Beam", nMdlNo, 0);
+            if (dicValue == null)
+            {
+                return false;
+            }
+            info = new Hi_SpreBeamInfo();
+            info.m_dicValue = dicValue;
+            return true;
         }
 
         public bool ReturnSpreColumnInfoByMdlNo(int nMdlNo, ref Hi_SpreColumnInfo info)
         {
-            throw new NotImplementedException("#6");
+            Dictionary<string, string> dicValue = FindMember("Column", nMdlNo, 0);
+            if (dicValue == null)
+            {
+                return false;
+            }
+            info = new Hi_SpreColumnInfo();
+            info.m_dicValue = dicValue;
+            return true;
         }
 
         public bool ReturnSpreBraceInfoByMdlNo(int nMdlNo, ref Hi_SpreBraceInfo info)
         {
-            throw new NotImplementedException("#6");
+            Dictionary<string, string> dicValue = FindMember("Brace", nMdlNo, 0);
+            if (dicValue == null)
+            {
+                return false;
+            }
+            info = new Hi_SpreBraceInfo();
+            info.m_dicValue = dicValue;
+            return true;
         }
 
         public bool ReturnSpreWBInfoByMdlNo(int nMdlNo, ref Hi_SpreWallBeamInfo info)
         {
-            throw new NotImplementedException("#6");
+            Dictionary<string, string> dicValue = FindMember("WallBeam", nMdlNo, 0);
+            if (dicValue == null)
+            {
+                return false;
+            }
+            info = new Hi_SpreWallBeamInfo();
+            info.m_dicValue = dicValue;
+            return true;
         }
 
+        //墙柱有三个位置（Slot 0-2），没有数据的位置为null
         public bool ReturnSpreWCInfoByMdlNo(int nMdlNo, ref List<Hi_SpreWallColumnInfo> lstInfo)
         {
-            throw new NotImplementedException("#6");
+            lstInfo = new List<Hi_SpreWallColumnInfo>();
+            bool bFind = false;
+            for (int iSlot = 0; iSlot < 3; iSlot++)
+            {
+                Dictionary<string, string> dicValue = FindMember("WallColumn", nMdlNo, iSlot);
+                Hi_SpreWallColumnInfo info = null;
+                if (dicValue != null)
+                {
+                    info = new Hi_SpreWallColumnInfo();
+                    info.m_dicValue = dicValue;
+                    bFind = true;
+                }
+                lstInfo.Add(info);
+            }
+            return bFind;
         }
     }
 }

@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace RevitData
 {
@@ -7,164 +7,173 @@ namespace RevitData
     /// </summary>
     public class Hi_SpreBeamInfo
     {
+        //属性值，按取值方法名
+        internal Dictionary<string, string> m_dicValue = new Dictionary<string, string>();
+
         public string BeamConcreteGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamConcreteGrade");
         }
 
         public double BeamGangDuCoef()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamGangDuCoef");
         }
 
         public string BeamGZKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamGZKZDJ");
         }
 
         public string BeamKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamKZDJ");
         }
 
         public string BeamHoopStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamHoopStl");
         }
 
         public bool BeamIsConcrete()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsConcrete");
         }
 
         public bool BeamIsHaoNeng()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsHaoNeng");
         }
 
         public bool BeamIsLianLiang()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsLianLiang");
         }
 
         public bool BeamIsMenGang()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsMenGang");
         }
 
         public bool BeamIsRainCon()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsRainCon");
         }
 
         public bool BeamIsSteel()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsSteel");
         }
 
         public int BeamIsTiaofu()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "BeamIsTiaofu");
         }
 
         public bool BeamIsZhuanHuan()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsZhuanHuan");
         }
 
         public bool BeamIsZuHe()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BeamIsZuHe");
         }
 
         public string BeamMainStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamMainStl");
         }
 
         public double BeamNiuZhuanCoef()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamNiuZhuanCoef");
         }
 
         public void BeamRest(ref int nStart, ref int nEnd)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "BeamRest", 2);
+            nStart = (int)adValue[0];
+            nEnd = (int)adValue[1];
         }
 
         public string BeamSteelGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamSteelGrade");
         }
 
         public string BeamSteelRibGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BeamSteelRibGrade");
         }
 
         public int BeamStlCover()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "BeamStlCover");
         }
 
         public double BeamTiaoFuCoef()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamTiaoFuCoef");
         }
 
         public int BeamWallStlType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "BeamWallStlType");
         }
 
         public bool IsBeamSolid()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsBeamSolid");
         }
 
         public double BeamMianwai()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamMianwai");
         }
 
         public void BeamRigid(ref float fStart, ref float fEnd)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "BeamRigid", 2);
+            fStart = (float)adValue[0];
+            fEnd = (float)adValue[1];
         }
 
         public void BeamDKF(ref float fStart, ref float fEnd)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "BeamDKF", 2);
+            fStart = (float)adValue[0];
+            fEnd = (float)adValue[1];
         }
 
         public double BeamHHZJXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamHHZJXS");
         }
 
         public double BeamHHGEXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamHHGEXS");
         }
 
         public bool IsBeamEnvelope()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsBeamEnvelope");
         }
 
         public double BeamEta()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BeamEta");
         }
 
         public bool IsBeamAd()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsBeamAd");
         }
 
         public int BeamPerformType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "BeamPerformType");
         }
     }
 }

@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace RevitData
 {
@@ -7,139 +7,148 @@ namespace RevitData
     /// </summary>
     public class Hi_SpreBraceInfo
     {
+        //属性值，按取值方法名
+        internal Dictionary<string, string> m_dicValue = new Dictionary<string, string>();
+
         public void BraceCL(ref float fCax, ref float fCay, ref float fCdx, ref float fCdy)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "BraceCL", 4);
+            fCax = (float)adValue[0];
+            fCay = (float)adValue[1];
+            fCdx = (float)adValue[2];
+            fCdy = (float)adValue[3];
         }
 
         public string BraceConcreteGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceConcreteGrade");
         }
 
         public double BraceEta()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BraceEta");
         }
 
         public string BraceGZKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceGZKZDJ");
         }
 
         public double BraceHHGEXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BraceHHGEXS");
         }
 
         public double BraceHHZJXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "BraceHHZJXS");
         }
 
         public string BraceHoopStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceHoopStl");
         }
 
         public bool BraceIsConcrete()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BraceIsConcrete");
         }
 
         public bool BraceIsRainCon()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BraceIsRainCon");
         }
 
         public bool BraceIsSteel()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "BraceIsSteel");
         }
 
         public string BraceKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceKZDJ");
         }
 
         public string BraceMainStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceMainStl");
         }
 
         public int BracePerformType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "BracePerformType");
         }
 
         public void BraceRest(ref int nTop, ref int nBottom)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "BraceRest", 2);
+            nTop = (int)adValue[0];
+            nBottom = (int)adValue[1];
         }
 
         public string BraceSteelGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceSteelGrade");
         }
 
         public string BraceSteelRibGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "BraceSteelRibGrade");
         }
 
         public int BraceStlCover()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "BraceStlCover");
         }
 
         public bool IsBraceAd()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsBraceAd");
         }
 
         public bool IsBraceEnvelope()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsBraceEnvelope");
         }
 
         public bool IsBraceSolid()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsBraceSolid");
         }
 
         public string IsBraceTruss()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "IsBraceTruss");
         }
 
         public bool IsJIAOZHUC()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsJIAOZHUC");
         }
 
         public bool IsKUANGZHIC()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsKUANGZHIC");
         }
 
         public bool IsPUTONGXC()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsPUTONGXC");
         }
 
         public bool IsRENZIC()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsRENZIC");
         }
 
         public bool IsSHIZC()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsSHIZC");
         }
 
         public bool IsZHUANHUANC()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsZHUANHUANC");
         }
     }
 }

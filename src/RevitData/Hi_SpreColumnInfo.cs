@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace RevitData
 {
@@ -7,149 +7,164 @@ namespace RevitData
     /// </summary>
     public class Hi_SpreColumnInfo
     {
+        //属性值，按取值方法名
+        internal Dictionary<string, string> m_dicValue = new Dictionary<string, string>();
+
         public void ColumnCL(ref float fAsia, ref float fAsic, ref float fCax, ref float fCay, ref float fCdx, ref float fCdy)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "ColumnCL", 6);
+            fAsia = (float)adValue[0];
+            fAsic = (float)adValue[1];
+            fCax = (float)adValue[2];
+            fCay = (float)adValue[3];
+            fCdx = (float)adValue[4];
+            fCdy = (float)adValue[5];
         }
 
         public bool ColumnBK()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "ColumnBK");
         }
 
         public string ColumnConcreteGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnConcreteGrade");
         }
 
         public double ColumnEta()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "ColumnEta");
         }
 
         public string ColumnGZKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnGZKZDJ");
         }
 
         public double ColumnHHGEXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "ColumnHHGEXS");
         }
 
         public double ColumnHHZJXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "ColumnHHZJXS");
         }
 
         public string ColumnHoopStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnHoopStl");
         }
 
         public bool ColumnIsConcrete()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "ColumnIsConcrete");
         }
 
         public bool ColumnIsRainCon()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "ColumnIsRainCon");
         }
 
         public bool ColumnIsSteel()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "ColumnIsSteel");
         }
 
         public string ColumnKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnKZDJ");
         }
 
         public string ColumnMainStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnMainStl");
         }
 
         public int ColumnPerformType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "ColumnPerformType");
         }
 
         public void ColumnRest(ref int nTop, ref int nBottom)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "ColumnRest", 2);
+            nTop = (int)adValue[0];
+            nBottom = (int)adValue[1];
         }
 
         public void ColumnRigid(ref float fBottom, ref float fTop)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "ColumnRigid", 2);
+            fBottom = (float)adValue[0];
+            fTop = (float)adValue[1];
         }
 
         public void ColumnShear(ref float fX, ref float fY)
         {
-            throw new NotImplementedException("#6");
+            double[] adValue = Hi_SpreValue.Nums(m_dicValue, "ColumnShear", 2);
+            fX = (float)adValue[0];
+            fY = (float)adValue[1];
         }
 
         public string ColumnSteelGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnSteelGrade");
         }
 
         public string ColumnSteelRibGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "ColumnSteelRibGrade");
         }
 
         public int ColumnStlCover()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "ColumnStlCover");
         }
 
         public double ColumnZYBZJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "ColumnZYBZJ");
         }
 
         public bool IsColmEnvelope()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsColmEnvelope");
         }
 
         public bool IsColumnAd()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsColumnAd");
         }
 
         public bool IsColumnSolid()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsColumnSolid");
         }
 
         public bool IsJIAOZHU()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsJIAOZHU");
         }
 
         public bool IsMENGANGZHU()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsMENGANGZHU");
         }
 
         public bool IsSPZH()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsSPZH");
         }
 
         public bool IsZCZZ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsZCZZ");
         }
 
         public bool IsZHUANHUANZHU()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsZHUANHUANZHU");
         }
     }
 }

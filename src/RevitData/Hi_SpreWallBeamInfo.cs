@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace RevitData
 {
@@ -7,99 +7,102 @@ namespace RevitData
     /// </summary>
     public class Hi_SpreWallBeamInfo
     {
+        //属性值，按取值方法名
+        internal Dictionary<string, string> m_dicValue = new Dictionary<string, string>();
+
         public bool IsWBAd()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsWBAd");
         }
 
         public bool IsWBEnvelope()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsWBEnvelope");
         }
 
         public bool IsWBSolid()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsWBSolid");
         }
 
         public string WallBeamConcreteGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallBeamConcreteGrade");
         }
 
         public double WallBeamEta()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallBeamEta");
         }
 
         public double WallBeamGDZJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallBeamGDZJ");
         }
 
         public string WallBeamGZKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallBeamGZKZDJ");
         }
 
         public double WallBeamHHGEXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallBeamHHGEXS");
         }
 
         public double WallBeamHHZJXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallBeamHHZJXS");
         }
 
         public string WallBeamHoopStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallBeamHoopStl");
         }
 
         public bool WallBeamIsConcrete()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "WallBeamIsConcrete");
         }
 
         public bool WallBeamIsSteel()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "WallBeamIsSteel");
         }
 
         public string WallBeamKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallBeamKZDJ");
         }
 
         public string WallBeamMainStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallBeamMainStl");
         }
 
         public int WallBeamPerformType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "WallBeamPerformType");
         }
 
         public string WallBeamSteelGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallBeamSteelGrade");
         }
 
         public int WallBeamStlCover()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "WallBeamStlCover");
         }
 
         public double WallBeamStlThick()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallBeamStlThick");
         }
 
         public int WallBeamStlType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "WallBeamStlType");
         }
     }
 }

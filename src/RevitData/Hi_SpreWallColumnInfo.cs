@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace RevitData
 {
@@ -7,134 +7,137 @@ namespace RevitData
     /// </summary>
     public class Hi_SpreWallColumnInfo
     {
+        //属性值，按取值方法名
+        internal Dictionary<string, string> m_dicValue = new Dictionary<string, string>();
+
         public bool IsEDUAL()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsEDUAL");
         }
 
         public bool IsEKZ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsEKZ");
         }
 
         public bool IsESHORT()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsESHORT");
         }
 
         public bool IsEWBASEOUT()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsEWBASEOUT");
         }
 
         public bool IsEWLINKONG()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsEWLINKONG");
         }
 
         public bool IsEWQITI()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsEWQITI");
         }
 
         public bool IsWCAd()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsWCAd");
         }
 
         public bool IsWCEnvelope()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "IsWCEnvelope");
         }
 
         public double LinKongLoad()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "LinKongLoad");
         }
 
         public string WallColumnConcreteGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnConcreteGrade");
         }
 
         public string WallColumnDsStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnDsStl");
         }
 
         public double WallColumnEta()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallColumnEta");
         }
 
         public string WallColumnGZKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnGZKZDJ");
         }
 
         public double WallColumnHHGEXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallColumnHHGEXS");
         }
 
         public double WallColumnHHZJXS()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallColumnHHZJXS");
         }
 
         public bool WallColumnIsConcrete()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "WallColumnIsConcrete");
         }
 
         public bool WallColumnIsSteel()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Flag(m_dicValue, "WallColumnIsSteel");
         }
 
         public string WallColumnKZDJ()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnKZDJ");
         }
 
         public string WallColumnMainStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnMainStl");
         }
 
         public int WallColumnPerformType()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "WallColumnPerformType");
         }
 
         public double WallColumnRou()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallColumnRou");
         }
 
         public string WallColumnSteelGrade()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnSteelGrade");
         }
 
         public int WallColumnStlCover()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Int(m_dicValue, "WallColumnStlCover");
         }
 
         public double WallColumnStlThick()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Dbl(m_dicValue, "WallColumnStlThick");
         }
 
         public string WallColumnVDsStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallColumnVDsStl");
         }
 
         public string WallEdgeHoopStl()
         {
-            throw new NotImplementedException("#6");
+            return Hi_SpreValue.Text(m_dicValue, "WallEdgeHoopStl");
         }
     }
 }

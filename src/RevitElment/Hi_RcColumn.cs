@@ -1,7 +1,7 @@
-using System;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitGeo;
+using RevitTool;
 
 namespace RevitElment
 {
@@ -20,7 +20,22 @@ namespace RevitElment
 
         public Hi_RcColumn(ExternalCommandData cmdData, FamilyInstance instance)
         {
-            throw new NotImplementedException("#6");
+            Instance = instance;
+            Document doc = instance.Document;
+            LocationPoint lp = instance.Location as LocationPoint;
+            LocationCurve lc = instance.Location as LocationCurve;
+            if (lp != null)
+            {
+                Point = Hi_TGeo.TransPt(lp.Point);
+            }
+            else if (lc != null)
+            {
+                Curve = Hi_RcTravelElement.TransCurve(lc.Curve);
+            }
+            BaseLevel = Hi_RcTravelElement.ReturnLevel(doc, instance.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM));
+            BaseOffset = instance.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM).AsDouble() * 304.8;
+            TopLevel = Hi_RcTravelElement.ReturnLevel(doc, instance.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM));
+            TopOffset = instance.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM).AsDouble() * 304.8;
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitGeo;
@@ -17,7 +16,15 @@ namespace RevitElment
 
         public Hi_RcFraming(ExternalCommandData cmdData, FamilyInstance instance)
         {
-            throw new NotImplementedException("#6");
+            Instance = instance;
+            RefLevel = Hi_RcTravelElement.ReturnLevel(instance.Document, instance.get_Parameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM));
+            LocationCurve lc = instance.Location as LocationCurve;
+            if (lc != null)
+            {
+                Curve = Hi_RcTravelElement.TransCurve(lc.Curve);
+                // The location line carries no start/end offsets here, so it is the beam line itself.
+                ActrualCurve = Curve.Copy();
+            }
         }
     }
 }

@@ -1,7 +1,9 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using RevitGeo;
+using RevitTool;
 
 namespace RevitElment
 {
@@ -10,24 +12,83 @@ namespace RevitElment
     /// </summary>
     public class Hi_RcTravelElement
     {
+        private Document m_doc;
+
         public Hi_RcTravelElement(ExternalCommandData cmdData)
         {
-            throw new NotImplementedException("#6");
+            m_doc = cmdData.Application.ActiveUIDocument.Document;
         }
 
+        //类别中的族实例
         public List<FamilyInstance> ReturnFamilyInstance(BuiltInCategory category)
         {
-            throw new NotImplementedException("#6");
+            FilteredElementCollector coll = new FilteredElementCollector(m_doc);
+            return coll.OfClass(typeof(FamilyInstance)).OfCategory(category).Cast<FamilyInstance>().ToList();
         }
 
         public List<Hi_RcWall> ReturnWall()
         {
-            throw new NotImplementedException("#6");
+            List<Hi_RcWall> lstWall = new List<Hi_RcWall>();
+            foreach (Wall iWall in new FilteredElementCollector(m_doc).OfClass(typeof(Wall)))
+            {
+                Hi_RcWall rcWall = new Hi_RcWall();
+                rcWall.wall = iWall;
+                LocationCurve lc = iWall.Location as LocationCurve;
+                if (lc != null)
+                {
+                    rcWall.Curve = TransCurve(lc.Curve);
+                }
+                rcWall.BaseConstraint = ReturnLevel(m_doc, iWall.get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT));
+                rcWall.BaseOffset = iWall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).AsDouble() * 304.8;
+                rcWall.HightType = ReturnLevel(m_doc, iWall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE));
+                rcWall.Height = iWall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).AsDouble() * 304.8;
+                lstWall.Add(rcWall);
+            }
+            return lstWall;
         }
 
         public List<Hi_RcFloor> ReturnFloor()
         {
-            throw new NotImplementedException("#6");
+            List<Hi_RcFloor> lstFloor = new List<Hi_RcFloor>();
+            foreach (Floor iFloor in new FilteredElementCollector(m_doc).OfClass(typeof(Floor)))
+            {
+                Hi_RcFloor rcFloor = new Hi_RcFloor();
+                rcFloor.Instance = iFloor;
+                rcFloor.Level = ReturnLevel(m_doc, iFloor.get_Parameter(BuiltInParameter.LEVEL_PARAM));
+                lstFloor.Add(rcFloor);
+            }
+            return lstFloor;
+        }
+
+        //参数所指的标高，没有时为null
+        internal static Hi_RcLevel ReturnLevel(Document doc, Parameter para)
+        {
+            Level level = para == null ? null : doc.GetElement(para.AsElementId()) as Level;
+            if (level == null)
+            {
+                return null;
+            }
+            Hi_RcLevel rcLevel = new Hi_RcLevel();
+            rcLevel.Elevation = level.Elevation * 304.8;
+            return rcLevel;
+        }
+
+        //Revit曲线转为毫米曲线，顺时针的圆弧反向
+        internal static Mi_Curve TransCurve(Curve cv)
+        {
+            Mi_XYZ pt1 = Hi_TGeo.TransPt(cv.GetEndPoint(0));
+            Mi_XYZ pt2 = Hi_TGeo.TransPt(cv.GetEndPoint(1));
+            Arc arc = cv as Arc;
+            if (arc == null)
+            {
+                return new Mi_Line(pt1, pt2);
+            }
+            Mi_XYZ ptC = Hi_TGeo.TransPt(arc.Center);
+            if (arc.Normal.Z < 0)
+            {
+                return new Mi_Arc(pt2, pt1, ptC);
+            }
+            return new Mi_Arc(pt1, pt2, ptC);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -78,34 +79,104 @@ namespace RevitTool
             throw new NotImplementedException("#3");
         }
 
+        //共享参数组，应用程序未设共享参数文件时使用临时文件夹下的文件
         public static DefinitionGroup CreateShareParameterGroup(Application app, string strGroup)
         {
-            throw new NotImplementedException("#6");
+            string strFile = app.SharedParametersFilename;
+            if (string.IsNullOrEmpty(strFile) || !File.Exists(strFile.Replace('\\', Path.DirectorySeparatorChar)))
+            {
+                strFile = Path.Combine(Path.GetTempPath(), "RevitTemplete共享参数.txt");
+                if (!File.Exists(strFile))
+                {
+                    File.WriteAllText(strFile, "");
+                }
+                app.SharedParametersFilename = strFile;
+            }
+            DefinitionFile defFile = app.OpenSharedParameterFile();
+            DefinitionGroup group = defFile.Groups.get_Item(strGroup);
+            if (group == null)
+            {
+                group = defFile.Groups.Create(strGroup);
+            }
+            return group;
         }
 
+        //组中没有该名称时新建参数定义
         public static void CreateShareParamterRow(DefinitionGroup group, string strName, ParameterType paraType, bool bVisible)
         {
-            throw new NotImplementedException("#6");
+            if (group.Definitions.get_Item(strName) != null)
+            {
+                return;
+            }
+            ExternalDefinitionCreationOptions opt = new ExternalDefinitionCreationOptions(strName, paraType);
+            opt.Visible = bVisible;
+            group.Definitions.Create(opt);
         }
 
+        //将组中的参数作为实例参数绑定到类别，保留已绑定的类别
         public static void BindSharedParameter(Document doc, Application app, Category category, string strGroup, List<string> lstName, BuiltInParameterGroup paraGroup)
         {
-            throw new NotImplementedException("#6");
+            DefinitionFile defFile = app.OpenSharedParameterFile();
+            DefinitionGroup group = defFile.Groups.get_Item(strGroup);
+            foreach (string strName in lstName)
+            {
+                Definition def = group.Definitions.get_Item(strName);
+                if (def == null)
+                {
+                    continue;
+                }
+                CategorySet cats = app.Create.NewCategorySet();
+                ElementBinding bindOld = doc.ParameterBindings.get_Item(def) as ElementBinding;
+                if (bindOld != null)
+                {
+                    foreach (Category cat in bindOld.Categories)
+                    {
+                        cats.Insert(cat);
+                    }
+                }
+                cats.Insert(category);
+                InstanceBinding binding = app.Create.NewInstanceBinding(cats);
+                if (!doc.ParameterBindings.Insert(def, binding, paraGroup))
+                {
+                    doc.ParameterBindings.ReInsert(def, binding, paraGroup);
+                }
+            }
         }
 
+        //类别中族实例的可写参数，按名称不重复
         public static List<Parameter> ReturnFamilyInstancPara(ExternalCommandData cmdData, BuiltInCategory category)
         {
-            throw new NotImplementedException("#6");
+            FilteredElementCollector coll = new FilteredElementCollector(cmdData.Application.ActiveUIDocument.Document);
+            return ReturnElementPara(coll.OfClass(typeof(FamilyInstance)).OfCategory(category));
         }
 
         public static List<Parameter> ReturnWallPara(ExternalCommandData cmdData)
         {
-            throw new NotImplementedException("#6");
+            FilteredElementCollector coll = new FilteredElementCollector(cmdData.Application.ActiveUIDocument.Document);
+            return ReturnElementPara(coll.OfClass(typeof(Wall)));
         }
 
         public static List<Parameter> ReturnSlabPara(ExternalCommandData cmdData)
         {
-            throw new NotImplementedException("#6");
+            FilteredElementCollector coll = new FilteredElementCollector(cmdData.Application.ActiveUIDocument.Document);
+            return ReturnElementPara(coll.OfClass(typeof(Floor)));
+        }
+
+        private static List<Parameter> ReturnElementPara(IEnumerable<Element> elems)
+        {
+            List<Parameter> lstPara = new List<Parameter>();
+            HashSet<string> setName = new HashSet<string>();
+            foreach (Element elem in elems)
+            {
+                foreach (Parameter para in elem.Parameters)
+                {
+                    if (!para.IsReadOnly && setName.Add(para.Definition.Name))
+                    {
+                        lstPara.Add(para);
+                    }
+                }
+            }
+            return lstPara;
         }
     }
 }
