@@ -117,5 +117,82 @@ namespace RevitTemplete.Tests
             Assert.Null(beam.LookupParameter("梁刚度系数"));
             Assert.Null(beam.LookupParameter("梁抗震等级"));
         }
+
+        [Fact]
+        public void InsertPreInfoColumn_WritesRestraintsAndPerformanceType()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 混凝土柱 KZ500 1F 0 2F 0 3000 0\n");
+            WriteYjk(cmdData, "INSERT INTO Column VALUES(1, 0, 3000, 0, 0, 3000, 0, 3600);");
+            WriteSpre(cmdData, "(1, 'Column', 1, 0, 'ColumnConcreteGrade', 'C40'), (1, 'Column', 1, 0, 'ColumnRest', '1 3'),"
+                + "(1, 'Column', 1, 0, 'ColumnPerformType', '1')");
+            RunDialog(new Hi_ExtInsertPreInfoColumn(), cmdData, "柱混凝土强度等级", "柱顶端约束", "柱底端约束", "柱性能设计类型");
+
+            FamilyInstance col = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
+            Assert.Equal("C40", Value(col, "柱混凝土强度等级"));
+            Assert.Equal("铰接", Value(col, "柱顶端约束"));
+            Assert.Equal("半铰接", Value(col, "柱底端约束"));
+            Assert.Equal("关键", Value(col, "柱性能设计类型"));
+        }
+
+        [Fact]
+        public void InsertPreInfoBrace_WritesIntoTheSlantedColumn()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 钢支撑 HW200 1F 0 2F 0 0 0 6000 0\n");
+            WriteYjk(cmdData, "INSERT INTO Brace VALUES(1, 0, 6000, 0, 3600, 0, 0, 0);");
+            WriteSpre(cmdData, "(1, 'Brace', 1, 0, 'BraceCL', '1.5 1.2 0 0'), (1, 'Brace', 1, 0, 'BraceRest', '0 1'), (1, 'Brace', 1, 0, 'BraceSteelGrade', 'Q355')");
+            RunDialog(new Hi_ExtInsertPreInfoBrace(), cmdData, "支撑X向计算长度系数", "支撑顶端约束", "支撑底端约束", "支撑钢号");
+
+            FamilyInstance brace = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
+            Assert.Equal("1.50", Value(brace, "支撑X向计算长度系数"));
+            Assert.Equal("固定", Value(brace, "支撑顶端约束"));
+            Assert.Equal("铰接", Value(brace, "支撑底端约束"));
+            Assert.Equal("Q355", Value(brace, "支撑钢号"));
+        }
+
+        private const string m_strWall = "wall W1 剪力墙200 200 1F 0 2F 0 0 0 6000 0\n";
+
+        [Fact]
+        public void InsertPreInfoWallBeam_WritesTheWallBeamAttributes()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + m_strWall);
+            WriteYjk(cmdData, "INSERT INTO Wall VALUES(1, 0, 0, 0, 0, 6000, 0, 0, NULL, NULL);");
+            WriteSpre(cmdData, "(1, 'WallBeam', 1, 0, 'WallBeamConcreteGrade', 'C45'), (1, 'WallBeam', 1, 0, 'WallBeamStlType', '2'),"
+                + "(1, 'WallBeam', 1, 0, 'WallBeamPerformType', '3'), (1, 'WallColumn', 1, 0, 'WallColumnConcreteGrade', 'C50')");
+            RunDialog(new Hi_ExtInsertPreInfoWallBeam(), cmdData, "墙混凝土强度", "墙梁配筋方式", "墙梁按性能设计时的构件类型");
+
+            Wall wall = All<Wall>(cmdData, BuiltInCategory.OST_Walls).Single();
+            Assert.Equal("C45", Value(wall, "墙混凝土强度"));
+            Assert.Equal("对角暗撑", Value(wall, "墙梁配筋方式"));
+            Assert.Equal("耗能", Value(wall, "墙梁按性能设计时的构件类型"));
+        }
+
+        [Fact]
+        public void InsertPreInfoWallColumn_JoinsTheFirstAndThirdSlot()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + m_strWall);
+            WriteYjk(cmdData, "INSERT INTO Wall VALUES(1, 0, 6000, 0, 0, 0, 0, 0, NULL, NULL);");
+            WriteSpre(cmdData, "(1, 'WallColumn', 1, 0, 'IsEDUAL', '1'), (1, 'WallColumn', 1, 0, 'WallColumnEta', '-1.1'),"
+                + "(1, 'WallColumn', 1, 0, 'WallColumnConcreteGrade', 'C50'), (1, 'WallColumn', 1, 2, 'IsEDUAL', '0'),"
+                + "(1, 'WallColumn', 1, 2, 'WallColumnEta', '1.2'), (1, 'WallBeam', 1, 0, 'WallBeamConcreteGrade', 'C45')");
+            RunDialog(new Hi_ExtInsertPreInfoWallColumn(), cmdData, "是否是双肢墙", "墙柱的重要性系数", "墙混凝土强度");
+
+            Wall wall = All<Wall>(cmdData, BuiltInCategory.OST_Walls).Single();
+            Assert.Equal("是;否", Value(wall, "是否是双肢墙"));
+            Assert.Equal("1.10;1.20", Value(wall, "墙柱的重要性系数"));
+            Assert.Equal("C50", Value(wall, "墙混凝土强度"));
+        }
+
+        [Fact]
+        public void InsertPreInfoSlab_WritesEachFloorsGradeToTheSlabsAtItsTop()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 楼板120 2F 120 0 0 6000 0 6000 6000\n"
+                + "floor 楼板120 3F 120 0 0 6000 0 6000 6000\nfloor 楼板120 1F 120 0 0 6000 0 6000 6000\n");
+            WriteYjk(cmdData, "");
+            WriteSpre(cmdData, "(1, 'Tower', 1, 0, 'SlabConcreteGrade', '30'), (2, 'Tower', 1, 0, 'SlabConcreteGrade', '35')");
+            RunDialog(new Hi_ExtInsertPreInfoSlab(), cmdData, "楼板混凝土强度");
+
+            Floor[] aFloor = All<Floor>(cmdData, BuiltInCategory.OST_Floors);
+            Assert.Equal(new[] { "C30", "C35", null }, aFloor.Select(f => Value(f, "楼板混凝土强度")).ToArray());
+        }
     }
 }
