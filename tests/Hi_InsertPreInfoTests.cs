@@ -194,5 +194,109 @@ namespace RevitTemplete.Tests
             Floor[] aFloor = All<Floor>(cmdData, BuiltInCategory.OST_Floors);
             Assert.Equal(new[] { "C30", "C35", null }, aFloor.Select(f => Value(f, "楼板混凝土强度")).ToArray());
         }
+
+        [Fact]
+        public void FindByGeo_TakesTheNearestMemberWithinTheToleranceInEitherDirection()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels);
+            WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL), (1, 1, 0, 300, 3600, 6000, 300, 3600, NULL, NULL),"
+                + "(1, 2, 20000, 0, 3600, 10000, 0, 3600, 15000, 0), (2, 0, 0, 0, 7200, 6000, 0, 7200, NULL, NULL);");
+            RevitData.Hi_BuildProject prj = RevitData.Hi_BuildProject.BdrProjectInfo(Hi_TFilePath.ReturnYjkPath(Doc(cmdData).PathName), true);
+            RevitData.Hi_BuildFloor flr = prj.FindBuildFloorByIdx(0);
+            Func<double, double, double, double, RevitData.Hi_BeamSeg> find = (x1, y1, x2, y2) =>
+                flr.FindBeamByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(x1, y1, 3600), new RevitGeo.Mi_XYZ(x2, y2, 3600)), 500);
+
+            Assert.Equal(0, find(0, 100, 6000, 100).Idx);
+            Assert.Equal(1, find(6000, 280, 0, 280).Idx);
+            Assert.Equal(0, find(0, -450, 6000, -450).Idx);
+            Assert.Null(find(0, -600, 6000, -600));
+            Assert.Null(flr.FindBeamByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(0, 0, 4200), new RevitGeo.Mi_XYZ(6000, 0, 4200)), 500));
+            Assert.Null(flr.FindColumnByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(0, 0, 3600), new RevitGeo.Mi_XYZ(6000, 0, 3600)), 500));
+            // An arc matches only the arc through the same middle, whichever way it runs.
+            RevitGeo.Mi_XYZ ptA = new RevitGeo.Mi_XYZ(10000, 0, 3600), ptB = new RevitGeo.Mi_XYZ(20000, 0, 3600), ptC = new RevitGeo.Mi_XYZ(15000, 0, 3600);
+            Assert.Equal(2, flr.FindBeamByGeo(new RevitGeo.Mi_Arc(ptB, ptA, ptC), 500).Idx);
+            Assert.Null(flr.FindBeamByGeo(new RevitGeo.Mi_Arc(ptA, ptB, ptC), 500));
+            Assert.Null(flr.FindBeamByGeo(new RevitGeo.Mi_Line(ptA, ptB), 500));
+            Assert.Equal(0, prj.FindBuildFloorByIdx(1).FindBeamByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(0, 0, 7200), new RevitGeo.Mi_XYZ(6000, 0, 7200)), 500).Idx);
+        }
+
+        private static Hi_OperaInsertPreInfo Opera(ExternalCommandData cmdData)
+        {
+            Hi_TCommandData cmd = new Hi_TCommandData(cmdData);
+            return new Hi_OperaInsertPreInfo(cmd, new Hi_TBasePoint(cmd));
+        }
+
+        [Fact]
+        public void FloorRanges_ColumnsAndWallsTakeTheAttributesOfTheFloorTheirMiddleLiesIn()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels
+                + "column 柱 KZ 2F 0 3F 0 0 0 柱混凝土强度等级=无\ncolumn 柱 KZ 1F 0 2F 0 0 0 柱混凝土强度等级=无\n"
+                + "wall W2 墙 200 2F 0 3F 0 0 0 6000 0 墙混凝土强度=无\nwall W1 墙 200 1F 0 - 3600 0 0 6000 0 墙混凝土强度=无\n"
+                + "wall W3 墙 200 1F 0 3F 0 0 0 6000 0 墙混凝土强度=无\n");
+            WriteYjk(cmdData, "INSERT INTO Column VALUES(1, 0, 0, 0, 0, 0, 0, 3600), (2, 0, 0, 0, 3600, 0, 0, 7200);"
+                + "INSERT INTO Wall VALUES(1, 0, 0, 0, 0, 6000, 0, 0, NULL, NULL), (2, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL);");
+            WriteSpre(cmdData, "(1, 'Column', 1, 0, 'ColumnConcreteGrade', 'C40'), (2, 'Column', 1, 0, 'ColumnConcreteGrade', 'C35'),"
+                + "(1, 'WallColumn', 1, 0, 'WallColumnConcreteGrade', 'C60'), (2, 'WallColumn', 1, 0, 'WallColumnConcreteGrade', 'C55')");
+            Hi_OperaInsertPreInfo opera = Opera(cmdData);
+            opera.InsertInfoToColumn(new[] { "柱混凝土强度等级" }.ToList(), new[] { "柱混凝土强度等级" }.ToList());
+            opera.InsertInfoToWall(new[] { "墙混凝土强度" }.ToList(), new[] { "墙混凝土强度" }.ToList(), false);
+
+            FamilyInstance[] aCol = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns);
+            Assert.Equal(new[] { "C35", "C40" }, aCol.Select(c => Value(c, "柱混凝土强度等级")).ToArray());
+            // W3 spans both floors: its middle (3600) is the top of floor 1, where its base matches.
+            Wall[] aWall = All<Wall>(cmdData, BuiltInCategory.OST_Walls);
+            Assert.Equal(new[] { "C55", "C60", "C60" }, aWall.Select(w => Value(w, "墙混凝土强度")).ToArray());
+        }
+
+        [Fact]
+        public void RestraintAndPerformanceTypeCodes_BecomeTheirTexts()
+        {
+            string strBeams = "";
+            string strYjk = "INSERT INTO Beam VALUES";
+            string strSpre = "";
+            string[] astrRest = { "0 3", "3 1", "4 2", "1 0" };
+            for (int i = 0; i < 4; i++)
+            {
+                strBeams += "beam 梁 KL 2F 0 " + (i * 1000) + " 3600 6000 " + (i * 1000) + " 3600 左端约束情况=无 右端约束情况=无 梁性能设计类型=无\n";
+                strYjk += (i > 0 ? "," : "") + "(1, " + i + ", 0, " + (i * 1000) + ", 3600, 6000, " + (i * 1000) + ", 3600, NULL, NULL)";
+                strSpre += (i > 0 ? "," : "") + "(1, 'Beam', " + (i + 1) + ", 0, 'BeamRest', '" + astrRest[i] + "'), (1, 'Beam', " + (i + 1) + ", 0, 'BeamPerformType', '" + (i + 1) % 4 + "')";
+            }
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + strBeams);
+            WriteYjk(cmdData, strYjk + ";");
+            WriteSpre(cmdData, strSpre);
+            string[] astrKey = { "左端约束情况", "右端约束情况", "梁性能设计类型" };
+            Opera(cmdData).InsertInfoToBeam(astrKey.ToList(), astrKey.ToList());
+
+            FamilyInstance[] aBeam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming);
+            Assert.Equal(new[] { "固定", "半铰接", "", "铰接" }, aBeam.Select(b => Value(b, "左端约束情况")).ToArray());
+            Assert.Equal(new[] { "半铰接", "铰接", "滑动", "固定" }, aBeam.Select(b => Value(b, "右端约束情况")).ToArray());
+            Assert.Equal(new[] { "关键", "普通竖向", "耗能", "" }, aBeam.Select(b => Value(b, "梁性能设计类型")).ToArray());
+        }
+
+        [Fact]
+        public void IntegerParameter_KeepsItsValueAndShowsTheErrorWhenTheTextDoesNotConvert()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 0 0 3600 6000 0 3600 是否调幅梁=0 是否连梁=0\n");
+            WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL);");
+            WriteSpre(cmdData, "(1, 'Beam', 1, 0, 'BeamIsTiaofu', '2'), (1, 'Beam', 1, 0, 'BeamIsLianLiang', '1')");
+            string[] astrKey = { "是否连梁", "是否调幅梁" };
+            TextWriter outOld = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try
+            {
+                Opera(cmdData).InsertInfoToBeam(astrKey.ToList(), astrKey.ToList());
+            }
+            finally
+            {
+                Console.SetOut(outOld);
+            }
+
+            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
+            Assert.Equal(0, beam.LookupParameter("是否连梁").AsInteger());
+            Assert.Equal(1, beam.LookupParameter("是否调幅梁").AsInteger());
+            Assert.StartsWith("TaskDialog [tip] ", sw.ToString());
+            Assert.Single(sw.ToString().Trim().Split('\n'));
+        }
     }
 }
