@@ -336,7 +336,7 @@ namespace RevitTemplete
                 if (rcColumn.Point == null)
                     continue;
                 double nElevationAverage =
-                    (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.TopOffset + rcColumn.BaseOffset) * 0.5;
+                    (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
                 RevitGeo.Mi_XYZ ptColumnAverage = new RevitGeo.Mi_XYZ(rcColumn.Point.X, rcColumn.Point.Y, nElevationAverage);
                 RevitGeo.Mi_XYZ pt = m_Bopera.CvR2Y3D(ptColumnAverage.Copy(), true);
                 //根据几何信息查找截面

@@ -115,7 +115,7 @@ namespace RevitData
         }
 
         //曲线中点
-        private static Mi_XYZ MidPoint(Mi_Curve cv)
+        internal static Mi_XYZ MidPoint(Mi_Curve cv)
         {
             double dZ = (cv.EndPoint1.Z + cv.EndPoint2.Z) * 0.5;
             Mi_Arc arc = cv as Mi_Arc;

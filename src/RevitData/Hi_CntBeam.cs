@@ -1,15 +1,17 @@
-using System;
+using System.Collections.Generic;
 
 namespace RevitData
 {
     /// <summary>
-    /// A continuous beam of one or more spans.
+    /// A continuous beam of one or more spans (the spans of table BeamSpan with one BeamNo).
     /// </summary>
     public class Hi_CntBeam
     {
+        internal List<Hi_BeamSpan> m_lstSpan = new List<Hi_BeamSpan>();
+
         public int NumSpan()
         {
-            throw new NotImplementedException("#7");
+            return m_lstSpan.Count;
         }
     }
 }

@@ -1,29 +1,23 @@
-using System;
-
 namespace RevitData
 {
     /// <summary>
     /// Reads a YJK database: OpenDataBase, ReadDataBase or ReadTable, Return*, CloseDataBase.
+    /// Each kind of database reads its own tables.
     /// </summary>
-    public class Hi_DbReadInfo
+    public abstract class Hi_DbReadInfo
     {
         protected string m_strDbPath;               //打开的数据库文件
         protected Hi_DbModelData m_DtlModel;        //读出的模型数据，模型数据库才有
+        protected Hi_DbCstSlabData m_DtlRcSlab;     //读出的楼板施工图数据，楼板施工图数据库才有
 
-        public virtual void OpenDataBase(string strPath)
-        {
-            throw new NotImplementedException("#7");
-        }
+        //strPath为YJK工程文件，打开其文件夹中的数据库
+        public abstract void OpenDataBase(string strPath);
 
-        public virtual void ReadDataBase()
-        {
-            throw new NotImplementedException("#7");
-        }
+        //读取全部表
+        public abstract void ReadDataBase();
 
-        public virtual void ReadTable(int nTable)
-        {
-            throw new NotImplementedException("#7");
-        }
+        //读取一张表，替换之前读出的
+        public abstract void ReadTable(int nTable);
 
         public virtual void CloseDataBase()
         {
@@ -37,7 +31,7 @@ namespace RevitData
 
         public virtual Hi_DbCstSlabData ReturnDtlRcSlab()
         {
-            throw new NotImplementedException("#7");
+            return m_DtlRcSlab;
         }
     }
 }

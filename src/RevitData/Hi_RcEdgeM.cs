@@ -1,31 +1,35 @@
-using System;
 using System.Collections.Generic;
 
 namespace RevitData
 {
     /// <summary>
-    /// The reinforcement of one edge member.
+    /// The reinforcement of one edge member (a row of table RcEdgeM) with the places it is used.
     /// </summary>
     public class Hi_RcEdgeM
     {
+        internal string m_strName;
+        internal string m_strMainBar;
+        internal string m_strHoopBar;
+        internal List<Hi_CntEdgeM> m_lstCnt = new List<Hi_CntEdgeM>();
+
         public string Name()
         {
-            throw new NotImplementedException("#7");
+            return m_strName;
         }
 
         public string FormatMainBar()
         {
-            throw new NotImplementedException("#7");
+            return m_strMainBar;
         }
 
         public string FormatLsHoopBar()
         {
-            throw new NotImplementedException("#7");
+            return m_strHoopBar;
         }
 
         public List<Hi_CntEdgeM> CntEdgeM()
         {
-            throw new NotImplementedException("#7");
+            return m_lstCnt;
         }
     }
 }

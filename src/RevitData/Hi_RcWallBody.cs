@@ -1,70 +1,75 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 
 namespace RevitData
 {
     /// <summary>
-    /// The reinforcement of one wall body.
+    /// The reinforcement of one wall body (a row of table RcWallBody, one column per getter).
     /// </summary>
     public class Hi_RcWallBody
     {
+        internal Dictionary<string, string> m_dicText = new Dictionary<string, string>();
+
         public string Name()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["Name"];
         }
 
         public string HoriBar()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["HoriBar"];
         }
 
         public string HoriBarOS()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["HoriBarOS"];
         }
 
         public string HoriBarIS()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["HoriBarIS"];
         }
 
         public string HoriBarIn()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["HoriBarIn"];
         }
 
         public string VertBar()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["VertBar"];
         }
 
         public string VertBarOS()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["VertBarOS"];
         }
 
         public string VertBarIS()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["VertBarIS"];
         }
 
         public string VertBarIn()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["VertBarIn"];
         }
 
         public string TieBarSpec()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["TieBarSpec"];
         }
 
         public string TieBarType()
         {
-            throw new NotImplementedException("#7");
+            return m_dicText["TieBarType"];
         }
 
+        //分布筋排数
         public int NumRow()
         {
-            throw new NotImplementedException("#7");
+            return Convert.ToInt32(m_dicText["NumRow"], CultureInfo.InvariantCulture);
         }
     }
 }

@@ -1,15 +1,16 @@
-using System;
-
 namespace RevitData
 {
     /// <summary>
-    /// A wall beam found by geometry; its reinforcement is record RcWallBeamIdx().
+    /// A wall beam found by geometry (a row of table WallBeam); its reinforcement is record
+    /// RcWallBeamIdx().
     /// </summary>
     public class Hi_WallBeam
     {
+        internal int m_nRcIdx;
+
         public int RcWallBeamIdx()
         {
-            throw new NotImplementedException("#7");
+            return m_nRcIdx;
         }
     }
 }

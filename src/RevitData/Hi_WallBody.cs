@@ -1,15 +1,16 @@
-using System;
-
 namespace RevitData
 {
     /// <summary>
-    /// A wall body found by geometry; its reinforcement is record RcWallBodyIdx().
+    /// A wall body found by geometry (a row of table WallBody); its reinforcement is record
+    /// RcWallBodyIdx().
     /// </summary>
     public class Hi_WallBody
     {
+        internal int m_nRcIdx;
+
         public int RcWallBodyIdx()
         {
-            throw new NotImplementedException("#7");
+            return m_nRcIdx;
         }
     }
 }

@@ -1,7 +1,7 @@
-using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using RevitGeo;
+using RevitTool;
 
 namespace RevitElment
 {
@@ -13,10 +13,16 @@ namespace RevitElment
         public Element Instance;
         public Hi_RcLevel Level;            //标高
 
-        //平面边界
+        //平面边界：楼板底面的外边界，没有几何时为空
         public List<Mi_Area> BoundaryPlan()
         {
-            throw new NotImplementedException("#7");
+            List<Mi_Area> lstArea = new List<Mi_Area>();
+            Mi_Area area = Hi_TGeo.ReturnElementBaseFace(Instance);
+            if (area != null)
+            {
+                lstArea.Add(area);
+            }
+            return lstArea;
         }
     }
 }

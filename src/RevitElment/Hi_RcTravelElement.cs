@@ -76,19 +76,7 @@ namespace RevitElment
         //Revit曲线转为毫米曲线，顺时针的圆弧反向
         internal static Mi_Curve TransCurve(Curve cv)
         {
-            Mi_XYZ pt1 = Hi_TGeo.TransPt(cv.GetEndPoint(0));
-            Mi_XYZ pt2 = Hi_TGeo.TransPt(cv.GetEndPoint(1));
-            Arc arc = cv as Arc;
-            if (arc == null)
-            {
-                return new Mi_Line(pt1, pt2);
-            }
-            Mi_XYZ ptC = Hi_TGeo.TransPt(arc.Center);
-            if (arc.Normal.Z < 0)
-            {
-                return new Mi_Arc(pt2, pt1, ptC);
-            }
-            return new Mi_Arc(pt1, pt2, ptC);
+            return Hi_TGeo.TransCv(cv);
         }
     }
 }

@@ -34,10 +34,14 @@ namespace RevitTool
             throw new NotImplementedException("#3");
         }
 
-        //钢筋强度符号换为字母A/B/C/D
+        //钢筋强度符号换为字母：%%130 A（HPB300），%%131 B（HRB335），%%132 C（HRB400），%%133 D（RRB400）
         public static void SwitchRebarGradeTextLtABCD(ref string strText)
         {
-            throw new NotImplementedException("#7");
+            string[] astrLetter = { "A", "B", "C", "D" };
+            for (int i = 0; i < astrLetter.Length; i++)
+            {
+                strText = strText.Replace("%%13" + i, astrLetter[i]);
+            }
         }
     }
 }
