@@ -427,7 +427,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nlevelBaseHeight = buildFloor.FloorInfo().LevelTop;               //绝对标高](标准层顶面标高)
+                double nlevelBaseHeight = buildFloor.FloorInfo().LevelBottom;              //绝对标高](标准层顶面标高)
                 double nlevelTopHeight = buildFloor.FloorInfo().LevelTop;               //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
@@ -440,7 +440,7 @@ namespace RevitTemplete
                         continue;
 
                     double nWallAverageH=rcWall.BaseConstraint.Elevation+rcWall.Height*0.5;
-                    if (nlevelBaseHeight > nWallAverageH && nlevelTopHeight < nWallAverageH)
+                    if (nlevelBaseHeight > nWallAverageH || nlevelTopHeight < nWallAverageH)
                         continue;
                     if (rcWall.Curve == null)
                         continue;

@@ -104,5 +104,116 @@ namespace RevitTemplete.Tests
             Assert.Equal("3x3", Value(aCol[1], "箍筋肢数"));
             Assert.Equal("%%1308@100", Value(aCol[1], "节点核心区箍筋"));
         }
+
+        [Fact]
+        public void InsertRebarInfoBeam_WritesTheSpanLabelsAndTheNameWithItsSpanCount()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 0 0 3600 6000 0 3600\n");
+            WriteRc(cmdData, "INSERT INTO BeamSpan VALUES(1, 1, 1, 6000, 50, 3600, 0, 50, 3600, NULL, NULL, '3%%13222', '4%%13225', '2%%13225', '2%%13220',"
+                + " '%%1308@100/200(2)', 'G4%%13012', '', '300x600', '-50', 'KL1');");
+            RunDialog(new Hi_ExtInsertRebarInfoBeam(), cmdData, "下筋", "箍筋", "截面尺寸", "梁名称");
+
+            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
+            Assert.Equal("3%%13222", Value(beam, "下筋"));
+            Assert.Equal("%%1308@100/200(2)", Value(beam, "箍筋"));
+            Assert.Equal("300x600", Value(beam, "截面尺寸"));
+            Assert.Equal("KL1(1)", Value(beam, "梁名称"));
+        }
+
+        private const string m_strWallBodyRows = "INSERT INTO RcWallBody VALUES(1, 0, 'Q1', '%%13210@200', '', '', '', '%%13212@200', '', '', '', '%%1306@600', '梅花', 2),"
+            + "(1, 1, 'Q2', '%%13212@150', '', '', '', '%%13214@150', '', '', '', '%%1308@450', '矩形', 3),"
+            + "(2, 0, 'Q3', '%%1328@200', '', '', '', '%%1328@200', '', '', '', '', '', 2);";
+
+        [Fact]
+        public void InsertRebarInfoWallBody_EachStoreysWallTakesItsFloorsBody()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 2F 0 3F 0 0 0 6000 0\n");
+            WriteRc(cmdData, m_strWallBodyRows + "INSERT INTO WallBody VALUES(1, 1, 0, 0, 6000, 0, NULL, NULL), (2, 0, 0, 0, 6000, 0, NULL, NULL);");
+            RunDialog(new Hi_ExtInsertRebarInfoWallBody(), cmdData, "墙身名称", "水平分布筋", "拉筋类型", "分布筋排数");
+
+            Wall[] aWall = All<Wall>(cmdData, BuiltInCategory.OST_Walls);
+            Assert.Equal(new[] { "Q2", "Q3" }, aWall.Select(w => Value(w, "墙身名称")).ToArray());
+            Assert.Equal("%%13212@150", Value(aWall[0], "水平分布筋"));
+            Assert.Equal("矩形", Value(aWall[0], "拉筋类型"));
+            Assert.Equal("3", Value(aWall[0], "分布筋排数"));
+        }
+
+        [Fact]
+        public void InsertRebarInfoWallBeam_WritesTheBeamOverTheOpening()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 1F 0 2F 0 0 3000 6000 3000\n"
+                + "opening W1 1000 0 0 2000 0 2100\n");
+            WriteRc(cmdData, "INSERT INTO WallBeam VALUES(1, 0, 2000, 0, 1000, 0, NULL, NULL), (1, 1, 1000, 3000, 2000, 3000, NULL, NULL);"
+                + "INSERT INTO RcWallBeam VALUES(1, 0, '2%%13220', '2%%13218', '%%1328@100(2)', 'N4%%13212', '', '', '200x1500', '', 'LL1'),"
+                + "(1, 1, '', '', '', '', '', '', '', '', 'LL2');");
+            RunDialog(new Hi_ExtInsertRebarInfoWallBeam(), cmdData, "下筋", "上筋", "箍筋", "墙梁名称");
+
+            Wall[] aWall = All<Wall>(cmdData, BuiltInCategory.OST_Walls);
+            Assert.Equal(new[] { "LL1", "" }, aWall.Select(w => Value(w, "墙梁名称") ?? "").ToArray());
+            Assert.Equal("2%%13220", Value(aWall[0], "下筋"));
+            Assert.Equal("2%%13218", Value(aWall[0], "上筋"));
+            Assert.Equal("%%1328@100(2)", Value(aWall[0], "箍筋"));
+        }
+
+        [Fact]
+        public void InsertRebarInfoEdgeM_WritesColumnsAndDirectShapesWithGradeLetters()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\n"
+                + "directshape OST_GenericModel 0 3600 3000 -100 3300 -100 3300 300 3000 300\n");
+            WriteRc(cmdData, "INSERT INTO RcEdgeM VALUES(1, 0, 'GBZ1', '12%%13216', '%%1308@100'), (1, 1, 'GBZ2', '8%%13314', '%%1316@150');"
+                + "INSERT INTO CntEdgeM VALUES(1, 0, 50, 0), (1, 1, 3150, 100);");
+            RunDialog(new Hi_ExtInsertRebarInfoEdgeM(), cmdData, "边缘构件名称", "纵筋", "箍筋");
+
+            FamilyInstance col = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
+            Assert.Equal("GBZ1", Value(col, "边缘构件名称"));
+            Assert.Equal("12C16", Value(col, "纵筋"));
+            Assert.Equal("A8@100", Value(col, "箍筋"));
+            DirectShape ds = All<DirectShape>(cmdData, BuiltInCategory.OST_GenericModel).Single();
+            Assert.Equal("GBZ2", Value(ds, "边缘构件名称"));
+            Assert.Equal("8D14", Value(ds, "纵筋"));
+            Assert.Equal("B6@150", Value(ds, "箍筋"));
+        }
+
+        [Fact]
+        public void InsertRebarInfoEdgeColumn_WritesTheBoundaryColumnNotTheColumn()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\n");
+            WriteRc(cmdData, "INSERT INTO ColSpan VALUES(1, 0, 0, 0, 'KZ1', 600, 600, '', '', '', 4, 4, ''),"
+                + "(1, 1, 100, 0, 'BKZ1', 400, 400, '4%%13220', '1%%13218', '1%%13218', 3, 3, '%%13210@100');");
+            RunDialog(new Hi_ExtInsertRebarInfoEdgeColumn(), cmdData, "柱名称", "柱截面", "B边纵筋");
+
+            FamilyInstance col = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
+            Assert.Equal("BKZ1", Value(col, "柱名称"));
+            Assert.Equal("400x400", Value(col, "柱截面"));
+            Assert.Equal("1%%13218", Value(col, "B边纵筋"));
+        }
+
+        // model.db with floors (No, StdFlrID, LevelB, Height) and slabs, and 施工图\slab.db when given.
+        private static void WriteSlab(ExternalCommandData cmdData, string strSlabs, string strTexts)
+        {
+            string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
+            Exec(Path.Combine(strDir, "model.db"), "CREATE TABLE Floor(No INTEGER, StdFlrID INTEGER, LevelB REAL, Height REAL);"
+                + "CREATE TABLE StdFlrPara(StdFlrID INTEGER, Kind INTEGER, Paras REAL); CREATE TABLE ProjectPara(ID INTEGER, ParaVal TEXT);"
+                + "CREATE TABLE Slab(ID INTEGER, StdFlrID INTEGER, VertexX TEXT, VertexY TEXT);"
+                + "INSERT INTO Floor VALUES(1, 1, 0, 3600), (2, 2, 3600, 3000); INSERT INTO Slab VALUES" + strSlabs + ";");
+            if (strTexts != null)
+            {
+                Directory.CreateDirectory(Path.Combine(strDir, "施工图"));
+                Exec(Path.Combine(strDir, "施工图", "slab.db"), "CREATE TABLE BOTTOMCALTYPE(id INTEGER, strInfoX TEXT, strInfoY TEXT, strInfo_TopX TEXT, strInfo_TopY TEXT);"
+                    + "INSERT INTO BOTTOMCALTYPE VALUES" + strTexts + ";");
+            }
+        }
+
+        [Fact]
+        public void InsertRebarInfoSlab_WritesTheBottomAndTopTexts()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
+            WriteSlab(cmdData, "(5, 1, '0,6000,6000,0,', '0,0,6000,6000,')", "(5, 'X%%13210@200', 'Y%%13210@150', 'X%%1308@200', 'Y%%1308@180')");
+            RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向", "板底Y向", "板顶X向", "板顶Y向");
+
+            Floor floor = All<Floor>(cmdData, BuiltInCategory.OST_Floors).Single();
+            Assert.Equal(new[] { "X%%13210@200", "Y%%13210@150", "X%%1308@200", "Y%%1308@180" },
+                new[] { "板底X向", "板底Y向", "板顶X向", "板顶Y向" }.Select(n => Value(floor, n)).ToArray());
+        }
     }
 }
