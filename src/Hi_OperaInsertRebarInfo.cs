@@ -559,7 +559,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelBottomHeight = buildFloor.FloorInfo().LevelTop;          //绝对标高](标准层顶面标高)
+                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层顶面标高)
                 double nLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<FamilyInstance> lstInstanceColumn = rcTraveler.ReturnFamilyInstance(BuiltInCategory.OST_StructuralColumns);
@@ -568,9 +568,9 @@ namespace RevitTemplete
                     RevitElment.Hi_RcColumn rcColumn = new RevitElment.Hi_RcColumn(m_Cmd.commandData, lstInstanceColumn[j]);
                     if (rcColumn.Point == null)
                         continue;
-                    double nElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.TopOffset + rcColumn.BaseOffset) * 0.5;
+                    double nElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
                     //找最邻近的边缘构件数据
-                    if (nElevationAverage < nLevelBottomHeight && nElevationAverage > nLevelTopHeight)
+                    if (nElevationAverage < nLevelBottomHeight || nElevationAverage > nLevelTopHeight)
                         continue;
                     RevitGeo.Mi_XYZ ptColumn = m_Bopera.CvR2Y3D(rcColumn.Point.Copy(), true);
                     RevitData.Hi_CntEdgeM cntEm = flrRcData.FindEdgeMemberByGeo(ptColumn);
@@ -611,7 +611,7 @@ namespace RevitTemplete
 
                         foreach (var v in rcemDtl.CntEdgeM())
                         {
-                            RevitGeo.Mi_XYZ ptCntEm = m_Bopera.CvR2Y3D(v.PointAnchor().Copy(), true);
+                            RevitGeo.Mi_XYZ ptCntEm = m_Bopera.CvY2R(v.PointAnchor().Copy());
                             // The tolerance of 50 lets an anchor just outside the face boundary
                             // still count as inside.
                             bool bLieInZoon=areaBase.PtIn(ptCntEm,50);
@@ -657,7 +657,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelBottomHeight = buildFloor.FloorInfo().LevelTop;          //绝对标高](标准层顶面标高)
+                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层顶面标高)
                 double nLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
@@ -668,8 +668,8 @@ namespace RevitTemplete
                     RevitElment.Hi_RcColumn rcColumn = new RevitElment.Hi_RcColumn(m_Cmd.commandData, lstInstanceColumn[j]);
                     if (rcColumn.Point == null)
                         continue;
-                    double nElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.TopOffset + rcColumn.BaseOffset) * 0.5;
-                    if (nElevationAverage < nLevelBottomHeight && nElevationAverage > nLevelTopHeight)
+                    double nElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
+                    if (nElevationAverage < nLevelBottomHeight || nElevationAverage > nLevelTopHeight)
                         continue;
                     //找最邻近的暗柱数据
                     RevitGeo.Mi_XYZ ptColumn = m_Bopera.CvR2Y3D(rcColumn.Point.Copy(), true);

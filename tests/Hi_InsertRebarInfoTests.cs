@@ -142,32 +142,34 @@ namespace RevitTemplete.Tests
         public void InsertRebarInfoWallBeam_WritesTheBeamOverTheOpening()
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 1F 0 2F 0 0 3000 6000 3000\n"
-                + "opening W1 1000 0 0 2000 0 2100\n");
+                + "wall W3 墙 200 1F 0 - 3600 0 9000 6000 9000\nopening W1 1000 0 0 2000 0 2100\n");
             WriteRc(cmdData, "INSERT INTO WallBeam VALUES(1, 0, 2000, 0, 1000, 0, NULL, NULL), (1, 1, 1000, 3000, 2000, 3000, NULL, NULL);"
                 + "INSERT INTO RcWallBeam VALUES(1, 0, '2%%13220', '2%%13218', '%%1328@100(2)', 'N4%%13212', '', '', '200x1500', '', 'LL1'),"
                 + "(1, 1, '', '', '', '', '', '', '', '', 'LL2');");
             RunDialog(new Hi_ExtInsertRebarInfoWallBeam(), cmdData, "下筋", "上筋", "箍筋", "墙梁名称");
 
             Wall[] aWall = All<Wall>(cmdData, BuiltInCategory.OST_Walls);
-            Assert.Equal(new[] { "LL1", "" }, aWall.Select(w => Value(w, "墙梁名称") ?? "").ToArray());
+            Assert.Equal(new[] { "LL1", "", "" }, aWall.Select(w => Value(w, "墙梁名称") ?? "").ToArray());
             Assert.Equal("2%%13220", Value(aWall[0], "下筋"));
             Assert.Equal("2%%13218", Value(aWall[0], "上筋"));
             Assert.Equal("%%1328@100(2)", Value(aWall[0], "箍筋"));
         }
 
         [Fact]
-        public void InsertRebarInfoEdgeM_WritesColumnsAndDirectShapesWithGradeLetters()
+        public void InsertRebarInfoEdgeM_WritesColumnsPerStoreyAndDirectShapesWithGradeLetters()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\n"
-                + "directshape OST_GenericModel 0 3600 3000 -100 3300 -100 3300 300 3000 300\n");
-            WriteRc(cmdData, "INSERT INTO RcEdgeM VALUES(1, 0, 'GBZ1', '12%%13216', '%%1308@100'), (1, 1, 'GBZ2', '8%%13314', '%%1316@150');"
-                + "INSERT INTO CntEdgeM VALUES(1, 0, 50, 0), (1, 1, 3150, 100);");
+            // The base point puts YJK (0, 0) at Revit (1000, 0).
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 1000 0\ncolumn 柱 KZ 2F 0 3F 0 1000 0\n"
+                + "directshape OST_GenericModel 0 3600 4000 -100 4300 -100 4300 300 4000 300\n");
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(Doc(cmdData).PathName), "basepoint.txt"), "1000 0 0 0");
+            WriteRc(cmdData, "INSERT INTO RcEdgeM VALUES(1, 0, 'GBZ1', '12%%13216', '%%1308@100'), (1, 1, 'GBZ2', '8%%13314', '%%1316@150'), (2, 0, 'GBZ3', '', '');"
+                + "INSERT INTO CntEdgeM VALUES(1, 0, 50, 0), (1, 1, 3150, 100), (2, 0, 50, 0);");
             RunDialog(new Hi_ExtInsertRebarInfoEdgeM(), cmdData, "边缘构件名称", "纵筋", "箍筋");
 
-            FamilyInstance col = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
-            Assert.Equal("GBZ1", Value(col, "边缘构件名称"));
-            Assert.Equal("12C16", Value(col, "纵筋"));
-            Assert.Equal("A8@100", Value(col, "箍筋"));
+            FamilyInstance[] aCol = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns);
+            Assert.Equal(new[] { "GBZ1", "GBZ3" }, aCol.Select(c => Value(c, "边缘构件名称")).ToArray());
+            Assert.Equal("12C16", Value(aCol[0], "纵筋"));
+            Assert.Equal("A8@100", Value(aCol[0], "箍筋"));
             DirectShape ds = All<DirectShape>(cmdData, BuiltInCategory.OST_GenericModel).Single();
             Assert.Equal("GBZ2", Value(ds, "边缘构件名称"));
             Assert.Equal("8D14", Value(ds, "纵筋"));
@@ -175,17 +177,17 @@ namespace RevitTemplete.Tests
         }
 
         [Fact]
-        public void InsertRebarInfoEdgeColumn_WritesTheBoundaryColumnNotTheColumn()
+        public void InsertRebarInfoEdgeColumn_WritesEachStoreysBoundaryColumnNotTheColumn()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\n");
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\ncolumn 柱 KZ 2F 0 3F 0 0 0\n");
             WriteRc(cmdData, "INSERT INTO ColSpan VALUES(1, 0, 0, 0, 'KZ1', 600, 600, '', '', '', 4, 4, ''),"
-                + "(1, 1, 100, 0, 'BKZ1', 400, 400, '4%%13220', '1%%13218', '1%%13218', 3, 3, '%%13210@100');");
+                + "(1, 1, 100, 0, 'BKZ1', 400, 400, '4%%13220', '1%%13218', '1%%13218', 3, 3, '%%13210@100'), (2, 1, 0, 0, 'BKZ2', 400, 300, '', '', '', 3, 3, '');");
             RunDialog(new Hi_ExtInsertRebarInfoEdgeColumn(), cmdData, "柱名称", "柱截面", "B边纵筋");
 
-            FamilyInstance col = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
-            Assert.Equal("BKZ1", Value(col, "柱名称"));
-            Assert.Equal("400x400", Value(col, "柱截面"));
-            Assert.Equal("1%%13218", Value(col, "B边纵筋"));
+            FamilyInstance[] aCol = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns);
+            Assert.Equal(new[] { "BKZ1", "BKZ2" }, aCol.Select(c => Value(c, "柱名称")).ToArray());
+            Assert.Equal("400x400", Value(aCol[0], "柱截面"));
+            Assert.Equal("1%%13218", Value(aCol[0], "B边纵筋"));
         }
 
         // model.db with floors (No, StdFlrID, LevelB, Height) and slabs, and 施工图\slab.db when given.

@@ -42,6 +42,12 @@ namespace RevitElment
                 rcWall.BaseOffset = iWall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).AsDouble() * 304.8;
                 rcWall.HightType = ReturnLevel(m_doc, iWall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE));
                 rcWall.Height = iWall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).AsDouble() * 304.8;
+                if (rcWall.HightType == null && rcWall.BaseConstraint != null)
+                {
+                    // An unconnected wall has no top level; its top elevation stands for it.
+                    rcWall.HightType = new Hi_RcLevel();
+                    rcWall.HightType.Elevation = rcWall.BaseConstraint.Elevation + rcWall.BaseOffset + rcWall.Height;
+                }
                 lstWall.Add(rcWall);
             }
             return lstWall;
