@@ -217,5 +217,80 @@ namespace RevitTemplete.Tests
             Assert.Equal(new[] { "X%%13210@200", "Y%%13210@150", "X%%1308@200", "Y%%1308@180" },
                 new[] { "板底X向", "板底Y向", "板顶X向", "板顶Y向" }.Select(n => Value(floor, n)).ToArray());
         }
+
+        private static Hi_OperaInsertRebarInfo Opera(ExternalCommandData cmdData)
+        {
+            Hi_TCommandData cmd = new Hi_TCommandData(cmdData);
+            return new Hi_OperaInsertRebarInfo(cmd, new Hi_TBasePoint(cmd));
+        }
+
+        [Fact]
+        public void BeamLabels_FollowTheNameOrderAndTheNameTakesTheSpanCountOfItsBeam()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 6000 0 3600 12000 0 3600\n");
+            WriteRc(cmdData, "INSERT INTO BeamSpan VALUES(1, 2, 1, 0, 0, 3600, 6000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
+                + "(1, 2, 3, 12000, 0, 3600, 18000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
+                + "(1, 2, 2, 6000, 0, 3600, 12000, 0, 3600, NULL, NULL, 'd', 'l', 'r', 't', 's', 'w', 'wt', '250x500', '-50', 'KL2'),"
+                + "(1, 7, 1, 6000, 0, 3600, 9000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'L7');");
+            Hi_OperaInsertRebarInfo opera = Opera(cmdData);
+            System.Collections.Generic.List<string> lstName = opera.ReturnBeamParaName();
+            opera.BindBeamPreShareParamter(lstName);
+            opera.InsertRebarInfoToBeam(lstName, lstName);
+
+            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
+            Assert.Equal(new[] { "d", "l", "r", "t", "s", "w", "wt", "250x500", "-50", "KL2(3)" }, lstName.Select(n => Value(beam, n)).ToArray());
+        }
+
+        [Fact]
+        public void WallBody_TheBodiesBesideAnOpeningAreJoinedLeftThenRight()
+        {
+            // The wall runs right to left; the body left of the opening still comes first.
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 6000 0 0 0\nopening W1 2000 0 0 1000 0 2100\n");
+            WriteRc(cmdData, m_strWallBodyRows + "INSERT INTO WallBody VALUES(1, 1, 2000, 0, 6000, 0, NULL, NULL), (1, 0, 0, 0, 1000, 0, NULL, NULL);");
+            Hi_OperaInsertRebarInfo opera = Opera(cmdData);
+            System.Collections.Generic.List<string> lstName = new[] { "墙身名称", "分布筋排数" }.ToList();
+            opera.BindWallPreShareParamter(lstName);
+            opera.InsertRebarInfoToWallBody(lstName, lstName);
+
+            Wall wall = All<Wall>(cmdData, BuiltInCategory.OST_Walls).Single();
+            Assert.Equal("Q1|Q2", Value(wall, "墙身名称"));
+            Assert.Equal("2|3", Value(wall, "分布筋排数"));
+        }
+
+        [Fact]
+        public void SlabPairing_EachFloorTakesTheSlabOfItsStoreyWhoseCentroidItHolds()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 6000 0 12000 0 12000 6000 6000 6000\nfloor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n"
+                + "floor 板 3F 120 0 0 6000 0 6000 6000 0 6000\nfloor 板 2F 120 0 10000 6000 10000 6000 16000 0 16000\n");
+            WriteSlab(cmdData, "(1, 1, '0,6000,6000,0,', '0,0,6000,6000,'), (2, 1, '6000,12000,12000,6000,', '0,0,6000,6000,'), (3, 2, '0,6000,6000,0,', '0,0,6000,6000,')",
+                "(1, 'B1', '', '', ''), (2, 'B2', '', '', ''), (3, 'B3', '', '', '')");
+            Hi_OperaInsertRebarInfo opera = Opera(cmdData);
+            System.Collections.Generic.List<string> lstName = new[] { "板底X向" }.ToList();
+            opera.BindSlabPreShareParamter(lstName);
+            opera.InsertRebarInfoToSlab(lstName, lstName);
+
+            Floor[] aFloor = All<Floor>(cmdData, BuiltInCategory.OST_Floors);
+            Assert.Equal(new[] { "B2", "B1", "B3", "" }, aFloor.Select(f => Value(f, "板底X向") ?? "").ToArray());
+        }
+
+        [Fact]
+        public void SlabCommand_WithoutSlabDrawingDataSaysSoAndWritesNothing()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
+            WriteSlab(cmdData, "(5, 1, '0,6000,6000,0,', '0,0,6000,6000,')", null);
+            TextWriter twOld = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try
+            {
+                RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向");
+            }
+            finally
+            {
+                Console.SetOut(twOld);
+            }
+            Assert.Contains("TaskDialog [提示] 未生成楼板施工图，请查看", sw.ToString());
+            Assert.Equal("", Value(All<Floor>(cmdData, BuiltInCategory.OST_Floors).Single(), "板底X向") ?? "");
+        }
     }
 }
