@@ -959,6 +959,7 @@ namespace RevitTemplete
                 {
                     ptStart = (ptWallS + ptEndOpen) * 0.5;
                     ptEnd = (ptWallE + ptStartOpen) * 0.5;
+                    RevitGeo.Mi_XYZ ptSwap = ptStartOpen; ptStartOpen = ptEndOpen; ptEndOpen = ptSwap;
                 }
                 RevitGeo.Mi_Curve m_pFlag = null; //判断墙身图元开始点和墙开洞构建
                 if (pcv.IsArc)

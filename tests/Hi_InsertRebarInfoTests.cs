@@ -244,8 +244,8 @@ namespace RevitTemplete.Tests
         [Fact]
         public void WallBody_TheBodiesBesideAnOpeningAreJoinedLeftThenRight()
         {
-            // The wall runs right to left; the body left of the opening still comes first.
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 6000 0 0 0\nopening W1 2000 0 0 1000 0 2100\n");
+            // The wall runs right to left and the opening is given from its end; the left body still comes first.
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 6000 0 0 0\nopening W1 1000 0 0 2000 0 2100\n");
             WriteRc(cmdData, m_strWallBodyRows + "INSERT INTO WallBody VALUES(1, 1, 2000, 0, 6000, 0, NULL, NULL), (1, 0, 0, 0, 1000, 0, NULL, NULL);");
             Hi_OperaInsertRebarInfo opera = Opera(cmdData);
             System.Collections.Generic.List<string> lstName = new[] { "墙身名称", "分布筋排数" }.ToList();
