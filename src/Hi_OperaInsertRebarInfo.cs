@@ -427,7 +427,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nlevelBaseHeight = buildFloor.FloorInfo().LevelBottom;              //绝对标高](标准层顶面标高)
+                double nlevelBaseHeight = buildFloor.FloorInfo().LevelBottom;              //绝对标高](标准层底面标高)
                 double nlevelTopHeight = buildFloor.FloorInfo().LevelTop;               //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
@@ -559,7 +559,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层顶面标高)
+                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层底面标高)
                 double nLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<FamilyInstance> lstInstanceColumn = rcTraveler.ReturnFamilyInstance(BuiltInCategory.OST_StructuralColumns);
@@ -657,7 +657,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层顶面标高)
+                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层底面标高)
                 double nLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
