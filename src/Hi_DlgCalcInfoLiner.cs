@@ -141,7 +141,6 @@ namespace RevitTemplete
             List<Hi_DrawText> pText = dwyInfo.ReturnText();
             List<Hi_DrawText> pMText = dwyInfo.ReturnMText();
             this.Close();
-            this.Dispose();
 
             Hi_TDlgProgressBar prgDlg = new Hi_TDlgProgressBar();
             prgDlg.Show();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using Autodesk.Revit.DB;
 using RevitGeo;
 
 namespace RevitTool
@@ -20,9 +21,13 @@ namespace RevitTool
         private double m_dZ;
         private double m_dAngle;
 
-        public Hi_TBasePoint(Hi_TCommandData cmd)
+        public Hi_TBasePoint(Hi_TCommandData cmd) : this(cmd.Doc)
         {
-            string strFile = Hi_TFilePath.ReturnFloderPath(Hi_TFilePath.ReturnYjkPath(cmd.Doc.PathName)) + "basepoint.txt";
+        }
+
+        public Hi_TBasePoint(Document doc)
+        {
+            string strFile = Hi_TFilePath.ReturnFloderPath(Hi_TFilePath.ReturnYjkPath(doc.PathName)) + "basepoint.txt";
             if (!File.Exists(strFile))
             {
                 return;

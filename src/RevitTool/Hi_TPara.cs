@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Security.Cryptography;
+using System.Text;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;
 
 namespace RevitTool
@@ -63,11 +66,39 @@ namespace RevitTool
         }
 
         /// <summary>
-        /// Stores the values under the field names in an entity of the schema strSchema.
+        /// Stores the values under the field names in an entity of the schema strSchema (string
+        /// fields; the schema is made on first use). A dimension's references, the extension lines
+        /// Hi_TDwBase.CreateDimension draws, get the entity too, so they go with it.
         /// </summary>
         public static void AddElementEntity(Element elem, string strSchema, List<string> lstField, List<string> lstValue)
         {
-            throw new NotImplementedException("#3");
+            Schema schema = Schema.Lookup(SchemaGuid(strSchema));
+            if (schema == null)
+            {
+                SchemaBuilder builder = new SchemaBuilder(SchemaGuid(strSchema));
+                builder.SetSchemaName(strSchema);
+                foreach (string strField in lstField)
+                {
+                    builder.AddSimpleField(strField, typeof(string));
+                }
+                schema = builder.Finish();
+            }
+            Entity ent = new Entity(schema);
+            for (int i = 0; i < lstField.Count; i++)
+            {
+                ent.Set<string>(lstField[i], lstValue[i]);
+            }
+            elem.SetEntity(ent);
+
+            Dimension dim = elem as Dimension;
+            if (dim == null)
+            {
+                return;
+            }
+            foreach (Reference refer in dim.References)
+            {
+                elem.Document.GetElement(refer.ElementId).SetEntity(ent);
+            }
         }
 
         /// <summary>
@@ -75,7 +106,26 @@ namespace RevitTool
         /// </summary>
         public static string GetElementEntity(Element elem, string strSchema, string strField)
         {
-            throw new NotImplementedException("#3");
+            Schema schema = Schema.Lookup(SchemaGuid(strSchema));
+            if (schema == null || schema.GetField(strField) == null)
+            {
+                return "NULL";
+            }
+            Entity ent = elem.GetEntity(schema);
+            if (!ent.IsValid())
+            {
+                return "NULL";
+            }
+            return ent.Get<string>(strField);
+        }
+
+        //由模式名得到固定的GUID，同名模式在各次运行中相同
+        private static Guid SchemaGuid(string strSchema)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes("RevitTemplete." + strSchema)));
+            }
         }
 
         public static DefinitionGroup CreateShareParameterGroup(Application app, string strGroup)

@@ -1,4 +1,3 @@
-using System;
 using Autodesk.Revit.DB;
 using RevitGeo;
 
@@ -9,24 +8,30 @@ namespace RevitTool
     /// </summary>
     public static class Hi_TPosPara
     {
+        private static Hi_TBasePoint m_basePoint;
+
+        //读取模型所属YJK工程旁的basepoint.txt
         public static void ReadParaFromTxt(Document doc)
         {
-            throw new NotImplementedException("#3");
+            m_basePoint = new Hi_TBasePoint(doc);
         }
 
         public static void ChangeJdCoord(ref Mi_XYZ pt)
         {
-            throw new NotImplementedException("#3");
+            if (m_basePoint.isNeedChange)
+                pt = m_basePoint.CvY2R(pt);
         }
 
         public static void ChangeCurveCoord(ref Mi_Curve cv)
         {
-            throw new NotImplementedException("#3");
+            if (m_basePoint.isNeedChange)
+                cv = m_basePoint.CvY2R(cv);
         }
 
         public static void ChangePolyCurveCoord(ref Mi_PolyCurve pc)
         {
-            throw new NotImplementedException("#3");
+            if (m_basePoint.isNeedChange)
+                pc = m_basePoint.CvY2R(pc);
         }
     }
 }

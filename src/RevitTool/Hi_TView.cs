@@ -14,7 +14,12 @@ namespace RevitTool
         /// </summary>
         public static bool IsViewPlan(Document doc, bool bTip)
         {
-            throw new NotImplementedException("#3");
+            bool bPlan = doc.ActiveView is ViewPlan;
+            if (!bPlan && bTip)
+            {
+                System.Windows.Forms.MessageBox.Show("请切换到平面视图!");
+            }
+            return bPlan;
         }
 
         public static List<ViewPlan> ReturnViewPlanList(Document doc)

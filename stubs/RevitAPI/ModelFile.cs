@@ -13,7 +13,7 @@ using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
-    internal class ModelFile
+    internal partial class ModelFile
     {
         private const double FT = 304.8;         // mm per foot
 
@@ -275,6 +275,7 @@ namespace Autodesk.Revit.DB
             tnt.AddParameter(BuiltInParameter.TEXT_STYLE_UNDERLINE, StorageType.Integer, 0);
             tnt.AddParameter(BuiltInParameter.TEXT_BACKGROUND, StorageType.Integer, 1);
             m_doc.AddElement(tnt);
+            AddRegionAndDimensionTypes();
         }
 
         private void AddViewFamilyType(ViewFamily vf, string strName)

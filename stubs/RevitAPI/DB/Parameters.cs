@@ -58,7 +58,8 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_TYPE_NAME,
         SYMBOL_NAME_PARAM,
         VIEW_NAME,
-        ALL_MODEL_MARK
+        ALL_MODEL_MARK,
+        LINE_COLOR
     }
 
     /// <summary>

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Mono.Data.Sqlite;
+using RevitTool;
+using Xunit;
+
+namespace RevitTemplete.Tests
+{
+    /// <summary>
+    /// The underlay commands: 衬图 from a .dwy file, the calculation-result underlays and their
+    /// delete commands, on .dwy files the tests write.
+    /// </summary>
+    public class Hi_LinerTests
+    {
+        private const string m_strDwyTables =
+            "CREATE TABLE Layer(ID INTEGER, Name TEXT);" +
+            "CREATE TABLE Entity(ObjID INTEGER, Layer INTEGER, R INTEGER, G INTEGER, B INTEGER);" +
+            "CREATE TABLE Line(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, Width INTEGER);" +
+            "CREATE TABLE PolySeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, WidthS REAL);" +
+            "CREATE TABLE Text(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
+            "CREATE TABLE MText(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
+            "CREATE TABLE HatchSeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL);" +
+            "CREATE TABLE Dim(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, LnX REAL, LnY REAL, Value TEXT);";
+
+        // A calculation drawing: a line, a circle and a polyline on dsp layers, a text on a SPRE
+        // layer, a two-line text, and an axis line and a text on the base-plan layer AXIS.
+        private const string m_strCalcDwy =
+            "INSERT INTO Layer VALUES(1,'dsp_配筋'),(2,'AXIS'),(3,'SPRE_文字');" +
+            "INSERT INTO Entity VALUES(1,1,255,0,0),(2,2,255,255,255),(3,1,255,0,0),(4,3,0,255,0),(5,1,255,0,0),(6,1,0,0,255),(7,2,255,255,255);" +
+            "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35),(2,0,-1000,0,7000,NULL,NULL,0),(3,3500,3000,3500,3000,3000,3000,35);" +
+            "INSERT INTO PolySeg VALUES(6,1,0,6000,6000,6000,NULL,NULL,50),(6,2,6000,6000,6000,0,NULL,NULL,50);" +
+            "INSERT INTO Text VALUES(4,1000,1000,'2.5',0,210,50,630),(7,0,7200,'1',0,350,17,350);" +
+            "INSERT INTO MText VALUES(5,3000,500,'G1.0-0.5\n0.3',0,300,33,2400);";
+
+        private const string m_strModel = "level 1F 0 structural\nlevel 2F 3600 structural\nlevel 3F 7200 structural\n" +
+            "structplan 结构平面1F 1F\nview3d {3D}\nactive 结构平面1F\n";
+
+        /// <summary>
+        /// Writes a .dwy file: the tables, then the rows of strRows.
+        /// </summary>
+        private static void WriteDwy(string strPath, string strRows)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+            Exec(strPath, m_strDwyTables + strRows);
+        }
+
+        private static void Exec(string strPath, string strSql)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
+            {
+                conn.Open();
+                using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the model with M_多行文字_Red loaded and a YJK project of three floors beside it.
+        /// </summary>
+        private static ExternalCommandData OpenProject(out string strDir)
+        {
+            string strRed = Hi_TFilePath.ReturnProgramPath() + "Family/文字族/M_多行文字_Red.rfa";
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel + "family \"" + strRed + "\"\n");
+            strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
+            Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
+                "INSERT INTO Floor VALUES(1,0,3600),(2,3600,7200),(3,7200,10800);");
+            return cmdData;
+        }
+
+        private static Document Doc(ExternalCommandData cmdData)
+        {
+            return cmdData.Application.ActiveUIDocument.Document;
+        }
+
+        private static List<T> InView<T>(Document doc) where T : Element
+        {
+            return new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(T)).Cast<T>().ToList();
+        }
+
+        /// <summary>
+        /// From now on hands each new dialog or message box, in turn, to the handlers, posting the
+        /// call so that the dialog's own message loop runs it. While a waiting window shows, the dialog
+        /// is still loading; waiting and progress windows are left alone.
+        /// </summary>
+        private static void OnDialogs(params Action<Form>[] handlers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
+            HashSet<Form> seen = new HashSet<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !seen.Contains(f)
+                    && !(f is Hi_TDlgWaiting) && !(f is Hi_TDlgProgressBar));
+                if (frm == null || queue.Count == 0 || Application.OpenForms.OfType<Hi_TDlgWaiting>().Any())
+                {
+                    return;
+                }
+                seen.Add(frm);
+                Action<Form> handler = queue.Dequeue();
+                frm.BeginInvoke((Action)(() => handler(frm)));
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Runs the command behind its licence check with the dialog handlers on its UI thread.
+        /// </summary>
+        private static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
+        {
+            cmd.m_commandData = cmdData;
+            cmd.m_Doc = Doc(cmdData);
+            Hi_TestKit.RunSta(() => { OnDialogs(handlers); cmd.PlugIn(); });
+        }
+
+        private static Action<Form> CloseBox(List<string> lstText)
+        {
+            return frm => { lstText.Add(Hi_TestKit.MessageText(frm)); frm.Close(); };
+        }
+
+        [Fact]
+        public void CalcUnderlay_DrawsEveryCheckedFloorTaggedAndDelPJRemovesOnlyThose()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
+            WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), "INSERT INTO Layer VALUES(1,'dsp');INSERT INTO Entity VALUES(1,1,0,0,0);" +
+                "INSERT INTO Line VALUES(1,0,0,0,3000,NULL,NULL,35);");
+            Transaction t = new Transaction(doc, "own line");
+            t.Start();
+            DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
+            t.Commit();
+
+            List<string> lstFloor = new List<string>();
+            List<string> lstMsg = new List<string>();
+            PlugIn(new Hi_ExtLinerPJ(), cmdData, frm =>
+            {
+                CheckedListBox ckl = Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList");
+                lstFloor.AddRange(ckl.Items.Cast<string>());
+                Hi_TestKit.Find<Button>(frm, "btn_SelAll").PerformClick();
+                Hi_TestKit.Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            }, CloseBox(lstMsg), CloseBox(lstMsg));
+
+            Assert.Equal(new[] { "第1自然层", "第3自然层" }, lstFloor);
+            Assert.Equal(new[] { "生成完毕!", "生成完毕!" }, lstMsg);
+            // Floor 1: the line, the circle as two halves, two polyline segments; floor 3: one line.
+            Assert.Equal(7, InView<DetailCurve>(doc).Count);
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "YJK_多行文字_浅灰:YJK_文字2.1mm", "M_多行文字_Red:YJK_文字4.2mm" },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            Assert.Equal("2.5", lstText[0].LookupParameter("第一行").AsString());
+            Assert.Equal("0.3", lstText[1].LookupParameter("第二行").AsString());
+            Assert.Equal("NULL", Hi_TPara.GetElementEntity(dcOwn, "YJKCT", "YJKCT"));
+            Assert.Equal(8, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "YJKCT", "YJKCT") == "YJKCT"));
+
+            string strMsg;
+            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
+            Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
+        }
+    }
+}
