@@ -100,7 +100,7 @@ namespace RevitTemplete
         private void IndentifyDwy()
         {
             string path = this.tbx_DwyPath.Text;
-            string[] path_split = path.Split('\\');
+            string[] path_split = path.Split('\\', '/');
             string foldername = path_split[path_split.Length - 2];
             string filename = path_split[path_split.Length - 1];
             filename = filename.Remove(filename.Length - 4);

@@ -37,6 +37,20 @@ namespace RevitTemplete.Tests
             "INSERT INTO Text VALUES(4,1000,1000,'2.5',0,210,50,630),(7,0,7200,'1',0,350,17,350);" +
             "INSERT INTO MText VALUES(5,3000,500,'G1.0-0.5\n0.3',0,300,33,2400);";
 
+        // A beam drawing: on 梁 a line, a circle, a polyline, a hatch and a dimension; on 文字 a
+        // horizontal text with a rebar grade, a vertical text and a three-line text; on 轴线 an axis
+        // line and a text.
+        private const string m_strBeamDwy =
+            "INSERT INTO Layer VALUES(1,'梁'),(2,'轴线'),(3,'文字');" +
+            "INSERT INTO Entity VALUES(1,1,255,0,0),(2,2,255,255,255),(3,1,255,0,0),(4,3,0,255,0),(5,3,0,255,0),(6,3,0,255,0)," +
+            "(7,1,0,0,255),(8,1,0,0,255),(9,1,0,0,255),(10,2,255,255,255);" +
+            "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35),(2,0,-1000,0,7000,NULL,NULL,0),(3,3500,3000,3500,3000,3000,3000,50);" +
+            "INSERT INTO PolySeg VALUES(7,1,0,6000,6000,6000,NULL,NULL,50),(7,2,6000,6000,6000,0,NULL,NULL,50);" +
+            "INSERT INTO Text VALUES(4,1000,1000,'2%%13220',0,200,50,1400),(5,2000,2000,'KL1',1.5707963267949,300,50,900),(10,0,7200,'1',0,350,17,350);" +
+            "INSERT INTO MText VALUES(6,3000,500,'a\nb\nc',0,300,33,900);" +
+            "INSERT INTO HatchSeg VALUES(8,1,0,0,500,0,NULL,NULL),(8,2,500,0,500,500,NULL,NULL),(8,3,0,500,500,500,NULL,NULL),(8,4,0,500,0,0,NULL,NULL);" +
+            "INSERT INTO Dim VALUES(9,0,0,6000,0,3000,-800,'6000');";
+
         private const string m_strModel = "level 1F 0 structural\nlevel 2F 3600 structural\nlevel 3F 7200 structural\n" +
             "structplan 结构平面1F 1F\nview3d {3D}\nactive 结构平面1F\n";
 
@@ -164,6 +178,54 @@ namespace RevitTemplete.Tests
 
             string strMsg;
             Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
+            Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
+        }
+    
+        [Fact]
+        public void LinerMap_DrawsTheChosenLayersOfADwyAndDeleteLinerMapRemovesThem()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            string strDwy = Path.Combine(strDir, "施工图", "BeamPlan3.dwy");
+            WriteDwy(strDwy, m_strBeamDwy);
+
+            string strIdentify = null;
+            PlugIn(new Hi_LinerMap(), cmdData, frm =>
+            {
+                Hi_TestKit.Find<Button>(frm, "btn_LoadDwy").PerformClick();
+                strIdentify = Hi_TestKit.Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
+                Hi_TestKit.Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
+                Hi_TestKit.Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            }, frm =>
+            {
+                // Mono's file dialog: the file name box, then Open.
+                frm.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = strDwy;
+                frm.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+
+            Assert.Equal("施工图：\r\n    类型：梁施工图\r\n    楼层：第3层", strIdentify);
+            // 轴线 is left out: the line, the circle's two halves, two polyline segments and the
+            // dimension's two extension lines.
+            List<DetailCurve> lstCurve = InView<DetailCurve>(doc);
+            Assert.Equal(7, lstCurve.Count);
+            Assert.Equal("线宽：1颜色：R255G0B0", lstCurve[0].LineStyle.Name);
+            Assert.Equal(1000 / 304.8, lstCurve[0].GeometryCurve.GetEndPoint(0).X, 9);
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "水平黑色文字:文字2.0mm", "垂直黑色文字:文字2.5mm", "水平黑色文字:文字2.5mm" },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            Assert.Equal("2\uE00220", lstText[0].LookupParameter("第一行").AsString());
+            Assert.Equal("c", lstText[2].LookupParameter("第一行").AsString());
+            Assert.Single(InView<FilledRegion>(doc));
+            Assert.Equal("6000", InView<Dimension>(doc).Single().ValueOverride);
+            Assert.Equal(12, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "NORRATROLineMap", "NORRATROLineMap") != "NULL"));
+
+            Transaction t = new Transaction(doc, "own line");
+            t.Start();
+            DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
+            t.Commit();
+            Hi_TestKit.PlugIn(new Hi_DeleteLinerMap(), cmdData);
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
         }
     }
