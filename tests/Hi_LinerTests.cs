@@ -228,5 +228,90 @@ namespace RevitTemplete.Tests
             Hi_TestKit.PlugIn(new Hi_DeleteLinerMap(), cmdData);
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
         }
+    
+        [Theory]
+        [InlineData(0, "YJK_文字4.2mm", "YJK_文字8.4mm")]
+        [InlineData(1, "YJK_文字2.1mm", "YJK_文字4.2mm")]
+        [InlineData(2, "YJK_文字1.4mm", "YJK_文字2.8mm")]
+        public void CalcUnderlay_TextSizeFollowsHeightAndRatioAndBasePlanDrawsEveryLayer(int nRatio, string strSmall, string strLarge)
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            WriteDwy(Path.Combine(strDir, "设计结果", "梁弯矩包络2.dwy"), m_strCalcDwy);
+
+            List<string> lstMsg = new List<string>();
+            PlugIn(new Hi_ExtLinerLWJBL(), cmdData, frm =>
+            {
+                Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
+                Hi_TestKit.Find<ComboBox>(frm, "cbx_DrawRatio").SelectedIndex = nRatio;
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            }, CloseBox(lstMsg));
+
+            // With 绘制底图 on, the AXIS line and text are drawn too.
+            Assert.Equal(6, InView<DetailCurve>(doc).Count);
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "YJK_多行文字_浅灰:" + strSmall, "YJK_多行文字_浅灰:" + strLarge, "M_多行文字_Red:" + strLarge },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            // The text 630 wide and 210 high, aligned at its lower left corner (50), sits at its centre.
+            XYZ pt = ((LocationPoint)lstText[0].Location).Point;
+            Assert.Equal(1315, pt.X * 304.8, 6);
+            Assert.Equal(1105, pt.Y * 304.8, 6);
+        }
+
+        [Fact]
+        public void LinerMapDraw_TextFamilyFollowsAngleAndHeightOnTheChosenLayers()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            Hi_LinerMapPara para = new Hi_LinerMapPara();
+            para.strDwyPath = Path.Combine(strDir, "施工图", "Detail1.dwy");
+            para.strLays.Add("文字");
+            WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'文字'),(2,'其他');INSERT INTO Entity VALUES(1,1,0,0,0),(2,2,0,0,0);" +
+                "INSERT INTO Text VALUES(1,0,0,'a',0,150,17,100),(1,0,0,'b',0,225,17,100),(1,0,0,'c',0.5235987755983,300,17,100)," +
+                "(1,0,0,'d',0,301,17,100),(1,0,0,'e',1.5707963267949,150,17,100),(2,0,0,'f',0,150,17,100);");
+
+            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "水平黑色文字:文字1.0mm", "水平黑色文字:文字2.0mm", "水平黑色文字:文字2.5mm", "水平黑色文字:文字4.0mm", "垂直黑色文字:文字1.0mm" },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            Assert.Equal(new[] { 0.0, 0, 30, 0, 0 }, lstText.Select(fi => Math.Round(((LocationPoint)fi.Location).Rotation * 180 / Math.PI, 3)));
+            Assert.Equal(1, lstText[0].LookupParameter("中上可见").AsInteger());
+            Assert.Equal(0, lstText[0].LookupParameter("左下可见").AsInteger());
+        }
+
+        [Fact]
+        public void LinerMapDraw_MovesYjkCoordinatesByTheBasePointBeforeScaleAndOffset()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            File.WriteAllText(Path.Combine(strDir, "basepoint.txt"), "1000 2000 0 90");
+            Hi_LinerMapPara para = new Hi_LinerMapPara();
+            para.strDwyPath = Path.Combine(strDir, "施工图", "WallP1.dwy");
+            para.strLays.Add("墙");
+            para.Ratio = 0.5;
+            para.dX = 100;
+            WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'墙');INSERT INTO Entity VALUES(1,1,0,0,0);" +
+                "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35);");
+
+            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+
+            // (0,0)-(6000,0) turns 90° and moves to (1000,2000)-(1000,8000), then halves and moves 100 in x.
+            Curve cv = InView<DetailCurve>(doc).Single().GeometryCurve;
+            Assert.Equal(new[] { 600.0, 1000, 600, 4000 }, new[] { cv.GetEndPoint(0).X, cv.GetEndPoint(0).Y, cv.GetEndPoint(1).X, cv.GetEndPoint(1).Y }
+                .Select(d => Math.Round(d * 304.8, 6)));
+        }
+
+        [Fact]
+        public void LinerMap_OutsideAPlanViewTellsTheUserAndOpensNoDialog()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel.Replace("active 结构平面1F", "active {3D}"));
+            List<string> lstMsg = new List<string>();
+            PlugIn(new Hi_LinerMap(), cmdData, CloseBox(lstMsg));
+            Assert.Equal(new[] { "请切换到平面视图!" }, lstMsg);
+        }
     }
 }
