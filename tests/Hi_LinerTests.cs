@@ -157,15 +157,16 @@ namespace RevitTemplete.Tests
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_ExtLinerPJ(), cmdData, frm =>
             {
+                Hi_TestKit.Find<Button>(frm, "btn_ExportHelp").PerformClick();
                 CheckedListBox ckl = Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList");
                 lstFloor.AddRange(ckl.Items.Cast<string>());
                 Hi_TestKit.Find<Button>(frm, "btn_SelAll").PerformClick();
                 Hi_TestKit.Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
                 Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
-            }, CloseBox(lstMsg), CloseBox(lstMsg));
+            }, CloseBox(lstMsg), CloseBox(lstMsg), CloseBox(lstMsg));
 
             Assert.Equal(new[] { "第1自然层", "第3自然层" }, lstFloor);
-            Assert.Equal(new[] { "生成完毕!", "生成完毕!" }, lstMsg);
+            Assert.Equal(new[] { "如何导出数据", "生成完毕!", "生成完毕!" }, lstMsg);
             // Floor 1: the line, the circle as two halves, two polyline segments; floor 3: one line.
             Assert.Equal(7, InView<DetailCurve>(doc).Count);
             List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
