@@ -110,26 +110,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class CurveLoop : IEnumerable<Curve>
-    {
-        private List<Curve> m_lstCurve = new List<Curve>();
-
-        public void Append(Curve curve)
-        {
-            m_lstCurve.Add(curve);
-        }
-
-        public IEnumerator<Curve> GetEnumerator()
-        {
-            return m_lstCurve.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return m_lstCurve.GetEnumerator();
-        }
-    }
-
     public partial class Element
     {
         /// <summary>

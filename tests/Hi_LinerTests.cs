@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Mono.Data.Sqlite;
+using RevitTool;
+using Xunit;
+
+namespace RevitTemplete.Tests
+{
+    /// <summary>
+    /// The underlay commands: 衬图 from a .dwy file, the calculation-result underlays and their
+    /// delete commands, on .dwy files the tests write.
+    /// </summary>
+    public class Hi_LinerTests
+    {
+        private const string m_strDwyTables =
+            "CREATE TABLE Layer(ID INTEGER, Name TEXT);" +
+            "CREATE TABLE Entity(ObjID INTEGER, Layer INTEGER, R INTEGER, G INTEGER, B INTEGER);" +
+            "CREATE TABLE Line(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, Width INTEGER);" +
+            "CREATE TABLE PolySeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, WidthS REAL);" +
+            "CREATE TABLE Text(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
+            "CREATE TABLE MText(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
+            "CREATE TABLE HatchSeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL);" +
+            "CREATE TABLE Dim(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, LnX REAL, LnY REAL, Value TEXT);";
+
+        // A calculation drawing: a line, a circle and a polyline on dsp layers, a text on a SPRE
+        // layer, a two-line text, and an axis line and a text on the base-plan layer AXIS.
+        private const string m_strCalcDwy =
+            "INSERT INTO Layer VALUES(1,'dsp_配筋'),(2,'AXIS'),(3,'SPRE_文字');" +
+            "INSERT INTO Entity VALUES(1,1,255,0,0),(2,2,255,255,255),(3,1,255,0,0),(4,3,0,255,0),(5,1,255,0,0),(6,1,0,0,255),(7,2,255,255,255);" +
+            "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35),(2,0,-1000,0,7000,NULL,NULL,0),(3,3500,3000,3500,3000,3000,3000,35);" +
+            "INSERT INTO PolySeg VALUES(6,1,0,6000,6000,6000,NULL,NULL,50),(6,2,6000,6000,6000,0,NULL,NULL,50);" +
+            "INSERT INTO Text VALUES(4,1000,1000,'2.5',0,210,50,630),(7,0,7200,'1',0,350,17,350);" +
+            "INSERT INTO MText VALUES(5,3000,500,'G1.0-0.5\n0.3',0,300,33,2400);";
+
+        // A beam drawing: on 梁 a line, a circle, a polyline, a hatch and a dimension; on 文字 a
+        // horizontal text with a rebar grade, a vertical text and a three-line text; on 轴线 an axis
+        // line and a text.
+        private const string m_strBeamDwy =
+            "INSERT INTO Layer VALUES(1,'梁'),(2,'轴线'),(3,'文字');" +
+            "INSERT INTO Entity VALUES(1,1,255,0,0),(2,2,255,255,255),(3,1,255,0,0),(4,3,0,255,0),(5,3,0,255,0),(6,3,0,255,0)," +
+            "(7,1,0,0,255),(8,1,0,0,255),(9,1,0,0,255),(10,2,255,255,255);" +
+            "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35),(2,0,-1000,0,7000,NULL,NULL,0),(3,3500,3000,3500,3000,3000,3000,50);" +
+            "INSERT INTO PolySeg VALUES(7,1,0,6000,6000,6000,NULL,NULL,50),(7,2,6000,6000,6000,0,NULL,NULL,50);" +
+            "INSERT INTO Text VALUES(4,1000,1000,'2%%13220',0,200,50,1400),(5,2000,2000,'KL1',1.5707963267949,300,50,900),(10,0,7200,'1',0,350,17,350);" +
+            "INSERT INTO MText VALUES(6,3000,500,'a\nb\nc',0,300,33,900);" +
+            "INSERT INTO HatchSeg VALUES(8,1,0,0,500,0,NULL,NULL),(8,2,500,0,500,500,NULL,NULL),(8,3,0,500,500,500,NULL,NULL),(8,4,0,500,0,0,NULL,NULL);" +
+            "INSERT INTO Dim VALUES(9,0,0,6000,0,3000,-800,'6000');";
+
+        private const string m_strModel = "level 1F 0 structural\nlevel 2F 3600 structural\nlevel 3F 7200 structural\n" +
+            "structplan 结构平面1F 1F\nview3d {3D}\nactive 结构平面1F\n";
+
+        /// <summary>
+        /// Writes a .dwy file: the tables, then the rows of strRows.
+        /// </summary>
+        private static void WriteDwy(string strPath, string strRows)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+            Exec(strPath, m_strDwyTables + strRows);
+        }
+
+        private static void Exec(string strPath, string strSql)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
+            {
+                conn.Open();
+                using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the model with M_多行文字_Red loaded and a YJK project of three floors beside it.
+        /// </summary>
+        private static ExternalCommandData OpenProject(out string strDir)
+        {
+            string strRed = Hi_TFilePath.ReturnProgramPath() + "Family/文字族/M_多行文字_Red.rfa";
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel + "family \"" + strRed + "\"\n");
+            strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
+            Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
+                "INSERT INTO Floor VALUES(1,0,3600),(2,3600,7200),(3,7200,10800);");
+            return cmdData;
+        }
+
+        private static Document Doc(ExternalCommandData cmdData)
+        {
+            return cmdData.Application.ActiveUIDocument.Document;
+        }
+
+        private static List<T> InView<T>(Document doc) where T : Element
+        {
+            return new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(T)).Cast<T>().ToList();
+        }
+
+        /// <summary>
+        /// From now on hands each new dialog or message box, in turn, to the handlers, posting the
+        /// call so that the dialog's own message loop runs it. While a waiting window shows, the dialog
+        /// is still loading; waiting and progress windows are left alone.
+        /// </summary>
+        private static void OnDialogs(params Action<Form>[] handlers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
+            HashSet<Form> seen = new HashSet<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !seen.Contains(f)
+                    && !(f is Hi_TDlgWaiting) && !(f is Hi_TDlgProgressBar));
+                if (frm == null || queue.Count == 0 || Application.OpenForms.OfType<Hi_TDlgWaiting>().Any())
+                {
+                    return;
+                }
+                seen.Add(frm);
+                Action<Form> handler = queue.Dequeue();
+                frm.BeginInvoke((Action)(() => handler(frm)));
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Runs the command behind its licence check with the dialog handlers on its UI thread.
+        /// </summary>
+        private static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
+        {
+            cmd.m_commandData = cmdData;
+            cmd.m_Doc = Doc(cmdData);
+            Hi_TestKit.RunSta(() => { OnDialogs(handlers); cmd.PlugIn(); });
+        }
+
+        private static Action<Form> CloseBox(List<string> lstText)
+        {
+            return frm => { lstText.Add(Hi_TestKit.MessageText(frm)); frm.Close(); };
+        }
+
+        [Fact]
+        public void CalcUnderlay_DrawsEveryCheckedFloorTaggedAndDelPJRemovesOnlyThose()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
+            WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), "INSERT INTO Layer VALUES(1,'dsp');INSERT INTO Entity VALUES(1,1,0,0,0);" +
+                "INSERT INTO Line VALUES(1,0,0,0,3000,NULL,NULL,35);");
+            Transaction t = new Transaction(doc, "own line");
+            t.Start();
+            DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
+            t.Commit();
+
+            List<string> lstFloor = new List<string>();
+            List<string> lstMsg = new List<string>();
+            PlugIn(new Hi_ExtLinerPJ(), cmdData, frm =>
+            {
+                Hi_TestKit.Find<Button>(frm, "btn_ExportHelp").PerformClick();
+                CheckedListBox ckl = Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList");
+                lstFloor.AddRange(ckl.Items.Cast<string>());
+                Hi_TestKit.Find<Button>(frm, "btn_SelAll").PerformClick();
+                Hi_TestKit.Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            }, CloseBox(lstMsg), CloseBox(lstMsg), CloseBox(lstMsg));
+
+            Assert.Equal(new[] { "第1自然层", "第3自然层" }, lstFloor);
+            Assert.Equal(new[] { "如何导出数据", "生成完毕!", "生成完毕!" }, lstMsg);
+            // Floor 1: the line, the circle as two halves, two polyline segments; floor 3: one line.
+            Assert.Equal(7, InView<DetailCurve>(doc).Count);
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "YJK_多行文字_浅灰:YJK_文字2.1mm", "M_多行文字_Red:YJK_文字4.2mm" },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            Assert.Equal("2.5", lstText[0].LookupParameter("第一行").AsString());
+            Assert.Equal("0.3", lstText[1].LookupParameter("第二行").AsString());
+            Assert.Equal("NULL", Hi_TPara.GetElementEntity(dcOwn, "YJKCT", "YJKCT"));
+            Assert.Equal(8, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "YJKCT", "YJKCT") == "YJKCT"));
+
+            string strMsg;
+            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
+            Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
+        }
+    
+        [Fact]
+        public void LinerMap_DrawsTheChosenLayersOfADwyAndDeleteLinerMapRemovesThem()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            string strDwy = Path.Combine(strDir, "施工图", "BeamPlan3.dwy");
+            WriteDwy(strDwy, m_strBeamDwy);
+
+            string strIdentify = null;
+            PlugIn(new Hi_LinerMap(), cmdData, frm =>
+            {
+                Hi_TestKit.Find<Button>(frm, "btn_LoadDwy").PerformClick();
+                strIdentify = Hi_TestKit.Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
+                Hi_TestKit.Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
+                Hi_TestKit.Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            }, frm =>
+            {
+                // Mono's file dialog: the file name box, then Open.
+                frm.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = strDwy;
+                frm.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+
+            Assert.Equal("施工图：\r\n    类型：梁施工图\r\n    楼层：第3层", strIdentify);
+            // 轴线 is left out: the line, the circle's two halves, two polyline segments and the
+            // dimension's two extension lines.
+            List<DetailCurve> lstCurve = InView<DetailCurve>(doc);
+            Assert.Equal(7, lstCurve.Count);
+            Assert.Equal("线宽：1颜色：R255G0B0", lstCurve[0].LineStyle.Name);
+            Assert.Equal(1000 / 304.8, lstCurve[0].GeometryCurve.GetEndPoint(0).X, 9);
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "水平黑色文字:文字2.0mm", "垂直黑色文字:文字2.5mm", "水平黑色文字:文字2.5mm" },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            Assert.Equal("2\uE00220", lstText[0].LookupParameter("第一行").AsString());
+            Assert.Equal("c", lstText[2].LookupParameter("第一行").AsString());
+            Assert.Single(InView<FilledRegion>(doc));
+            Assert.Equal("6000", InView<Dimension>(doc).Single().ValueOverride);
+            Assert.Equal(12, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "NORRATROLineMap", "NORRATROLineMap") != "NULL"));
+
+            Transaction t = new Transaction(doc, "own line");
+            t.Start();
+            DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
+            t.Commit();
+            Hi_TestKit.PlugIn(new Hi_DeleteLinerMap(), cmdData);
+            Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
+        }
+    
+        [Theory]
+        [InlineData(0, "YJK_文字4.2mm", "YJK_文字8.4mm")]
+        [InlineData(1, "YJK_文字2.1mm", "YJK_文字4.2mm")]
+        [InlineData(2, "YJK_文字1.4mm", "YJK_文字2.8mm")]
+        public void CalcUnderlay_TextSizeFollowsHeightAndRatioAndBasePlanDrawsEveryLayer(int nRatio, string strSmall, string strLarge)
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            WriteDwy(Path.Combine(strDir, "设计结果", "梁弯矩包络2.dwy"), m_strCalcDwy);
+
+            List<string> lstMsg = new List<string>();
+            PlugIn(new Hi_ExtLinerLWJBL(), cmdData, frm =>
+            {
+                Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
+                Hi_TestKit.Find<ComboBox>(frm, "cbx_DrawRatio").SelectedIndex = nRatio;
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            }, CloseBox(lstMsg));
+
+            // With 绘制底图 on, the AXIS line and text are drawn too.
+            Assert.Equal(6, InView<DetailCurve>(doc).Count);
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "YJK_多行文字_浅灰:" + strSmall, "YJK_多行文字_浅灰:" + strLarge, "M_多行文字_Red:" + strLarge },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            // The text 630 wide and 210 high, aligned at its lower left corner (50), sits at its centre.
+            XYZ pt = ((LocationPoint)lstText[0].Location).Point;
+            Assert.Equal(1315, pt.X * 304.8, 6);
+            Assert.Equal(1105, pt.Y * 304.8, 6);
+        }
+
+        [Fact]
+        public void LinerMapDraw_TextFamilyFollowsAngleAndHeightOnTheChosenLayers()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            Hi_LinerMapPara para = new Hi_LinerMapPara();
+            para.strDwyPath = Path.Combine(strDir, "施工图", "Detail1.dwy");
+            para.strLays.Add("文字");
+            WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'文字'),(2,'其他');INSERT INTO Entity VALUES(1,1,0,0,0),(2,2,0,0,0);" +
+                "INSERT INTO Text VALUES(1,0,0,'a',0,150,17,100),(1,0,0,'b',0,225,17,100),(1,0,0,'c',0.5235987755983,300,17,100)," +
+                "(1,0,0,'d',0,301,17,100),(1,0,0,'e',1.5707963267949,150,17,100),(2,0,0,'f',0,150,17,100);");
+
+            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+
+            List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
+            Assert.Equal(new[] { "水平黑色文字:文字1.0mm", "水平黑色文字:文字2.0mm", "水平黑色文字:文字2.5mm", "水平黑色文字:文字4.0mm", "垂直黑色文字:文字1.0mm" },
+                lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
+            Assert.Equal(new[] { 0.0, 0, 30, 0, 0 }, lstText.Select(fi => Math.Round(((LocationPoint)fi.Location).Rotation * 180 / Math.PI, 3)));
+            Assert.Equal(1, lstText[0].LookupParameter("中上可见").AsInteger());
+            Assert.Equal(0, lstText[0].LookupParameter("左下可见").AsInteger());
+        }
+
+        [Fact]
+        public void LinerMapDraw_MovesYjkCoordinatesByTheBasePointBeforeScaleAndOffset()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            Document doc = Doc(cmdData);
+            File.WriteAllText(Path.Combine(strDir, "basepoint.txt"), "1000 2000 0 90");
+            Hi_LinerMapPara para = new Hi_LinerMapPara();
+            para.strDwyPath = Path.Combine(strDir, "施工图", "WallP1.dwy");
+            para.strLays.Add("墙");
+            para.Ratio = 0.5;
+            para.dX = 100;
+            WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'墙');INSERT INTO Entity VALUES(1,1,0,0,0);" +
+                "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35);");
+
+            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+
+            // (0,0)-(6000,0) turns 90° and moves to (1000,2000)-(1000,8000), then halves and moves 100 in x.
+            Curve cv = InView<DetailCurve>(doc).Single().GeometryCurve;
+            Assert.Equal(new[] { 600.0, 1000, 600, 4000 }, new[] { cv.GetEndPoint(0).X, cv.GetEndPoint(0).Y, cv.GetEndPoint(1).X, cv.GetEndPoint(1).Y }
+                .Select(d => Math.Round(d * 304.8, 6)));
+        }
+
+        [Fact]
+        public void LinerMap_OutsideAPlanViewTellsTheUserAndOpensNoDialog()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel.Replace("active 结构平面1F", "active {3D}"));
+            List<string> lstMsg = new List<string>();
+            PlugIn(new Hi_LinerMap(), cmdData, CloseBox(lstMsg));
+            Assert.Equal(new[] { "请切换到平面视图!" }, lstMsg);
+        }
+    }
+}
