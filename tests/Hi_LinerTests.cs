@@ -57,13 +57,13 @@ namespace RevitTemplete.Tests
         /// <summary>
         /// Writes a .dwy file: the tables, then the rows of strRows.
         /// </summary>
-        private static void WriteDwy(string strPath, string strRows)
+        internal static void WriteDwy(string strPath, string strRows)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(strPath));
             Exec(strPath, m_strDwyTables + strRows);
         }
 
-        private static void Exec(string strPath, string strSql)
+        internal static void Exec(string strPath, string strSql)
         {
             using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
             {
@@ -88,12 +88,12 @@ namespace RevitTemplete.Tests
             return cmdData;
         }
 
-        private static Document Doc(ExternalCommandData cmdData)
+        internal static Document Doc(ExternalCommandData cmdData)
         {
             return cmdData.Application.ActiveUIDocument.Document;
         }
 
-        private static List<T> InView<T>(Document doc) where T : Element
+        internal static List<T> InView<T>(Document doc) where T : Element
         {
             return new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(T)).Cast<T>().ToList();
         }
@@ -103,7 +103,7 @@ namespace RevitTemplete.Tests
         /// call so that the dialog's own message loop runs it. While a waiting window shows, the dialog
         /// is still loading; waiting and progress windows are left alone.
         /// </summary>
-        private static void OnDialogs(params Action<Form>[] handlers)
+        internal static void OnDialogs(params Action<Form>[] handlers)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
             HashSet<Form> seen = new HashSet<Form>();
@@ -127,14 +127,14 @@ namespace RevitTemplete.Tests
         /// <summary>
         /// Runs the command behind its licence check with the dialog handlers on its UI thread.
         /// </summary>
-        private static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
+        internal static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
         {
             cmd.m_commandData = cmdData;
             cmd.m_Doc = Doc(cmdData);
             Hi_TestKit.RunSta(() => { OnDialogs(handlers); cmd.PlugIn(); });
         }
 
-        private static Action<Form> CloseBox(List<string> lstText)
+        internal static Action<Form> CloseBox(List<string> lstText)
         {
             return frm => { lstText.Add(Hi_TestKit.MessageText(frm)); frm.Close(); };
         }

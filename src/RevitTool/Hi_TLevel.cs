@@ -13,7 +13,8 @@ namespace RevitTool
         //文档中的全部标高
         public static List<Level> FindDocumnetLevel(Document doc)
         {
-            throw new NotImplementedException("#4");
+            return new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>()
+                .OrderBy(l => l.Elevation).ToList();
         }
 
         //结构标高，按标高从低到高

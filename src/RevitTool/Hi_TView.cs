@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace RevitTool
@@ -22,24 +23,43 @@ namespace RevitTool
             return bPlan;
         }
 
+        //文档中的全部平面视图
         public static List<ViewPlan> ReturnViewPlanList(Document doc)
         {
-            throw new NotImplementedException("#4");
+            return new FilteredElementCollector(doc).OfClass(typeof(ViewPlan)).Cast<ViewPlan>().ToList();
         }
 
+        //按名称查找视图，没有时为null
         public static View FindViewByName(Document doc, string strName)
         {
-            throw new NotImplementedException("#4");
+            return new FilteredElementCollector(doc).OfClass(typeof(View)).Cast<View>()
+                .FirstOrDefault(v => v.Name == strName);
         }
 
+        /// <summary>
+        /// The view type of that family and name; when missing, a copy of the family's first type
+        /// under that name. Needs an open transaction.
+        /// </summary>
         public static ViewFamilyType CreateViewFamilyType(Document doc, string strName, ViewFamily vFamily)
         {
-            throw new NotImplementedException("#4");
+            List<ViewFamilyType> lstType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType))
+                .Cast<ViewFamilyType>().Where(t => t.ViewFamily == vFamily).ToList();
+            ViewFamilyType vType = lstType.FirstOrDefault(t => t.Name == strName);
+            if (vType == null)
+            {
+                vType = lstType[0].Duplicate(strName) as ViewFamilyType;
+            }
+            return vType;
         }
 
+        /// <summary>
+        /// A new plan view of that type on the level, named strName. Needs an open transaction.
+        /// </summary>
         public static ViewPlan CreateViewFamily(Document doc, string strName, ViewFamilyType vFamilyType, Level level)
         {
-            throw new NotImplementedException("#4");
+            ViewPlan view = ViewPlan.Create(doc, vFamilyType.Id, level.Id);
+            view.Name = strName;
+            return view;
         }
     }
 }

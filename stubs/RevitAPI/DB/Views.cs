@@ -1,0 +1,43 @@
+// Part of the Revit stand-in (stubs/RevitAPI): creating plan views of Autodesk.Revit.DB.
+using System;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class ViewPlan
+    {
+        /// <summary>
+        /// A new plan view of the view type (floor, structural or ceiling plan) on the level,
+        /// named after the level.
+        /// </summary>
+        public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
+        {
+            ViewFamilyType vft = document.GetElement(viewFamilyTypeId) as ViewFamilyType;
+            Level level = document.GetElement(levelId) as Level;
+            if (vft == null || level == null)
+                throw new ArgumentException("viewFamilyTypeId or levelId is not valid.");
+            ViewPlan plan = new ViewPlan(document);
+            switch (vft.ViewFamily)
+            {
+                case ViewFamily.FloorPlan:
+                    plan.m_viewType = ViewType.FloorPlan;
+                    break;
+                case ViewFamily.StructuralPlan:
+                    plan.m_viewType = ViewType.EngineeringPlan;
+                    break;
+                case ViewFamily.CeilingPlan:
+                    plan.m_viewType = ViewType.CeilingPlan;
+                    break;
+                default:
+                    throw new ArgumentException("The view type is not a plan view type.");
+            }
+            plan.m_level = level;
+            plan.m_idLevel = levelId;
+            plan.m_idType = viewFamilyTypeId;
+            plan.m_strName = level.Name;
+            plan.m_category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Views);
+            plan.AddParameter(BuiltInParameter.VIEW_NAME, StorageType.String, null);
+            document.AddElement(plan);
+            return plan;
+        }
+    }
+}

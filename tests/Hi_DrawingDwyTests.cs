@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using RevitTool;
+using Xunit;
+using View = Autodesk.Revit.DB.View;
+
+namespace RevitTemplete.Tests
+{
+    /// <summary>
+    /// The construction-drawing commands: the floor dialog, the drawing of 施工图\*.dwy files into
+    /// plan views and Hi_ExtDelDrawing, on YJK files the tests write.
+    /// </summary>
+    public class Hi_DrawingDwyTests
+    {
+        // YJK floor 1 (0–3600) has its top at 2F, floor 2 (3600–7200) at 3F.
+        private const string m_strModel = "level 1F 0 structural\nlevel 2F 3600 structural\nlevel 3F 7200 structural\n" +
+            "structplan 结构平面1F 1F\nstructplan 结构平面2F 2F\nview3d {3D}\nactive 结构平面1F\n";
+
+        // The base list of 施工图设置\DSevData_Plan.xml: AXIS and 边缘构件填充.
+        private const string m_strPlanXml = "<DSevData><abcC Value=\"AXIS%1\" /><abcC Value=\"边缘构件填充%2\" /><abcD Value=\"墙%3\" /></DSevData>";
+
+        /// <summary>
+        /// A drawing with one line at y = dY on the layer strLayer and an axis line on the base layer AXIS.
+        /// </summary>
+        private static string LineDwy(string strLayer, double dY)
+        {
+            return "INSERT INTO Layer VALUES(1,'" + strLayer + "'),(2,'AXIS');INSERT INTO Entity VALUES(1,1,255,0,0),(2,2,255,255,255);" +
+                "INSERT INTO Line VALUES(1,0," + dY + ",6000," + dY + ",NULL,NULL,35),(2,0,-1000,0,7000,NULL,NULL,0);";
+        }
+
+        /// <summary>
+        /// Opens the model with a YJK project of nFloors floors of 3600 mm, the plan settings and
+        /// the named drawings (file name, rows) in 施工图.
+        /// </summary>
+        private static ExternalCommandData OpenProject(int nFloors, params string[] drawings)
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
+            string strDir = Path.GetDirectoryName(Hi_LinerTests.Doc(cmdData).PathName);
+            string strRows = string.Join(",", Enumerable.Range(1, nFloors).Select(n => "(" + n + "," + (n - 1) * 3600 + "," + n * 3600 + ")"));
+            Hi_LinerTests.Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
+                "INSERT INTO Floor VALUES" + strRows + ";");
+            Directory.CreateDirectory(Path.Combine(strDir, "施工图设置"));
+            File.WriteAllText(Path.Combine(strDir, "施工图设置", "DSevData_Plan.xml"), m_strPlanXml);
+            for (int i = 0; i < drawings.Length; i += 2)
+            {
+                Hi_LinerTests.WriteDwy(Path.Combine(strDir, "施工图", drawings[i]), drawings[i + 1]);
+            }
+            return cmdData;
+        }
+
+        private static List<Element> Tagged(Document doc, View view, string strTag)
+        {
+            return new FilteredElementCollector(doc, view.Id).ToElements()
+                .Where(e => Hi_TPara.GetElementEntity(e, strTag, strTag) == strTag).ToList();
+        }
+
+        private static DataGridView Grid(Form frm)
+        {
+            return Hi_TestKit.Find<DataGridView>(frm, "dgv_Floor");
+        }
+
+        /// <summary>
+        /// The cells of column nCol, row by row, as text.
+        /// </summary>
+        private static string[] Column(Form frm, int nCol)
+        {
+            return Grid(frm).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[nCol].Value)).ToArray();
+        }
+
+        /// <summary>
+        /// Checks the row nRow and draws with the dialog's OK.
+        /// </summary>
+        private static Action<Form> DrawRow(int nRow, Action<Form> before = null)
+        {
+            return frm =>
+            {
+                if (before != null)
+                {
+                    before(frm);
+                }
+                Grid(frm).Rows[nRow].Cells[0].Value = true;
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            };
+        }
+
+        private static double LineY(Element e)
+        {
+            return Math.Round(((DetailCurve)e).GeometryCurve.GetEndPoint(0).Y * 304.8, 6);
+        }
+
+        /// <summary>
+        /// Deletes the drawings of the active view and returns the messages shown.
+        /// </summary>
+        private static List<string> DelDrawing(ExternalCommandData cmdData)
+        {
+            List<string> lstMsg = new List<string>();
+            Hi_LinerTests.PlugIn(new Hi_ExtDelDrawing(), cmdData, Hi_LinerTests.CloseBox(lstMsg));
+            return lstMsg;
+        }
+
+        [Fact]
+        public void DrawingBeam_DrawsEachFloorIntoTheChosenOrANewViewAndDelDrawingRemovesThem()
+        {
+            ExternalCommandData cmdData = OpenProject(2, "BeamPlan1.dwy", LineDwy("梁", 100), "BeamPlan2.dwy", LineDwy("梁", 200));
+            Document doc = Hi_LinerTests.Doc(cmdData);
+            string[][] cells = new string[4][];
+            string[] views = null;
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
+            {
+                for (int c = 1; c < 5; c++)
+                {
+                    cells[c - 1] = Column(frm, c);
+                }
+                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)Grid(frm).Rows[0].Cells[3];
+                views = cell.Items.Cast<string>().ToArray();
+                cell.Value = "结构平面2F";
+                Grid(frm).Rows[1].Cells[0].Value = true;
+                DrawRow(0)(frm);
+            });
+
+            Assert.Equal(new[] { "1", "2" }, cells[0]);
+            Assert.Equal(new[] { "2F", "3F" }, cells[1]);
+            Assert.Equal(new[] { "新建视图", "新建视图" }, cells[2]);
+            Assert.Equal(new[] { "BeamPlan1.dwy", "BeamPlan2.dwy" }, cells[3]);
+            Assert.Equal(new[] { "新建视图", "结构平面2F" }, views);
+            // Floor 1 into the chosen view; AXIS is a base layer and is left out.
+            View view2F = Hi_TView.FindViewByName(doc, "结构平面2F");
+            Assert.Equal(new[] { 100.0 }, Tagged(doc, view2F, "梁施工图绘制").Select(LineY));
+            // Floor 2 into a new structural plan on 3F, which becomes active.
+            ViewPlan viewNew = doc.ActiveView as ViewPlan;
+            Assert.Equal("梁施工图2", viewNew.Name);
+            Assert.Equal(ViewType.EngineeringPlan, viewNew.ViewType);
+            Assert.Equal("3F", viewNew.GenLevel.Name);
+            Assert.Equal(new[] { 200.0 }, Tagged(doc, viewNew, "梁施工图绘制").Select(LineY));
+
+            // Only the active view's drawings go.
+            Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
+            Assert.Empty(new FilteredElementCollector(doc, viewNew.Id).ToElements());
+            Assert.Single(Tagged(doc, view2F, "梁施工图绘制"));
+            Assert.Empty(DelDrawing(cmdData));
+        }
+    }
+}
