@@ -59,6 +59,10 @@ namespace RevitTemplete.Tests
                 .Where(e => Hi_TPara.GetElementEntity(e, strTag, strTag) == strTag).ToList();
         }
 
+        // An edge-member hatch, a layer of the base list.
+        private const string m_strHatch = "INSERT INTO Layer VALUES(3,'边缘构件填充');INSERT INTO Entity VALUES(3,3,0,0,0);" +
+            "INSERT INTO HatchSeg VALUES(3,1,0,0,500,0,NULL,NULL),(3,2,500,0,500,500,NULL,NULL),(3,3,500,500,0,0,NULL,NULL);";
+
         private static DataGridView Grid(Form frm)
         {
             return Hi_TestKit.Find<DataGridView>(frm, "dgv_Floor");
@@ -142,7 +146,140 @@ namespace RevitTemplete.Tests
             Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
             Assert.Empty(new FilteredElementCollector(doc, viewNew.Id).ToElements());
             Assert.Single(Tagged(doc, view2F, "梁施工图绘制"));
-            Assert.Empty(DelDrawing(cmdData));
+            // Nothing left: no message (a message box would hold the command).
+            Hi_TestKit.PlugIn(new Hi_ExtDelDrawing(), cmdData);
+        }
+
+        [Fact]
+        public void DrawingColumn_DrawsTheDrawingOfTheChosenStyleIntoANewView()
+        {
+            ExternalCommandData cmdData = OpenProject(2, "ColPlan1.dwy", LineDwy("柱", 100), "ColList1.dwy", LineDwy("柱表", 300));
+            Document doc = Hi_LinerTests.Doc(cmdData);
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingColumn(), cmdData,
+                DrawRow(0, frm => Hi_TestKit.Find<ComboBox>(frm, "cbx_Style").SelectedIndex = 1));
+
+            Assert.Equal("柱施工图1", doc.ActiveView.Name);
+            Assert.Equal("2F", doc.ActiveView.GenLevel.Name);
+            Assert.Equal(new[] { 300.0 }, Tagged(doc, doc.ActiveView, "柱施工图绘制").Select(LineY));
+            Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
+            Assert.Empty(new FilteredElementCollector(doc, doc.ActiveView.Id).ToElements());
+        }
+
+        [Fact]
+        public void DrawingWall_KeepsTheEdgeMemberHatchOfTheBaseList()
+        {
+            ExternalCommandData cmdData = OpenProject(2, "WallS2.dwy", LineDwy("墙", 100) + m_strHatch);
+            Document doc = Hi_LinerTests.Doc(cmdData);
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingWall(), cmdData, DrawRow(1));
+
+            Assert.Equal("墙施工图2", doc.ActiveView.Name);
+            List<Element> lstDrawn = Tagged(doc, doc.ActiveView, "墙施工图绘制");
+            Assert.Equal(new[] { 100.0 }, lstDrawn.OfType<DetailCurve>().Select(LineY));
+            Assert.Single(lstDrawn.OfType<FilledRegion>());
+            Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
+            Assert.Empty(new FilteredElementCollector(doc, doc.ActiveView.Id).ToElements());
+        }
+
+        [Fact]
+        public void DrawingSlab_PresetsTheFloorsOwnViewOnTheNextRun()
+        {
+            ExternalCommandData cmdData = OpenProject(2, "SlabPm2.dwy", LineDwy("板", 100));
+            Document doc = Hi_LinerTests.Doc(cmdData);
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1));
+            string[] views = null;
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1, frm => views = Column(frm, 3)));
+
+            Assert.Equal(new[] { "新建视图", "板施工图2" }, views);
+            Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(ViewPlan)), v => v.Name == "板施工图2");
+            Assert.Equal(new[] { 100.0, 100.0 }, Tagged(doc, doc.ActiveView, "板施工图绘制").Select(LineY));
+            Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
+        }
+
+        [Theory]
+        [InlineData(12, 3, "BeamPlan03.dwy")]
+        [InlineData(12, 10, "BeamPlan10.dwy")]
+        [InlineData(120, 7, "BeamPlan007.dwy")]
+        [InlineData(120, 45, "BeamPlan045.dwy")]
+        [InlineData(120, 120, "BeamPlan120.dwy")]
+        public void DrawingBeam_FileNamesPadTheFloorToTheDigitsOfTheFloorCount(int nFloors, int nFloor, string strFile)
+        {
+            ExternalCommandData cmdData = OpenProject(nFloors, strFile, LineDwy("梁", 100));
+            string[] drawings = null;
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
+            {
+                drawings = Column(frm, 4);
+                Hi_TestKit.Find<Button>(frm, "btn_Cancel").PerformClick();
+            });
+            Assert.Equal(nFloors, drawings.Length);
+            Assert.Equal(strFile, drawings[nFloor - 1]);
+            Assert.Equal(nFloors - 1, drawings.Count(s => s == "图纸不存在"));
+        }
+
+        [Theory]
+        [InlineData(1, "ColPlan1.dwy", "ColList1.dwy", null)]
+        [InlineData(2, "WallS1.dwy", "WallT1.dwy", "WallP1.dwy")]
+        public void DrawingDialog_StylesChooseTheColumnAndWallDrawing(int nType, string strStyle0, string strStyle1, string strStyle2)
+        {
+            ExternalCommandData cmdData = OpenProject(2, "ColPlan1.dwy", LineDwy("柱", 100), "ColList1.dwy", LineDwy("柱", 100),
+                "WallS1.dwy", LineDwy("墙", 100), "WallT1.dwy", LineDwy("墙", 100), "WallP1.dwy", LineDwy("墙", 100));
+            List<string> lstShown = new List<string>();
+            Hi_ExtApplication cmd = nType == 1 ? (Hi_ExtApplication)new Hi_ExtDrawingColumn() : new Hi_ExtDrawingWall();
+            Hi_LinerTests.PlugIn(cmd, cmdData, frm =>
+            {
+                ComboBox cbx = Hi_TestKit.Find<ComboBox>(frm, "cbx_Style");
+                for (int i = 0; i < cbx.Items.Count; i++)
+                {
+                    cbx.SelectedIndex = i;
+                    lstShown.Add(Column(frm, 4)[0]);
+                    lstShown.Add(Column(frm, 4)[1]);
+                }
+                Hi_TestKit.Find<Button>(frm, "btn_Cancel").PerformClick();
+            });
+            List<string> lstExpect = new List<string> { strStyle0, "图纸不存在", strStyle1, "图纸不存在" };
+            if (strStyle2 != null)
+            {
+                lstExpect.AddRange(new[] { strStyle2, "图纸不存在" });
+            }
+            Assert.Equal(lstExpect, lstShown);
+        }
+
+        [Fact]
+        public void DrawingBeam_LeavesOutBaseLayersAndTheEdgeMemberHatchButDrawsAllWithoutSettings()
+        {
+            ExternalCommandData cmdData = OpenProject(2, "BeamPlan1.dwy", LineDwy("梁", 100) + m_strHatch);
+            Document doc = Hi_LinerTests.Doc(cmdData);
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(0));
+            Assert.Single(Tagged(doc, doc.ActiveView, "梁施工图绘制"));
+
+            File.Delete(Path.Combine(Path.GetDirectoryName(doc.PathName), "施工图设置", "DSevData_Plan.xml"));
+            DelDrawing(cmdData);
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(0));
+            // The line, the AXIS line and the hatch.
+            Assert.Equal(3, Tagged(doc, doc.ActiveView, "梁施工图绘制").Count);
+        }
+
+        [Fact]
+        public void DrawingDialog_PresetsTheStructuralLevelWithin100mmOfTheFloorTopAndSkipsFloorsWithout()
+        {
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel("level 1F 0 structural\nlevel 2F 3650 structural\nlevel 3F建筑 7200\n" +
+                "level 3F 7350 structural\nstructplan 结构平面1F 1F\nactive 结构平面1F\n");
+            string strDir = Path.GetDirectoryName(Hi_LinerTests.Doc(cmdData).PathName);
+            Hi_LinerTests.Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
+                "INSERT INTO Floor VALUES(1,0,3600),(2,3600,7200);");
+            Hi_LinerTests.WriteDwy(Path.Combine(strDir, "施工图", "BeamPlan2.dwy"), LineDwy("梁", 100));
+            Document doc = Hi_LinerTests.Doc(cmdData);
+            string[] levels = null;
+            string[] items = null;
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(1, frm =>
+            {
+                levels = Column(frm, 2);
+                items = ((DataGridViewComboBoxCell)Grid(frm).Rows[1].Cells[2]).Items.Cast<string>().ToArray();
+            }));
+
+            Assert.Equal(new[] { "2F", "未找到标高" }, levels);
+            Assert.Equal(new[] { "未找到标高", "1F", "2F", "3F建筑", "3F" }, items);
+            Assert.Equal("结构平面1F", doc.ActiveView.Name);
+            Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(View)));
         }
     }
 }
