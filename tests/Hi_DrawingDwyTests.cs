@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -166,15 +167,26 @@ namespace RevitTemplete.Tests
         }
 
         [Fact]
-        public void DrawingWall_KeepsTheEdgeMemberHatchOfTheBaseList()
+        public void DrawingWall_KeepsTheEdgeMemberHatchOfTheBaseListAndTakesTheFloorsLayerSettings()
         {
             ExternalCommandData cmdData = OpenProject(2, "WallS2.dwy", LineDwy("墙", 100) + m_strHatch);
             Document doc = Hi_LinerTests.Doc(cmdData);
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingWall(), cmdData, DrawRow(1));
+            // 图层设置 of floor 2 opens the underlay settings of that floor: insert at x = 1000.
+            Hi_LinerTests.PlugIn(new Hi_ExtDrawingWall(), cmdData, DrawRow(1, frm =>
+            {
+                DataGridView dgv = Grid(frm);
+                dgv.GetType().GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(5, 1) });
+            }), frm =>
+            {
+                Hi_TestKit.Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
+                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+            });
 
             Assert.Equal("墙施工图2", doc.ActiveView.Name);
             List<Element> lstDrawn = Tagged(doc, doc.ActiveView, "墙施工图绘制");
             Assert.Equal(new[] { 100.0 }, lstDrawn.OfType<DetailCurve>().Select(LineY));
+            Assert.Equal(1000, ((DetailCurve)lstDrawn[0]).GeometryCurve.GetEndPoint(0).X * 304.8, 6);
             Assert.Single(lstDrawn.OfType<FilledRegion>());
             Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
             Assert.Empty(new FilteredElementCollector(doc, doc.ActiveView.Id).ToElements());
