@@ -44,49 +44,25 @@ namespace RevitData
         public Hi_BeamSeg FindBeamByGeo(Mi_Curve cv, int nTol)
         {
             int nIdx = FindByGeo("Beam", cv, nTol);
-            if (nIdx < 0)
-            {
-                return null;
-            }
-            Hi_BeamSeg seg = new Hi_BeamSeg();
-            seg.Idx = nIdx;
-            return seg;
+            return nIdx < 0 ? null : new Hi_BeamSeg { Idx = nIdx };
         }
 
         public Hi_ColumnSeg FindColumnByGeo(Mi_Line ln, int nTol)
         {
             int nIdx = FindByGeo("Column", ln, nTol);
-            if (nIdx < 0)
-            {
-                return null;
-            }
-            Hi_ColumnSeg seg = new Hi_ColumnSeg();
-            seg.Idx = nIdx;
-            return seg;
+            return nIdx < 0 ? null : new Hi_ColumnSeg { Idx = nIdx };
         }
 
         public Hi_BraceSeg FindBraceByGeo(Mi_Line ln, int nTol)
         {
             int nIdx = FindByGeo("Brace", ln, nTol);
-            if (nIdx < 0)
-            {
-                return null;
-            }
-            Hi_BraceSeg seg = new Hi_BraceSeg();
-            seg.Idx = nIdx;
-            return seg;
+            return nIdx < 0 ? null : new Hi_BraceSeg { Idx = nIdx };
         }
 
         public Hi_WallSeg FindWallByGeo(Mi_Curve cv, int nTol)
         {
             int nIdx = FindByGeo("Wall", cv, nTol);
-            if (nIdx < 0)
-            {
-                return null;
-            }
-            Hi_WallSeg seg = new Hi_WallSeg();
-            seg.Idx = nIdx;
-            return seg;
+            return nIdx < 0 ? null : new Hi_WallSeg { Idx = nIdx };
         }
 
         //两端点（不论方向）和中点都在容差内的构件中最近的一个，没有时为-1

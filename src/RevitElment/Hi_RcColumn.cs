@@ -30,7 +30,7 @@ namespace RevitElment
             }
             else if (lc != null)
             {
-                Curve = Hi_RcTravelElement.TransCurve(lc.Curve);
+                Curve = Hi_TGeo.TransCv(lc.Curve);
             }
             BaseLevel = Hi_RcTravelElement.ReturnLevel(doc, instance.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM));
             BaseOffset = instance.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM).AsDouble() * 304.8;

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitGeo;
+using RevitTool;
 
 namespace RevitElment
 {
@@ -21,7 +22,7 @@ namespace RevitElment
             LocationCurve lc = instance.Location as LocationCurve;
             if (lc != null)
             {
-                Curve = Hi_RcTravelElement.TransCurve(lc.Curve);
+                Curve = Hi_TGeo.TransCv(lc.Curve);
                 // The location line carries no start/end offsets here, so it is the beam line itself.
                 ActrualCurve = Curve.Copy();
             }

@@ -36,7 +36,7 @@ namespace RevitElment
                 LocationCurve lc = iWall.Location as LocationCurve;
                 if (lc != null)
                 {
-                    rcWall.Curve = TransCurve(lc.Curve);
+                    rcWall.Curve = Hi_TGeo.TransCv(lc.Curve);
                 }
                 rcWall.BaseConstraint = ReturnLevel(m_doc, iWall.get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT));
                 rcWall.BaseOffset = iWall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).AsDouble() * 304.8;
@@ -77,12 +77,6 @@ namespace RevitElment
             Hi_RcLevel rcLevel = new Hi_RcLevel();
             rcLevel.Elevation = level.Elevation * 304.8;
             return rcLevel;
-        }
-
-        //Revit曲线转为毫米曲线，顺时针的圆弧反向
-        internal static Mi_Curve TransCurve(Curve cv)
-        {
-            return Hi_TGeo.TransCv(cv);
         }
     }
 }
