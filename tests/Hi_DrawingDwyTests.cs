@@ -8,6 +8,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitTool;
 using Xunit;
+using static RevitTemplete.Tests.Hi_TestKit;
 using View = Autodesk.Revit.DB.View;
 
 namespace RevitTemplete.Tests
@@ -41,15 +42,14 @@ namespace RevitTemplete.Tests
         private static ExternalCommandData OpenProject(int nFloors, params string[] drawings)
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
-            string strDir = Path.GetDirectoryName(Hi_LinerTests.Doc(cmdData).PathName);
+            string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
             string strRows = string.Join(",", Enumerable.Range(1, nFloors).Select(n => "(" + n + "," + (n - 1) * 3600 + "," + n * 3600 + ")"));
-            Hi_LinerTests.Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
-                "INSERT INTO Floor VALUES" + strRows + ";");
+            WriteFloors(cmdData, strRows);
             Directory.CreateDirectory(Path.Combine(strDir, "施工图设置"));
             File.WriteAllText(Path.Combine(strDir, "施工图设置", "DSevData_Plan.xml"), m_strPlanXml);
             for (int i = 0; i < drawings.Length; i += 2)
             {
-                Hi_LinerTests.WriteDwy(Path.Combine(strDir, "施工图", drawings[i]), drawings[i + 1]);
+                WriteDwy(Path.Combine(strDir, "施工图", drawings[i]), drawings[i + 1]);
             }
             return cmdData;
         }
@@ -104,7 +104,7 @@ namespace RevitTemplete.Tests
         private static List<string> DelDrawing(ExternalCommandData cmdData)
         {
             List<string> lstMsg = new List<string>();
-            Hi_LinerTests.PlugIn(new Hi_ExtDelDrawing(), cmdData, Hi_LinerTests.CloseBox(lstMsg));
+            PlugIn(new Hi_ExtDelDrawing(), cmdData, CloseBox(lstMsg));
             return lstMsg;
         }
 
@@ -112,10 +112,10 @@ namespace RevitTemplete.Tests
         public void DrawingBeam_DrawsEachFloorIntoTheChosenOrANewViewAndDelDrawingRemovesThem()
         {
             ExternalCommandData cmdData = OpenProject(2, "BeamPlan1.dwy", LineDwy("梁", 100), "BeamPlan2.dwy", LineDwy("梁", 200));
-            Document doc = Hi_LinerTests.Doc(cmdData);
+            Document doc = Doc(cmdData);
             string[][] cells = new string[4][];
             string[] views = null;
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
+            PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
             {
                 for (int c = 1; c < 5; c++)
                 {
@@ -155,8 +155,8 @@ namespace RevitTemplete.Tests
         public void DrawingColumn_DrawsTheDrawingOfTheChosenStyleIntoANewView()
         {
             ExternalCommandData cmdData = OpenProject(2, "ColPlan1.dwy", LineDwy("柱", 100), "ColList1.dwy", LineDwy("柱表", 300));
-            Document doc = Hi_LinerTests.Doc(cmdData);
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingColumn(), cmdData,
+            Document doc = Doc(cmdData);
+            PlugIn(new Hi_ExtDrawingColumn(), cmdData,
                 DrawRow(0, frm => Hi_TestKit.Find<ComboBox>(frm, "cbx_Style").SelectedIndex = 1));
 
             Assert.Equal("柱施工图1", doc.ActiveView.Name);
@@ -170,9 +170,9 @@ namespace RevitTemplete.Tests
         public void DrawingWall_KeepsTheEdgeMemberHatchOfTheBaseListAndTakesTheFloorsLayerSettings()
         {
             ExternalCommandData cmdData = OpenProject(2, "WallS2.dwy", LineDwy("墙", 100) + m_strHatch);
-            Document doc = Hi_LinerTests.Doc(cmdData);
+            Document doc = Doc(cmdData);
             // 图层设置 of floor 2 opens the underlay settings of that floor: insert at x = 1000.
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingWall(), cmdData, DrawRow(1, frm =>
+            PlugIn(new Hi_ExtDrawingWall(), cmdData, DrawRow(1, frm =>
             {
                 DataGridView dgv = Grid(frm);
                 dgv.GetType().GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -196,10 +196,10 @@ namespace RevitTemplete.Tests
         public void DrawingSlab_PresetsTheFloorsOwnViewOnTheNextRun()
         {
             ExternalCommandData cmdData = OpenProject(2, "SlabPm2.dwy", LineDwy("板", 100));
-            Document doc = Hi_LinerTests.Doc(cmdData);
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1));
+            Document doc = Doc(cmdData);
+            PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1));
             string[] views = null;
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1, frm => views = Column(frm, 3)));
+            PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1, frm => views = Column(frm, 3)));
 
             Assert.Equal(new[] { "新建视图", "板施工图2" }, views);
             Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(ViewPlan)), v => v.Name == "板施工图2");
@@ -217,7 +217,7 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = OpenProject(nFloors, strFile, LineDwy("梁", 100));
             string[] drawings = null;
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
+            PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
             {
                 drawings = Column(frm, 4);
                 Hi_TestKit.Find<Button>(frm, "btn_Cancel").PerformClick();
@@ -236,7 +236,7 @@ namespace RevitTemplete.Tests
                 "WallS1.dwy", LineDwy("墙", 100), "WallT1.dwy", LineDwy("墙", 100), "WallP1.dwy", LineDwy("墙", 100));
             List<string> lstShown = new List<string>();
             Hi_ExtApplication cmd = nType == 1 ? (Hi_ExtApplication)new Hi_ExtDrawingColumn() : new Hi_ExtDrawingWall();
-            Hi_LinerTests.PlugIn(cmd, cmdData, frm =>
+            PlugIn(cmd, cmdData, frm =>
             {
                 ComboBox cbx = Hi_TestKit.Find<ComboBox>(frm, "cbx_Style");
                 for (int i = 0; i < cbx.Items.Count; i++)
@@ -259,13 +259,13 @@ namespace RevitTemplete.Tests
         public void DrawingBeam_LeavesOutBaseLayersAndTheEdgeMemberHatchButDrawsAllWithoutSettings()
         {
             ExternalCommandData cmdData = OpenProject(2, "BeamPlan1.dwy", LineDwy("梁", 100) + m_strHatch);
-            Document doc = Hi_LinerTests.Doc(cmdData);
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(0));
+            Document doc = Doc(cmdData);
+            PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(0));
             Assert.Single(Tagged(doc, doc.ActiveView, "梁施工图绘制"));
 
             File.Delete(Path.Combine(Path.GetDirectoryName(doc.PathName), "施工图设置", "DSevData_Plan.xml"));
             DelDrawing(cmdData);
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(0));
+            PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(0));
             // The line, the AXIS line and the hatch.
             Assert.Equal(3, Tagged(doc, doc.ActiveView, "梁施工图绘制").Count);
         }
@@ -275,14 +275,13 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel("level 1F 0 structural\nlevel 2F 3650 structural\nlevel 3F建筑 7200\n" +
                 "level 3F 7350 structural\nstructplan 结构平面1F 1F\nactive 结构平面1F\n");
-            string strDir = Path.GetDirectoryName(Hi_LinerTests.Doc(cmdData).PathName);
-            Hi_LinerTests.Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
-                "INSERT INTO Floor VALUES(1,0,3600),(2,3600,7200);");
-            Hi_LinerTests.WriteDwy(Path.Combine(strDir, "施工图", "BeamPlan2.dwy"), LineDwy("梁", 100));
-            Document doc = Hi_LinerTests.Doc(cmdData);
+            string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
+            WriteFloors(cmdData, "(1,0,3600),(2,3600,7200)");
+            WriteDwy(Path.Combine(strDir, "施工图", "BeamPlan2.dwy"), LineDwy("梁", 100));
+            Document doc = Doc(cmdData);
             string[] levels = null;
             string[] items = null;
-            Hi_LinerTests.PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(1, frm =>
+            PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(1, frm =>
             {
                 levels = Column(frm, 2);
                 items = ((DataGridViewComboBoxCell)Grid(frm).Rows[1].Cells[2]).Items.Cast<string>().ToArray();

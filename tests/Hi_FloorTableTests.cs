@@ -5,8 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mono.Data.Sqlite;
 using Xunit;
+using static RevitTemplete.Tests.Hi_TestKit;
 
 namespace RevitTemplete.Tests
 {
@@ -62,21 +62,21 @@ namespace RevitTemplete.Tests
             }, Grid(doc, 1000, adRowY, 7));
 
             // Every grid line with the frame, and the footer line; the thick one is the floor line of 1F.
-            List<DetailCurve> lstLine = Elements<DetailCurve>(doc);
+            List<DetailCurve> lstLine = InView<DetailCurve>(doc);
             Assert.Equal(5 + 8 + 1, lstLine.Count);
             DetailCurve dcThick = lstLine.Single(dc => dc.LineStyle.Name == "层高表粗线");
             Assert.Equal(-2800, Mm(dcThick.GeometryCurve.GetEndPoint(0).Y));
 
             // The brackets span 1F-2F on the left and 1F-3F on the right, with their labels.
-            List<FamilyInstance> lstBracket = Elements<FamilyInstance>(doc);
+            List<FamilyInstance> lstBracket = InView<FamilyInstance>(doc);
             Assert.Equal(new[] { "柱表括号左 1600", "柱表括号右 3200" },
                 lstBracket.Select(fi => fi.Name + " " + fi.LookupParameter("括号长度").AsValueString()));
-            List<string> lstText = Elements<TextNote>(doc).Select(tn => tn.Text).ToList();
+            List<string> lstText = InView<TextNote>(doc).Select(tn => tn.Text).ToList();
             Assert.Contains("底部加强区范围", lstText);
             Assert.Contains("约束边缘构件范围", lstText);
             Assert.Contains("结构层楼面标高\r\n结  构  层  高", lstText);
             Assert.Contains("上部结构嵌固端位置：0.000", lstText);
-            Assert.Equal("层高表内容文字", Elements<TextNote>(doc).First().TextNoteType.Name);
+            Assert.Equal("层高表内容文字", InView<TextNote>(doc).First().TextNoteType.Name);
         }
 
         [Fact]
@@ -89,8 +89,8 @@ namespace RevitTemplete.Tests
                 frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick(),
                 frm => { strText = Hi_TestKit.MessageText(frm); frm.Close(); });
             Assert.Equal("请在平面视图中插入楼层表！", strText);
-            Assert.Empty(Elements<TextNote>(doc));
-            Assert.Empty(Elements<DetailCurve>(doc));
+            Assert.Empty(InView<TextNote>(doc));
+            Assert.Empty(InView<DetailCurve>(doc));
         }
 
         [Fact]
@@ -99,7 +99,7 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
             SetPara(100, "层号");
             Document doc = Run(cmdData, "", frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick());
-            Assert.Empty(Elements<TextNote>(doc));
+            Assert.Empty(InView<TextNote>(doc));
             Assert.False(doc.IsModifiable);
         }
 
@@ -163,7 +163,7 @@ namespace RevitTemplete.Tests
             });
             Assert.Equal(50, Hi_FloorTablePara.DrawRatio);
             // Columns 3000 wide and rows 800 high; the footer line is the last one.
-            List<Curve> lstLine = Elements<DetailCurve>(doc).Select(dc => dc.GeometryCurve).ToList();
+            List<Curve> lstLine = InView<DetailCurve>(doc).Select(dc => dc.GeometryCurve).ToList();
             lstLine.RemoveAt(lstLine.Count - 1);
             Assert.Equal(new double[] { 1000, 4000, 7000 }, lstLine.Where(cv => Mm(cv.GetEndPoint(0).X) == Mm(cv.GetEndPoint(1).X))
                 .Select(cv => Mm(cv.GetEndPoint(0).X)));
@@ -187,15 +187,8 @@ namespace RevitTemplete.Tests
         private static Document Run(ExternalCommandData cmdData, string strPick, params Action<Form>[] handlers)
         {
             Console.SetIn(new StringReader(strPick + "\n"));
-            Hi_TestKit.RunSta(() =>
-            {
-                Hi_TestKit.OnForms(handlers);
-                Hi_FloorTable cmd = new Hi_FloorTable();
-                cmd.m_commandData = cmdData;
-                cmd.m_Doc = cmdData.Application.ActiveUIDocument.Document;
-                cmd.PlugIn();
-            });
-            return cmdData.Application.ActiveUIDocument.Document;
+            PlugIn(new Hi_FloorTable(), cmdData, handlers);
+            return Doc(cmdData);
         }
 
         /// <summary>
@@ -204,35 +197,15 @@ namespace RevitTemplete.Tests
         /// </summary>
         private static void WriteModelDb(ExternalCommandData cmdData, string strUnder, int nFloors, params float[] afPara)
         {
-            string strDir = Path.GetDirectoryName(cmdData.Application.ActiveUIDocument.Document.PathName);
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(strDir, "model.db")))
+            string strDb = ModelDb(cmdData, "");
+            Exec(strDb, "INSERT INTO ProjectPara VALUES(106, @p0)", strUnder);
+            for (int i = 1; i <= nFloors; i++)
             {
-                conn.Open();
-                Exec(conn, "CREATE TABLE Floor(No INTEGER, StdFlrID INTEGER, LevelB REAL, Height REAL);" +
-                    "CREATE TABLE StdFlrPara(StdFlrID INTEGER, Kind INTEGER, Paras REAL);" +
-                    "CREATE TABLE ProjectPara(ID INTEGER, ParaVal TEXT);" +
-                    "CREATE TABLE Slab(ID INTEGER, StdFlrID INTEGER, VertexX TEXT, VertexY TEXT)");
-                Exec(conn, "INSERT INTO ProjectPara VALUES(106, @p0)", strUnder);
-                for (int i = 1; i <= nFloors; i++)
-                {
-                    Exec(conn, "INSERT INTO Floor VALUES(@p0, @p0, 0, 3000)", i);
-                }
-                for (int i = 0; i < afPara.Length; i += 3)
-                {
-                    Exec(conn, "INSERT INTO StdFlrPara VALUES(@p0, @p1, @p2)", (int)afPara[i], (int)afPara[i + 1], afPara[i + 2]);
-                }
+                Exec(strDb, "INSERT INTO Floor VALUES(@p0, @p0, 0, 3000)", i);
             }
-        }
-
-        private static void Exec(SqliteConnection conn, string strSql, params object[] args)
-        {
-            using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
+            for (int i = 0; i < afPara.Length; i += 3)
             {
-                for (int i = 0; i < args.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                }
-                cmd.ExecuteNonQuery();
+                Exec(strDb, "INSERT INTO StdFlrPara VALUES(@p0, @p1, @p2)", (int)afPara[i], (int)afPara[i + 1], afPara[i + 2]);
             }
         }
 
@@ -243,7 +216,7 @@ namespace RevitTemplete.Tests
         /// </summary>
         private static List<string> Grid(Document doc, double dLeft, double[] adRowY, int nCol)
         {
-            List<TextNote> lstNote = Elements<TextNote>(doc);
+            List<TextNote> lstNote = InView<TextNote>(doc);
             List<string> lstRow = new List<string>();
             for (int r = 0; r < adRowY.Length - 1; r++)
             {
@@ -257,11 +230,6 @@ namespace RevitTemplete.Tests
                 lstRow.Add(string.Join("|", astrCell));
             }
             return lstRow;
-        }
-
-        private static List<T> Elements<T>(Document doc) where T : Element
-        {
-            return new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(T)).Cast<T>().ToList();
         }
 
         private static double Mm(double dFeet)

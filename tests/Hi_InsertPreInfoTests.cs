@@ -4,9 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mono.Data.Sqlite;
 using RevitTool;
 using Xunit;
+using static RevitTemplete.Tests.Hi_TestKit;
 
 namespace RevitTemplete.Tests
 {
@@ -21,13 +21,13 @@ namespace RevitTemplete.Tests
         // The YJK project tower.yjk: two floors and the member tables, then the given rows.
         private static void WriteYjk(ExternalCommandData cmdData, string strRows)
         {
+            WriteFloors(cmdData, "(1, 0, 3600), (2, 3600, 7200)");
             Exec(Hi_TFilePath.ReturnYjkPath(Doc(cmdData).PathName),
-                "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);"
-                + "CREATE TABLE Beam(FloorNo INTEGER, Idx INTEGER, X1 REAL, Y1 REAL, Z1 REAL, X2 REAL, Y2 REAL, Z2 REAL, XC REAL, YC REAL);"
+                "CREATE TABLE Beam(FloorNo INTEGER, Idx INTEGER, X1 REAL, Y1 REAL, Z1 REAL, X2 REAL, Y2 REAL, Z2 REAL, XC REAL, YC REAL);"
                 + "CREATE TABLE Column(FloorNo INTEGER, Idx INTEGER, X1 REAL, Y1 REAL, Z1 REAL, X2 REAL, Y2 REAL, Z2 REAL);"
                 + "CREATE TABLE Brace(FloorNo INTEGER, Idx INTEGER, X1 REAL, Y1 REAL, Z1 REAL, X2 REAL, Y2 REAL, Z2 REAL);"
                 + "CREATE TABLE Wall(FloorNo INTEGER, Idx INTEGER, X1 REAL, Y1 REAL, Z1 REAL, X2 REAL, Y2 REAL, Z2 REAL, XC REAL, YC REAL);"
-                + "INSERT INTO Floor VALUES(1, 0, 3600), (2, 3600, 7200);" + strRows);
+                + strRows);
         }
 
         // spre.db beside the project: rows of SpreValue(FloorNo, Kind, MdlNo, Slot, Name, Value).
@@ -38,66 +38,32 @@ namespace RevitTemplete.Tests
                 + "INSERT INTO SpreValue VALUES" + strValues + ";");
         }
 
-        private static void Exec(string strPath, string strSql)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
-                {
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
-        private static Document Doc(ExternalCommandData cmdData)
-        {
-            return cmdData.Application.ActiveUIDocument.Document;
-        }
-
         // Runs the command; the dialog gets the named rows checked ("name" or "name=parameter"),
         // binds them and writes them with OK.
         private static void RunDialog(IExternalCommand cmd, ExternalCommandData cmdData, params string[] astrRow)
         {
             string strTitle = null;
-            Result res = Result.Failed;
-            Hi_TestKit.RunSta(() =>
+            string strMsg;
+            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(cmd, cmdData, out strMsg, frm =>
             {
-                Hi_TestKit.OnForms(frm =>
+                strTitle = frm.Text;
+                Panel pnl = Hi_TestKit.Find<Panel>(frm, "pnlRows");
+                foreach (string strRow in astrRow)
                 {
-                    strTitle = frm.Text;
-                    Panel pnl = Hi_TestKit.Find<Panel>(frm, "pnlRows");
-                    foreach (string strRow in astrRow)
+                    string[] astr = strRow.Split('=');
+                    CheckBox chk = pnl.Controls.OfType<CheckBox>().First(c => c.Text == astr[0]);
+                    ComboBox cmb = Hi_TestKit.Find<ComboBox>(frm, chk.Name.Replace("chk", "cmb"));
+                    Assert.Equal(astr[0], cmb.Text);
+                    chk.Checked = true;
+                    if (astr.Length > 1)
                     {
-                        string[] astr = strRow.Split('=');
-                        CheckBox chk = pnl.Controls.OfType<CheckBox>().First(c => c.Text == astr[0]);
-                        ComboBox cmb = Hi_TestKit.Find<ComboBox>(frm, chk.Name.Replace("chk", "cmb"));
-                        Assert.Equal(astr[0], cmb.Text);
-                        chk.Checked = true;
-                        if (astr.Length > 1)
-                        {
-                            cmb.Text = astr[1];
-                        }
+                        cmb.Text = astr[1];
                     }
-                    Hi_TestKit.Find<Button>(frm, "btnBind").PerformClick();
-                    Hi_TestKit.Find<Button>(frm, "btnOK").PerformClick();
-                });
-                string strMsg = "";
-                res = cmd.Execute(cmdData, ref strMsg, new ElementSet());
-            });
-            Assert.Equal(Result.Succeeded, res);
+                }
+                Hi_TestKit.Find<Button>(frm, "btnBind").PerformClick();
+                Hi_TestKit.Find<Button>(frm, "btnOK").PerformClick();
+            }));
             Assert.NotNull(strTitle);
-        }
-
-        private static string Value(Element elem, string strName)
-        {
-            Parameter para = elem.LookupParameter(strName);
-            return para == null ? null : para.AsString();
-        }
-
-        private static T[] All<T>(ExternalCommandData cmdData, BuiltInCategory bic) where T : Element
-        {
-            return new FilteredElementCollector(Doc(cmdData)).OfCategory(bic).WhereElementIsNotElementType().OfType<T>().ToArray();
         }
 
         [Fact]
@@ -280,23 +246,13 @@ namespace RevitTemplete.Tests
             WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL);");
             WriteSpre(cmdData, "(1, 'Beam', 1, 0, 'BeamIsTiaofu', '2'), (1, 'Beam', 1, 0, 'BeamIsLianLiang', '1')");
             string[] astrKey = { "是否连梁", "是否调幅梁" };
-            TextWriter outOld = Console.Out;
-            StringWriter sw = new StringWriter();
-            Console.SetOut(sw);
-            try
-            {
-                Opera(cmdData).InsertInfoToBeam(astrKey.ToList(), astrKey.ToList());
-            }
-            finally
-            {
-                Console.SetOut(outOld);
-            }
+            string strOut = ConsoleOut(() => Opera(cmdData).InsertInfoToBeam(astrKey.ToList(), astrKey.ToList()));
 
             FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
             Assert.Equal(0, beam.LookupParameter("是否连梁").AsInteger());
             Assert.Equal(1, beam.LookupParameter("是否调幅梁").AsInteger());
-            Assert.StartsWith("TaskDialog [tip] ", sw.ToString());
-            Assert.Single(sw.ToString().Trim().Split('\n'));
+            Assert.StartsWith("TaskDialog [tip] ", strOut);
+            Assert.Single(strOut.Trim().Split('\n'));
         }
     }
 }

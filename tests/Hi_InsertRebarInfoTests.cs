@@ -4,9 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mono.Data.Sqlite;
 using RevitTool;
 using Xunit;
+using static RevitTemplete.Tests.Hi_TestKit;
 
 namespace RevitTemplete.Tests
 {
@@ -33,60 +33,26 @@ namespace RevitTemplete.Tests
         // tower.yjk with the floors of m_strLevels, and 施工图\rc.db with the given rows.
         private static void WriteRc(ExternalCommandData cmdData, string strRows)
         {
-            string strYjk = Hi_TFilePath.ReturnYjkPath(Doc(cmdData).PathName);
-            Exec(strYjk, "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL); INSERT INTO Floor VALUES(1, 0, 3600), (2, 3600, 6600);");
-            Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(strYjk), "施工图"));
-            Exec(Path.Combine(Path.GetDirectoryName(strYjk), "施工图", "rc.db"), m_strRcTables + strRows);
-        }
-
-        private static void Exec(string strPath, string strSql)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
-                {
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
-        private static Document Doc(ExternalCommandData cmdData)
-        {
-            return cmdData.Application.ActiveUIDocument.Document;
+            WriteFloors(cmdData, "(1, 0, 3600), (2, 3600, 6600)");
+            string strDir = Path.Combine(Path.GetDirectoryName(Doc(cmdData).PathName), "施工图");
+            Directory.CreateDirectory(strDir);
+            Exec(Path.Combine(strDir, "rc.db"), m_strRcTables + strRows);
         }
 
         // Runs the command; the dialog gets the named rows checked, binds them and writes them with OK.
         private static void RunDialog(IExternalCommand cmd, ExternalCommandData cmdData, params string[] astrRow)
         {
-            Result res = Result.Failed;
-            Hi_TestKit.RunSta(() =>
+            string strMsg;
+            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(cmd, cmdData, out strMsg, frm =>
             {
-                Hi_TestKit.OnForms(frm =>
+                Panel pnl = Hi_TestKit.Find<Panel>(frm, "pnlRows");
+                foreach (string strRow in astrRow)
                 {
-                    Panel pnl = Hi_TestKit.Find<Panel>(frm, "pnlRows");
-                    foreach (string strRow in astrRow)
-                    {
-                        pnl.Controls.OfType<CheckBox>().First(c => c.Text == strRow).Checked = true;
-                    }
-                    Hi_TestKit.Find<Button>(frm, "btnBind").PerformClick();
-                    Hi_TestKit.Find<Button>(frm, "btnOK").PerformClick();
-                });
-                string strMsg = "";
-                res = cmd.Execute(cmdData, ref strMsg, new ElementSet());
-            });
-            Assert.Equal(Result.Succeeded, res);
-        }
-
-        private static string Value(Element elem, string strName)
-        {
-            Parameter para = elem.LookupParameter(strName);
-            return para == null ? null : para.AsString();
-        }
-
-        private static T[] All<T>(ExternalCommandData cmdData, BuiltInCategory bic) where T : Element
-        {
-            return new FilteredElementCollector(Doc(cmdData)).OfCategory(bic).WhereElementIsNotElementType().OfType<T>().ToArray();
+                    pnl.Controls.OfType<CheckBox>().First(c => c.Text == strRow).Checked = true;
+                }
+                Hi_TestKit.Find<Button>(frm, "btnBind").PerformClick();
+                Hi_TestKit.Find<Button>(frm, "btnOK").PerformClick();
+            }));
         }
 
         [Fact]
@@ -193,11 +159,8 @@ namespace RevitTemplete.Tests
         // model.db with floors (No, StdFlrID, LevelB, Height) and slabs, and 施工图\slab.db when given.
         private static void WriteSlab(ExternalCommandData cmdData, string strSlabs, string strTexts)
         {
-            string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
-            Exec(Path.Combine(strDir, "model.db"), "CREATE TABLE Floor(No INTEGER, StdFlrID INTEGER, LevelB REAL, Height REAL);"
-                + "CREATE TABLE StdFlrPara(StdFlrID INTEGER, Kind INTEGER, Paras REAL); CREATE TABLE ProjectPara(ID INTEGER, ParaVal TEXT);"
-                + "CREATE TABLE Slab(ID INTEGER, StdFlrID INTEGER, VertexX TEXT, VertexY TEXT);"
-                + "INSERT INTO Floor VALUES(1, 1, 0, 3600), (2, 2, 3600, 3000); INSERT INTO Slab VALUES" + strSlabs + ";");
+            string strDir = Path.GetDirectoryName(ModelDb(cmdData, "INSERT INTO Floor VALUES(1, 1, 0, 3600), (2, 2, 3600, 3000);"
+                + "INSERT INTO Slab VALUES" + strSlabs + ";"));
             if (strTexts != null)
             {
                 Directory.CreateDirectory(Path.Combine(strDir, "施工图"));
@@ -278,18 +241,8 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
             WriteSlab(cmdData, "(5, 1, '0,6000,6000,0,', '0,0,6000,6000,')", null);
-            TextWriter twOld = Console.Out;
-            StringWriter sw = new StringWriter();
-            Console.SetOut(sw);
-            try
-            {
-                RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向");
-            }
-            finally
-            {
-                Console.SetOut(twOld);
-            }
-            Assert.Contains("TaskDialog [提示] 未生成楼板施工图，请查看", sw.ToString());
+            string strOut = ConsoleOut(() => RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向"));
+            Assert.Contains("TaskDialog [提示] 未生成楼板施工图，请查看", strOut);
             Assert.Equal("", Value(All<Floor>(cmdData, BuiltInCategory.OST_Floors).Single(), "板底X向") ?? "");
         }
     }

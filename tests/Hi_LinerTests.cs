@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Mono.Data.Sqlite;
 using RevitTool;
 using Xunit;
+using static RevitTemplete.Tests.Hi_TestKit;
 
 namespace RevitTemplete.Tests
 {
@@ -17,16 +17,6 @@ namespace RevitTemplete.Tests
     /// </summary>
     public class Hi_LinerTests
     {
-        private const string m_strDwyTables =
-            "CREATE TABLE Layer(ID INTEGER, Name TEXT);" +
-            "CREATE TABLE Entity(ObjID INTEGER, Layer INTEGER, R INTEGER, G INTEGER, B INTEGER);" +
-            "CREATE TABLE Line(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, Width INTEGER);" +
-            "CREATE TABLE PolySeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, WidthS REAL);" +
-            "CREATE TABLE Text(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
-            "CREATE TABLE MText(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
-            "CREATE TABLE HatchSeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL);" +
-            "CREATE TABLE Dim(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, LnX REAL, LnY REAL, Value TEXT);";
-
         // A calculation drawing: a line, a circle and a polyline on dsp layers, a text on a SPRE
         // layer, a two-line text, and an axis line and a text on the base-plan layer AXIS.
         private const string m_strCalcDwy =
@@ -55,27 +45,6 @@ namespace RevitTemplete.Tests
             "structplan 结构平面1F 1F\nview3d {3D}\nactive 结构平面1F\n";
 
         /// <summary>
-        /// Writes a .dwy file: the tables, then the rows of strRows.
-        /// </summary>
-        internal static void WriteDwy(string strPath, string strRows)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
-            Exec(strPath, m_strDwyTables + strRows);
-        }
-
-        internal static void Exec(string strPath, string strSql)
-        {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
-            {
-                conn.Open();
-                using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
-                {
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
-        /// <summary>
         /// Opens the model with M_多行文字_Red loaded and a YJK project of three floors beside it.
         /// </summary>
         private static ExternalCommandData OpenProject(out string strDir)
@@ -83,60 +52,8 @@ namespace RevitTemplete.Tests
             string strRed = Hi_TFilePath.ReturnProgramPath() + "Family/文字族/M_多行文字_Red.rfa";
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel + "family \"" + strRed + "\"\n");
             strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
-            Exec(Path.Combine(strDir, "tower.yjk"), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
-                "INSERT INTO Floor VALUES(1,0,3600),(2,3600,7200),(3,7200,10800);");
+            WriteFloors(cmdData, "(1,0,3600),(2,3600,7200),(3,7200,10800)");
             return cmdData;
-        }
-
-        internal static Document Doc(ExternalCommandData cmdData)
-        {
-            return cmdData.Application.ActiveUIDocument.Document;
-        }
-
-        internal static List<T> InView<T>(Document doc) where T : Element
-        {
-            return new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(T)).Cast<T>().ToList();
-        }
-
-        /// <summary>
-        /// From now on hands each new dialog or message box, in turn, to the handlers, posting the
-        /// call so that the dialog's own message loop runs it. While a waiting window shows, the dialog
-        /// is still loading; waiting and progress windows are left alone.
-        /// </summary>
-        internal static void OnDialogs(params Action<Form>[] handlers)
-        {
-            Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
-            HashSet<Form> seen = new HashSet<Form>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += (s, e) =>
-            {
-                Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !seen.Contains(f)
-                    && !(f is Hi_TDlgWaiting) && !(f is Hi_TDlgProgressBar));
-                if (frm == null || queue.Count == 0 || Application.OpenForms.OfType<Hi_TDlgWaiting>().Any())
-                {
-                    return;
-                }
-                seen.Add(frm);
-                Action<Form> handler = queue.Dequeue();
-                frm.BeginInvoke((Action)(() => handler(frm)));
-            };
-            timer.Start();
-        }
-
-        /// <summary>
-        /// Runs the command behind its licence check with the dialog handlers on its UI thread.
-        /// </summary>
-        internal static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
-        {
-            cmd.m_commandData = cmdData;
-            cmd.m_Doc = Doc(cmdData);
-            Hi_TestKit.RunSta(() => { OnDialogs(handlers); cmd.PlugIn(); });
-        }
-
-        internal static Action<Form> CloseBox(List<string> lstText)
-        {
-            return frm => { lstText.Add(Hi_TestKit.MessageText(frm)); frm.Close(); };
         }
 
         [Fact]

@@ -21,13 +21,8 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
             string strText = null;
             string strMsg;
-            Result res = Result.Failed;
-            Hi_TestKit.RunSta(() =>
-            {
-                Hi_TestKit.OnForms(frm => { strText = Hi_TestKit.MessageText(frm); frm.Close(); });
-                string strM = "";
-                res = new Hi_HelpDocument().Execute(cmdData, ref strM, null);
-            });
+            Result res = Hi_TestKit.Execute(new Hi_HelpDocument(), cmdData, out strMsg,
+                frm => { strText = Hi_TestKit.MessageText(frm); frm.Close(); });
             string strPdf = Hi_TFilePath.ReturnProgramPath() + "Help\\用户手册.pdf";
             Assert.True(File.Exists(strPdf));
             Assert.Equal(Result.Succeeded, res);

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using Mono.Data.Sqlite;
 using RevitTool;
 using Xunit;
 
@@ -15,7 +17,8 @@ namespace RevitTemplete.Tests
 {
     /// <summary>
     /// Test helpers: a model written to a temporary folder and opened in the Revit stand-in, the
-    /// command run as Revit or behind the licence check, and modal windows driven from a timer.
+    /// command run as Revit or behind the licence check, modal windows driven from a timer, and
+    /// small lookups and writers of the YJK files.
     /// </summary>
     public static class Hi_TestKit
     {
@@ -34,25 +37,26 @@ namespace RevitTemplete.Tests
         }
 
         /// <summary>
-        /// Runs the command as Revit does, through Execute.
+        /// Runs the command as Revit does, through Execute, with the window handlers on its UI thread.
         /// </summary>
-        public static Result Execute(IExternalCommand cmd, ExternalCommandData cmdData, out string strMessage)
+        public static Result Execute(IExternalCommand cmd, ExternalCommandData cmdData, out string strMessage, params Action<Form>[] handlers)
         {
             string strMsg = "";
             Result res = Result.Cancelled;
-            RunSta(() => res = cmd.Execute(cmdData, ref strMsg, new ElementSet()));
+            RunSta(() => { OnForms(handlers); res = cmd.Execute(cmdData, ref strMsg, new ElementSet()); });
             strMessage = strMsg;
             return res;
         }
 
         /// <summary>
-        /// Runs the command behind its licence check, as Execute would after the check passed.
+        /// Runs the command behind its licence check, as Execute would after the check passed,
+        /// with the window handlers on its UI thread.
         /// </summary>
-        public static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData)
+        public static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
         {
             cmd.m_commandData = cmdData;
-            cmd.m_Doc = cmdData.Application.ActiveUIDocument.Document;
-            RunSta(cmd.PlugIn);
+            cmd.m_Doc = Doc(cmdData);
+            RunSta(() => { OnForms(handlers); cmd.PlugIn(); });
         }
 
         /// <summary>
@@ -82,31 +86,29 @@ namespace RevitTemplete.Tests
         }
 
         /// <summary>
-        /// From now on, on the calling UI thread, hands each window that opens to the handlers in
-        /// turn; a handler closes or drives its window. Call it inside RunSta before the window opens.
+        /// From now on hands each new window of the calling UI thread, in turn, to the handlers,
+        /// posting the call so that the window's own message loop runs it; a handler closes or drives
+        /// its window. Windows open at the call are left alone, and so are waiting and progress
+        /// windows; while a waiting window shows, the dialog is still loading. Call it inside RunSta.
         /// </summary>
         public static void OnForms(params Action<Form>[] handlers)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
-            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
-                foreach (Form frm in Application.OpenForms)
+                // The tick runs on the calling thread: a window that needs Invoke belongs to another.
+                List<Form> lstNew = Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !seen.Contains(f)).ToList();
+                Form frm = lstNew.FirstOrDefault(f => f.Visible && !(f is Hi_TDlgWaiting) && !(f is Hi_TDlgProgressBar));
+                if (frm == null || queue.Count == 0 || lstNew.OfType<Hi_TDlgWaiting>().Any())
                 {
-                    if (!frm.Visible || seen.Contains(frm))
-                    {
-                        continue;
-                    }
-                    seen.Add(frm);
-                    queue.Dequeue()(frm);
-                    if (queue.Count == 0)
-                    {
-                        timer.Stop();
-                    }
-                    break;
+                    return;
                 }
+                seen.Add(frm);
+                Action<Form> handler = queue.Dequeue();
+                frm.BeginInvoke((Action)(() => handler(frm)));
             };
             timer.Start();
         }
@@ -128,6 +130,106 @@ namespace RevitTemplete.Tests
             Control[] ctls = frm.Controls.Find(strName, true);
             Assert.True(ctls.Length > 0, "no control " + strName);
             return (T)ctls[0];
+        }
+
+        // The active document.
+        public static Document Doc(ExternalCommandData cmdData)
+        {
+            return cmdData.Application.ActiveUIDocument.Document;
+        }
+
+        // The elements of class T in the active view.
+        public static List<T> InView<T>(Document doc) where T : Element
+        {
+            return new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(T)).Cast<T>().ToList();
+        }
+
+        // The elements (not types) of category bic in the model.
+        public static T[] All<T>(ExternalCommandData cmdData, BuiltInCategory bic) where T : Element
+        {
+            return new FilteredElementCollector(Doc(cmdData)).OfCategory(bic).WhereElementIsNotElementType().OfType<T>().ToArray();
+        }
+
+        // The text of the element's parameter, null when it has none of that name.
+        public static string Value(Element elem, string strName)
+        {
+            Parameter para = elem.LookupParameter(strName);
+            return para == null ? null : para.AsString();
+        }
+
+        // A handler that keeps the message box's text and closes it.
+        public static Action<Form> CloseBox(List<string> lstText)
+        {
+            return frm => { lstText.Add(MessageText(frm)); frm.Close(); };
+        }
+
+        // Runs the action and returns what it wrote to the console.
+        public static string ConsoleOut(Action action)
+        {
+            TextWriter twOld = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(twOld);
+            }
+            return sw.ToString();
+        }
+
+        // Runs the SQL on the SQLite file (made if missing), args as @p0, @p1, ...
+        public static void Exec(string strPath, string strSql, params object[] args)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
+            {
+                conn.Open();
+                using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        // tower.yjk beside the model with the YJK floors (No, LevelBottom, LevelTop) given as SQL rows.
+        public static void WriteFloors(ExternalCommandData cmdData, string strRows)
+        {
+            Exec(Hi_TFilePath.ReturnYjkPath(Doc(cmdData).PathName), "CREATE TABLE Floor(No INTEGER, LevelBottom REAL, LevelTop REAL);" +
+                "INSERT INTO Floor VALUES" + strRows + ";");
+        }
+
+        // model.db beside the model: its four tables, then strSql; returns its path.
+        public static string ModelDb(ExternalCommandData cmdData, string strSql)
+        {
+            string strDb = Path.Combine(Path.GetDirectoryName(Doc(cmdData).PathName), "model.db");
+            Exec(strDb, "CREATE TABLE Floor(No INTEGER, StdFlrID INTEGER, LevelB REAL, Height REAL);" +
+                "CREATE TABLE StdFlrPara(StdFlrID INTEGER, Kind INTEGER, Paras REAL);" +
+                "CREATE TABLE ProjectPara(ID INTEGER, ParaVal TEXT);" +
+                "CREATE TABLE Slab(ID INTEGER, StdFlrID INTEGER, VertexX TEXT, VertexY TEXT);" + strSql);
+            return strDb;
+        }
+
+        private const string m_strDwyTables =
+            "CREATE TABLE Layer(ID INTEGER, Name TEXT);" +
+            "CREATE TABLE Entity(ObjID INTEGER, Layer INTEGER, R INTEGER, G INTEGER, B INTEGER);" +
+            "CREATE TABLE Line(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, Width INTEGER);" +
+            "CREATE TABLE PolySeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL, WidthS REAL);" +
+            "CREATE TABLE Text(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
+            "CREATE TABLE MText(ObjID INTEGER, X REAL, Y REAL, Value TEXT, Ang REAL, Height REAL, Align INTEGER, Width REAL);" +
+            "CREATE TABLE HatchSeg(ObjID INTEGER, No INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, CX REAL, CY REAL);" +
+            "CREATE TABLE Dim(ObjID INTEGER, X1 REAL, Y1 REAL, X2 REAL, Y2 REAL, LnX REAL, LnY REAL, Value TEXT);";
+
+        // Writes a .dwy file (and its folder): the tables, then the rows of strRows.
+        public static void WriteDwy(string strPath, string strRows)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+            Exec(strPath, m_strDwyTables + strRows);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace RevitTool
     public static class Hi_TDwBase
     {
         //RevitGeo曲线转Revit曲线（毫米转英尺）
-        public static Curve TransCurve(Mi_Curve cv)
+        private static Curve TransCurve(Mi_Curve cv)
         {
             XYZ pt1 = Hi_TGeo.TransPt(cv.EndPoint1);
             XYZ pt2 = Hi_TGeo.TransPt(cv.EndPoint2);
