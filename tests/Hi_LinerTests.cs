@@ -108,6 +108,9 @@ namespace RevitTemplete.Tests
             string strDwy = Path.Combine(strDir, "施工图", "BeamPlan3.dwy");
             WriteDwy(strDwy, m_strBeamDwy);
 
+            // Mono's file dialog falls back to the desktop folder when the folder it remembers is
+            // gone, and stops with a message when there is no desktop folder either.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             string strIdentify = null;
             PlugIn(new Hi_LinerMap(), cmdData, frm =>
             {

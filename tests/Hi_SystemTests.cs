@@ -48,11 +48,12 @@ namespace RevitTemplete.Tests
         public void LicensedCommand_FailsWithTheLicenceMessageAndOpensNoDialog()
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
+            int nForms = Application.OpenForms.Count;
             string strMsg;
             Result res = Hi_TestKit.Execute(new Hi_FloorTable(), cmdData, out strMsg);
             Assert.Equal(Result.Failed, res);
             Assert.Equal("软件授权验证未通过，无法使用此功能", strMsg);
-            Assert.Empty(Application.OpenForms);
+            Assert.Equal(nForms, Application.OpenForms.Count);
         }
     }
 }
