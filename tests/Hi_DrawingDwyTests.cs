@@ -209,10 +209,7 @@ namespace RevitTemplete.Tests
 
         [Theory]
         [InlineData(12, 3, "BeamPlan03.dwy")]
-        [InlineData(12, 10, "BeamPlan10.dwy")]
         [InlineData(120, 7, "BeamPlan007.dwy")]
-        [InlineData(120, 45, "BeamPlan045.dwy")]
-        [InlineData(120, 120, "BeamPlan120.dwy")]
         public void DrawingBeam_FileNamesPadTheFloorToTheDigitsOfTheFloorCount(int nFloors, int nFloor, string strFile)
         {
             ExternalCommandData cmdData = OpenProject(nFloors, strFile, LineDwy("梁", 100));

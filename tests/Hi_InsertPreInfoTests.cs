@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitTool;
@@ -36,34 +34,6 @@ namespace RevitTemplete.Tests
             Exec(Path.Combine(Path.GetDirectoryName(Doc(cmdData).PathName), "spre.db"),
                 "CREATE TABLE SpreValue(FloorNo INTEGER, Kind TEXT, MdlNo INTEGER, Slot INTEGER, Name TEXT, Value TEXT);"
                 + "INSERT INTO SpreValue VALUES" + strValues + ";");
-        }
-
-        // Runs the command; the dialog gets the named rows checked ("name" or "name=parameter"),
-        // binds them and writes them with OK.
-        private static void RunDialog(IExternalCommand cmd, ExternalCommandData cmdData, params string[] astrRow)
-        {
-            string strTitle = null;
-            string strMsg;
-            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(cmd, cmdData, out strMsg, frm =>
-            {
-                strTitle = frm.Text;
-                Panel pnl = Hi_TestKit.Find<Panel>(frm, "pnlRows");
-                foreach (string strRow in astrRow)
-                {
-                    string[] astr = strRow.Split('=');
-                    CheckBox chk = pnl.Controls.OfType<CheckBox>().First(c => c.Text == astr[0]);
-                    ComboBox cmb = Hi_TestKit.Find<ComboBox>(frm, chk.Name.Replace("chk", "cmb"));
-                    Assert.Equal(astr[0], cmb.Text);
-                    chk.Checked = true;
-                    if (astr.Length > 1)
-                    {
-                        cmb.Text = astr[1];
-                    }
-                }
-                Hi_TestKit.Find<Button>(frm, "btnBind").PerformClick();
-                Hi_TestKit.Find<Button>(frm, "btnOK").PerformClick();
-            }));
-            Assert.NotNull(strTitle);
         }
 
         [Fact]
@@ -162,28 +132,20 @@ namespace RevitTemplete.Tests
         }
 
         [Fact]
-        public void FindByGeo_TakesTheNearestMemberWithinTheToleranceInEitherDirection()
+        public void BeamMatching_TakesTheNearestYjkBeamWithinTheToleranceInEitherDirection()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels);
+            // 100 from YJK beam 1, 20 from beam 2 reversed, 450 and 600 from beam 1, and the arc reversed.
+            string[] astrBeam = { "0 100 3600 6000 100 3600", "6000 280 3600 0 280 3600", "0 -450 3600 6000 -450 3600",
+                "0 -600 3600 6000 -600 3600", "10000 0 3600 20000 0 3600 15000 5000 3600" };
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + string.Concat(astrBeam.Select(s => "beam 梁 KL 2F " + s + " 梁混凝土强度等级=无\n")));
             WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL), (1, 1, 0, 300, 3600, 6000, 300, 3600, NULL, NULL),"
-                + "(1, 2, 20000, 0, 3600, 10000, 0, 3600, 15000, 0), (2, 0, 0, 0, 7200, 6000, 0, 7200, NULL, NULL);");
-            RevitData.Hi_BuildProject prj = RevitData.Hi_BuildProject.BdrProjectInfo(Hi_TFilePath.ReturnYjkPath(Doc(cmdData).PathName), true);
-            RevitData.Hi_BuildFloor flr = prj.FindBuildFloorByIdx(0);
-            Func<double, double, double, double, RevitData.Hi_BeamSeg> find = (x1, y1, x2, y2) =>
-                flr.FindBeamByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(x1, y1, 3600), new RevitGeo.Mi_XYZ(x2, y2, 3600)), 500);
+                + "(1, 2, 20000, 0, 3600, 10000, 0, 3600, 15000, 0);");
+            WriteSpre(cmdData, "(1, 'Beam', 1, 0, 'BeamConcreteGrade', 'C30'), (1, 'Beam', 2, 0, 'BeamConcreteGrade', 'C40'), (1, 'Beam', 3, 0, 'BeamConcreteGrade', 'C50')");
+            string[] astrKey = { "梁混凝土强度等级" };
+            Opera(cmdData).InsertInfoToBeam(astrKey.ToList(), astrKey.ToList());
 
-            Assert.Equal(0, find(0, 100, 6000, 100).Idx);
-            Assert.Equal(1, find(6000, 280, 0, 280).Idx);
-            Assert.Equal(0, find(0, -450, 6000, -450).Idx);
-            Assert.Null(find(0, -600, 6000, -600));
-            Assert.Null(flr.FindBeamByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(0, 0, 4200), new RevitGeo.Mi_XYZ(6000, 0, 4200)), 500));
-            Assert.Null(flr.FindColumnByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(0, 0, 3600), new RevitGeo.Mi_XYZ(6000, 0, 3600)), 500));
-            // An arc matches only the arc through the same middle, whichever way it runs.
-            RevitGeo.Mi_XYZ ptA = new RevitGeo.Mi_XYZ(10000, 0, 3600), ptB = new RevitGeo.Mi_XYZ(20000, 0, 3600), ptC = new RevitGeo.Mi_XYZ(15000, 0, 3600);
-            Assert.Equal(2, flr.FindBeamByGeo(new RevitGeo.Mi_Arc(ptB, ptA, ptC), 500).Idx);
-            Assert.Null(flr.FindBeamByGeo(new RevitGeo.Mi_Arc(ptA, ptB, ptC), 500));
-            Assert.Null(flr.FindBeamByGeo(new RevitGeo.Mi_Line(ptA, ptB), 500));
-            Assert.Equal(0, prj.FindBuildFloorByIdx(1).FindBeamByGeo(new RevitGeo.Mi_Line(new RevitGeo.Mi_XYZ(0, 0, 7200), new RevitGeo.Mi_XYZ(6000, 0, 7200)), 500).Idx);
+            FamilyInstance[] aBeam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming);
+            Assert.Equal(new[] { "C30", "C40", "C30", "无", "C50" }, aBeam.Select(b => Value(b, "梁混凝土强度等级")).ToArray());
         }
 
         private static Hi_OperaInsertPreInfo Opera(ExternalCommandData cmdData)

@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitTool;
@@ -39,22 +37,6 @@ namespace RevitTemplete.Tests
             Exec(Path.Combine(strDir, "rc.db"), m_strRcTables + strRows);
         }
 
-        // Runs the command; the dialog gets the named rows checked, binds them and writes them with OK.
-        private static void RunDialog(IExternalCommand cmd, ExternalCommandData cmdData, params string[] astrRow)
-        {
-            string strMsg;
-            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(cmd, cmdData, out strMsg, frm =>
-            {
-                Panel pnl = Hi_TestKit.Find<Panel>(frm, "pnlRows");
-                foreach (string strRow in astrRow)
-                {
-                    pnl.Controls.OfType<CheckBox>().First(c => c.Text == strRow).Checked = true;
-                }
-                Hi_TestKit.Find<Button>(frm, "btnBind").PerformClick();
-                Hi_TestKit.Find<Button>(frm, "btnOK").PerformClick();
-            }));
-        }
-
         [Fact]
         public void InsertRebarInfoColumn_UpperColumnTakesItsOwnFloorsSpan()
         {
@@ -74,16 +56,17 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertRebarInfoBeam_WritesTheSpanLabelsAndTheNameWithItsSpanCount()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 0 0 3600 6000 0 3600\n");
-            WriteRc(cmdData, "INSERT INTO BeamSpan VALUES(1, 1, 1, 6000, 50, 3600, 0, 50, 3600, NULL, NULL, '3%%13222', '4%%13225', '2%%13225', '2%%13220',"
-                + " '%%1308@100/200(2)', 'G4%%13012', '', '300x600', '-50', 'KL1');");
-            RunDialog(new Hi_ExtInsertRebarInfoBeam(), cmdData, "下筋", "箍筋", "截面尺寸", "梁名称");
+            // The beam is the second of KL2's three spans, given reversed and 50 off; L7 only shares an end.
+            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 6000 0 3600 12000 0 3600\n");
+            WriteRc(cmdData, "INSERT INTO BeamSpan VALUES(1, 2, 1, 0, 0, 3600, 6000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
+                + "(1, 2, 3, 12000, 0, 3600, 18000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
+                + "(1, 2, 2, 12000, 50, 3600, 6000, 50, 3600, NULL, NULL, 'd', 'l', 'r', 't', 's', 'w', 'wt', '250x500', '-50', 'KL2'),"
+                + "(1, 7, 1, 6000, 0, 3600, 9000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'L7');");
+            string[] astrName = Opera(cmdData).ReturnBeamParaName().ToArray();
+            RunDialog(new Hi_ExtInsertRebarInfoBeam(), cmdData, astrName);
 
             FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
-            Assert.Equal("3%%13222", Value(beam, "下筋"));
-            Assert.Equal("%%1308@100/200(2)", Value(beam, "箍筋"));
-            Assert.Equal("300x600", Value(beam, "截面尺寸"));
-            Assert.Equal("KL1(1)", Value(beam, "梁名称"));
+            Assert.Equal(new[] { "d", "l", "r", "t", "s", "w", "wt", "250x500", "-50", "KL2(3)" }, astrName.Select(n => Value(beam, n)).ToArray());
         }
 
         private const string m_strWallBodyRows = "INSERT INTO RcWallBody VALUES(1, 0, 'Q1', '%%13210@200', '', '', '', '%%13212@200', '', '', '', '%%1306@600', '梅花', 2),"
@@ -185,23 +168,6 @@ namespace RevitTemplete.Tests
         {
             Hi_TCommandData cmd = new Hi_TCommandData(cmdData);
             return new Hi_OperaInsertRebarInfo(cmd, new Hi_TBasePoint(cmd));
-        }
-
-        [Fact]
-        public void BeamLabels_FollowTheNameOrderAndTheNameTakesTheSpanCountOfItsBeam()
-        {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 6000 0 3600 12000 0 3600\n");
-            WriteRc(cmdData, "INSERT INTO BeamSpan VALUES(1, 2, 1, 0, 0, 3600, 6000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
-                + "(1, 2, 3, 12000, 0, 3600, 18000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
-                + "(1, 2, 2, 6000, 0, 3600, 12000, 0, 3600, NULL, NULL, 'd', 'l', 'r', 't', 's', 'w', 'wt', '250x500', '-50', 'KL2'),"
-                + "(1, 7, 1, 6000, 0, 3600, 9000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'L7');");
-            Hi_OperaInsertRebarInfo opera = Opera(cmdData);
-            System.Collections.Generic.List<string> lstName = opera.ReturnBeamParaName();
-            opera.BindBeamPreShareParamter(lstName);
-            opera.InsertRebarInfoToBeam(lstName, lstName);
-
-            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
-            Assert.Equal(new[] { "d", "l", "r", "t", "s", "w", "wt", "250x500", "-50", "KL2(3)" }, lstName.Select(n => Value(beam, n)).ToArray());
         }
 
         [Fact]

@@ -108,9 +108,6 @@ namespace RevitTemplete.Tests
             string strDwy = Path.Combine(strDir, "施工图", "BeamPlan3.dwy");
             WriteDwy(strDwy, m_strBeamDwy);
 
-            // Mono's file dialog falls back to the desktop folder when the folder it remembers is
-            // gone, and stops with a message when there is no desktop folder either.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             string strIdentify = null;
             PlugIn(new Hi_LinerMap(), cmdData, frm =>
             {
@@ -121,9 +118,13 @@ namespace RevitTemplete.Tests
                 Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
             }, frm =>
             {
-                // Mono's file dialog: the file name box, then Open.
-                frm.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = strDwy;
-                frm.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                // Mono's file dialog: the folder, then the file, each typed into the file name box with Open.
+                ComboBox cmbName = frm.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "");
+                Button btnOpen = frm.Controls.OfType<Button>().First(b => b.Text == "Open");
+                cmbName.Text = Path.GetDirectoryName(strDwy);
+                btnOpen.PerformClick();
+                cmbName.Text = strDwy;
+                btnOpen.PerformClick();
             });
 
             Assert.Equal("施工图：\r\n    类型：梁施工图\r\n    楼层：第3层", strIdentify);

@@ -60,6 +60,36 @@ namespace RevitTemplete.Tests
         }
 
         /// <summary>
+        /// Runs the command; the dialog gets the named rows checked ("name" or "name=parameter"),
+        /// binds them and writes them with OK.
+        /// </summary>
+        public static void RunDialog(IExternalCommand cmd, ExternalCommandData cmdData, params string[] astrRow)
+        {
+            string strTitle = null;
+            string strMsg;
+            Assert.Equal(Result.Succeeded, Execute(cmd, cmdData, out strMsg, frm =>
+            {
+                strTitle = frm.Text;
+                Panel pnl = Find<Panel>(frm, "pnlRows");
+                foreach (string strRow in astrRow)
+                {
+                    string[] astr = strRow.Split('=');
+                    CheckBox chk = pnl.Controls.OfType<CheckBox>().First(c => c.Text == astr[0]);
+                    ComboBox cmb = Find<ComboBox>(frm, chk.Name.Replace("chk", "cmb"));
+                    Assert.Equal(astr[0], cmb.Text);
+                    chk.Checked = true;
+                    if (astr.Length > 1)
+                    {
+                        cmb.Text = astr[1];
+                    }
+                }
+                Find<Button>(frm, "btnBind").PerformClick();
+                Find<Button>(frm, "btnOK").PerformClick();
+            }));
+            Assert.NotNull(strTitle);
+        }
+
+        /// <summary>
         /// Runs the action on a new STA thread and rethrows what it threw.
         /// </summary>
         public static void RunSta(Action action)

@@ -93,21 +93,12 @@ namespace RevitData
         //曲线中点
         internal static Mi_XYZ MidPoint(Mi_Curve cv)
         {
-            double dZ = (cv.EndPoint1.Z + cv.EndPoint2.Z) * 0.5;
             Mi_Arc arc = cv as Mi_Arc;
-            if (arc == null)
+            if (arc != null)
             {
-                return new Mi_XYZ((cv.EndPoint1.X + cv.EndPoint2.X) * 0.5, (cv.EndPoint1.Y + cv.EndPoint2.Y) * 0.5, dZ);
+                return arc.MidPoint();
             }
-            Mi_XYZ ptC = arc.EndPointC;
-            double dA1 = Math.Atan2(arc.EndPoint1.Y - ptC.Y, arc.EndPoint1.X - ptC.X);
-            double dSweep = Math.Atan2(arc.EndPoint2.Y - ptC.Y, arc.EndPoint2.X - ptC.X) - dA1;
-            while (dSweep <= 0)
-            {
-                dSweep += 2 * Math.PI;
-            }
-            double dA = dA1 + dSweep * 0.5;
-            return new Mi_XYZ(ptC.X + arc.Radius * Math.Cos(dA), ptC.Y + arc.Radius * Math.Sin(dA), dZ);
+            return new Mi_XYZ((cv.EndPoint1.X + cv.EndPoint2.X) * 0.5, (cv.EndPoint1.Y + cv.EndPoint2.Y) * 0.5, (cv.EndPoint1.Z + cv.EndPoint2.Z) * 0.5);
         }
     }
 }

@@ -56,6 +56,14 @@ namespace RevitGeo
             }
             return lstPt;
         }
+        /// <summary>
+        /// The point half-way along the arc, counter-clockwise from EndPoint1.
+        /// </summary>
+        public Mi_XYZ MidPoint()
+        {
+            double dA = StartAngle() + SweepAngle() * 0.5;
+            return new Mi_XYZ(m_ptCenter.X + Radius * Math.Cos(dA), m_ptCenter.Y + Radius * Math.Sin(dA), (m_ptStart.Z + m_ptEnd.Z) * 0.5);
+        }
         private double StartAngle()
         {
             return Math.Atan2(m_ptStart.Y - m_ptCenter.Y, m_ptStart.X - m_ptCenter.X);

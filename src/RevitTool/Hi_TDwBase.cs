@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -21,18 +20,7 @@ namespace RevitTool
             {
                 return Line.CreateBound(pt1, pt2);
             }
-            // The arc runs counter-clockwise from its start, so its middle point is half the sweep on.
-            Mi_XYZ ptC = arc.EndPointC;
-            double dAng1 = Math.Atan2(arc.EndPoint1.Y - ptC.Y, arc.EndPoint1.X - ptC.X);
-            double dAng2 = Math.Atan2(arc.EndPoint2.Y - ptC.Y, arc.EndPoint2.X - ptC.X);
-            double dSweep = dAng2 - dAng1;
-            while (dSweep <= 0)
-            {
-                dSweep += 2 * Math.PI;
-            }
-            double dMid = dAng1 + dSweep / 2;
-            Mi_XYZ ptMid = new Mi_XYZ(ptC.X + arc.Radius * Math.Cos(dMid), ptC.Y + arc.Radius * Math.Sin(dMid), arc.EndPoint1.Z);
-            return Arc.Create(pt1, pt2, Hi_TGeo.TransPt(ptMid));
+            return Arc.Create(pt1, pt2, Hi_TGeo.TransPt(arc.MidPoint()));
         }
 
         public static DetailCurve CreateLine(Document doc, Mi_Curve cv, View view)

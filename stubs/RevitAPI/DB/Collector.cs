@@ -54,11 +54,6 @@ namespace Autodesk.Revit.DB
             return Collect().ToList();
         }
 
-        public ICollection<ElementId> ToElementIds()
-        {
-            return Collect().Select(e => e.Id).ToList();
-        }
-
         public Element FirstElement()
         {
             return Collect().FirstOrDefault();

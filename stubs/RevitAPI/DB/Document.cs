@@ -195,18 +195,11 @@ namespace Autodesk.Revit.DB
     public partial class Transaction : IDisposable
     {
         private Document m_doc;
-        private string m_strName;
         private TransactionStatus m_status = TransactionStatus.Uninitialized;
 
         public Transaction(Document document, string name)
         {
             m_doc = document;
-            m_strName = name;
-        }
-
-        public string GetName()
-        {
-            return m_strName;
         }
 
         public TransactionStatus Start()
@@ -236,21 +229,6 @@ namespace Autodesk.Revit.DB
             m_doc.EndTransaction(false);
             m_status = TransactionStatus.RolledBack;
             return m_status;
-        }
-
-        public TransactionStatus GetStatus()
-        {
-            return m_status;
-        }
-
-        public bool HasStarted()
-        {
-            return m_status == TransactionStatus.Started;
-        }
-
-        public bool HasEnded()
-        {
-            return m_status == TransactionStatus.Committed || m_status == TransactionStatus.RolledBack;
         }
 
         public void Dispose()
@@ -309,7 +287,7 @@ namespace Autodesk.Revit.DB
             foreach (BuiltInCategory bic in Enum.GetValues(typeof(BuiltInCategory)))
             {
                 if (bic != BuiltInCategory.INVALID)
-                    m_lstCat.Add(new Category(doc, new ElementId(bic), CategoryName(bic), null));
+                    m_lstCat.Add(new Category(doc, new ElementId(bic), CategoryName(bic)));
             }
 
             Category catLines = get_Item(BuiltInCategory.OST_Lines);
@@ -341,7 +319,7 @@ namespace Autodesk.Revit.DB
         {
             if (parentCategory.SubCategories.Contains(name))
                 throw new ArgumentException("The name is already in use for a subcategory of this category.");
-            Category cat = new Category(m_doc, m_doc.NewId(), name, parentCategory);
+            Category cat = new Category(m_doc, m_doc.NewId(), name);
             m_doc.Modify(() => parentCategory.SubCategories.Remove(cat));
             parentCategory.SubCategories.Add(cat);
             cat.CreateGraphicsStyles();
@@ -386,19 +364,17 @@ namespace Autodesk.Revit.DB
         private Document m_doc;
         private ElementId m_id;
         private string m_strName;
-        private Category m_parent;
         private CategoryNameMap m_subCategories = new CategoryNameMap();
         private Color m_color = new Color(0, 0, 0);
         private Dictionary<GraphicsStyleType, GraphicsStyle> m_dicStyle = new Dictionary<GraphicsStyleType, GraphicsStyle>();
         internal int? m_nWeightProjection = 1;
         internal int? m_nWeightCut;
 
-        internal Category(Document doc, ElementId id, string strName, Category parent)
+        internal Category(Document doc, ElementId id, string strName)
         {
             m_doc = doc;
             m_id = id;
             m_strName = strName;
-            m_parent = parent;
         }
 
         public ElementId Id
@@ -409,11 +385,6 @@ namespace Autodesk.Revit.DB
         public string Name
         {
             get { return m_strName; }
-        }
-
-        public Category Parent
-        {
-            get { return m_parent; }
         }
 
         public CategoryNameMap SubCategories

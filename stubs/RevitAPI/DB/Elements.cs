@@ -118,11 +118,6 @@ namespace Autodesk.Revit.DB
             get { return m_idOwnerView; }
         }
 
-        public bool ViewSpecific
-        {
-            get { return m_idOwnerView != ElementId.InvalidElementId; }
-        }
-
         public ElementId LevelId
         {
             get { return m_idLevel; }

@@ -73,11 +73,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             return s_lstSchema.FirstOrDefault(s => s.GUID == guid);
         }
 
-        public static IList<Schema> ListSchemas()
-        {
-            return s_lstSchema.ToList();
-        }
-
         public Field GetField(string fieldName)
         {
             return m_lstField.FirstOrDefault(f => f.FieldName == fieldName);

@@ -24,11 +24,6 @@ namespace Autodesk.Revit.DB
             m_dZ = z;
         }
 
-        public static XYZ Zero
-        {
-            get { return new XYZ(0, 0, 0); }
-        }
-
         public static XYZ BasisZ
         {
             get { return new XYZ(0, 0, 1); }

@@ -110,7 +110,6 @@ namespace Autodesk.Revit.DB
         private BuiltInParameter m_bip;
         private object m_value;
         private bool m_bReadOnly;
-        private bool m_bHasValue;
         internal bool m_bLength;              // a length: stored in feet, shown in mm
         internal bool m_bSetSinceOpen;        // set through Set() since the document was opened
 
@@ -121,16 +120,13 @@ namespace Autodesk.Revit.DB
             m_st = st;
             m_bip = bip;
             m_value = value;
-            m_bHasValue = value != null || bip == BuiltInParameter.VIEW_NAME || bip == BuiltInParameter.SYMBOL_NAME_PARAM || bip == BuiltInParameter.ALL_MODEL_TYPE_NAME;
             m_bLength = bLength;
             m_bReadOnly = bReadOnly;
         }
 
         internal Parameter CopyTo(Element owner)
         {
-            Parameter para = new Parameter(owner, m_def.Name, m_st, m_bip, m_value, m_bLength, m_bReadOnly);
-            para.m_bHasValue = m_bHasValue;
-            return para;
+            return new Parameter(owner, m_def.Name, m_st, m_bip, m_value, m_bLength, m_bReadOnly);
         }
 
         public Definition Definition
@@ -151,11 +147,6 @@ namespace Autodesk.Revit.DB
         public bool IsReadOnly
         {
             get { return m_bReadOnly; }
-        }
-
-        public bool HasValue
-        {
-            get { return m_bHasValue; }
         }
 
         internal BuiltInParameter BuiltInParameter
@@ -230,7 +221,6 @@ namespace Autodesk.Revit.DB
         internal void Store(object value)
         {
             m_value = value;
-            m_bHasValue = value != null;
         }
 
         private object Value
@@ -262,15 +252,13 @@ namespace Autodesk.Revit.DB
                 return false;
 
             object oldValue = m_value;
-            bool bOldHas = m_bHasValue;
             bool bOldSet = m_bSetSinceOpen;
-            m_owner.Modify(() => { m_value = oldValue; m_bHasValue = bOldHas; m_bSetSinceOpen = bOldSet; });
+            m_owner.Modify(() => { m_value = oldValue; m_bSetSinceOpen = bOldSet; });
             Element holder = NameHolder();
             if (holder != null)
                 holder.Name = (string)value;
             else
                 m_value = value;
-            m_bHasValue = true;
             m_bSetSinceOpen = true;
             return true;
         }

@@ -68,8 +68,6 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public partial class FilledRegion : Element
     {
-        internal List<CurveLoop> m_lstLoop = new List<CurveLoop>();
-
         internal FilledRegion(Document doc) : base(doc)
         {
         }
@@ -84,14 +82,8 @@ namespace Autodesk.Revit.DB
             fr.m_category = document.Settings.Categories.get_Item(BuiltInCategory.OST_DetailComponents);
             fr.m_idType = typeId;
             fr.m_idOwnerView = viewId;
-            fr.m_lstLoop = boundaries.ToList();
             document.AddElement(fr);
             return fr;
-        }
-
-        public IList<CurveLoop> GetBoundaries()
-        {
-            return m_lstLoop.ToList();
         }
     }
 

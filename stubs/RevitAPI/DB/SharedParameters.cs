@@ -84,7 +84,6 @@ namespace Autodesk.Revit.DB
     {
         internal Guid m_guid;
         internal bool m_bVisible;
-        internal DefinitionGroup m_group;
 
         internal ExternalDefinition(string strName) : base(strName)
         {
@@ -98,11 +97,6 @@ namespace Autodesk.Revit.DB
         public bool Visible
         {
             get { return m_bVisible; }
-        }
-
-        public DefinitionGroup OwnerGroup
-        {
-            get { return m_group; }
         }
     }
 
@@ -136,11 +130,6 @@ namespace Autodesk.Revit.DB
             m_groups = new DefinitionGroups(this);
         }
 
-        public string Filename
-        {
-            get { return m_strFile; }
-        }
-
         public DefinitionGroups Groups
         {
             get { return m_groups; }
@@ -167,7 +156,6 @@ namespace Autodesk.Revit.DB
                     def.m_guid = new Guid(astr[1]);
                     def.m_paraType = ParseType(astr[3]);
                     def.m_bVisible = astr[6] == "1";
-                    def.m_group = group;
                     group.Definitions.m_lstDef.Add(def);
                 }
             }
@@ -298,7 +286,6 @@ namespace Autodesk.Revit.DB
             def.m_guid = options.GUID;
             def.m_paraType = options.Type;
             def.m_bVisible = options.Visible;
-            def.m_group = m_group;
             m_lstDef.Add(def);
             m_group.m_file.Save();
             return def;

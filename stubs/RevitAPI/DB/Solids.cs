@@ -103,11 +103,6 @@ namespace Autodesk.Revit.DB
         {
             get { return m_vecNormal; }
         }
-
-        public XYZ Origin
-        {
-            get { return m_lstLoop[0]; }
-        }
     }
 
     public partial class Element
