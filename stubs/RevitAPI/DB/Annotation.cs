@@ -112,11 +112,6 @@ namespace Autodesk.Revit.DB
             return m_lstCurve[index];
         }
 
-        public int Size
-        {
-            get { return m_lstCurve.Count; }
-        }
-
         public bool IsEmpty
         {
             get { return m_lstCurve.Count == 0; }

@@ -307,11 +307,6 @@ namespace Autodesk.Revit.DB
             return m_lstCat.FirstOrDefault(c => c.Name == name);
         }
 
-        public int Size
-        {
-            get { return m_lstCat.Count; }
-        }
-
         /// <summary>
         /// A new subcategory, with its projection and cut graphics styles.
         /// </summary>
@@ -457,11 +452,6 @@ namespace Autodesk.Revit.DB
         public Category get_Item(string key)
         {
             return m_lstCat.FirstOrDefault(c => c.Name == key);
-        }
-
-        public int Size
-        {
-            get { return m_lstCat.Count; }
         }
 
         internal void Add(Category cat)

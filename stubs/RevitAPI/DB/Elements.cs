@@ -478,11 +478,6 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        public int Size
-        {
-            get { return m_lstElem.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_lstElem.GetEnumerator();

@@ -311,11 +311,6 @@ namespace Autodesk.Revit.DB
             m_lstPara = lstPara;
         }
 
-        public int Size
-        {
-            get { return m_lstPara.Count; }
-        }
-
         public bool IsEmpty
         {
             get { return m_lstPara.Count == 0; }

@@ -209,11 +209,6 @@ namespace Autodesk.Revit.DB
             return m_lstGroup.FirstOrDefault(g => g.Name == name);
         }
 
-        public int Size
-        {
-            get { return m_lstGroup.Count; }
-        }
-
         /// <summary>
         /// A new group, written to the file at once.
         /// </summary>
@@ -270,11 +265,6 @@ namespace Autodesk.Revit.DB
             return m_lstDef.FirstOrDefault(d => d.Name == name);
         }
 
-        public int Size
-        {
-            get { return m_lstDef.Count; }
-        }
-
         /// <summary>
         /// A new definition in the group, written to the file at once.
         /// </summary>
@@ -317,11 +307,6 @@ namespace Autodesk.Revit.DB
         public bool Contains(Category category)
         {
             return m_lstCat.Any(c => c.Id == category.Id);
-        }
-
-        public int Size
-        {
-            get { return m_lstCat.Count; }
         }
 
         public bool IsEmpty
@@ -384,11 +369,6 @@ namespace Autodesk.Revit.DB
         public bool Contains(Definition key)
         {
             return m_dicBinding.ContainsKey(key.Name);
-        }
-
-        public int Size
-        {
-            get { return m_dicBinding.Count; }
         }
 
         /// <summary>

@@ -62,11 +62,6 @@ namespace Autodesk.Revit.DB
             m_lstFace.Add(face);
         }
 
-        public int Size
-        {
-            get { return m_lstFace.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_lstFace.GetEnumerator();
