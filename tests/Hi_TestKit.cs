@@ -70,12 +70,12 @@ namespace RevitTemplete.Tests
             Assert.Equal(Result.Succeeded, Execute(cmd, cmdData, out strMsg, frm =>
             {
                 strTitle = frm.Text;
-                Panel pnl = Find<Panel>(frm, "pnlRows");
+                Panel pnl = Find<Panel>(frm, "pnl_Rows");
                 foreach (string strRow in astrRow)
                 {
                     string[] astr = strRow.Split('=');
                     CheckBox chk = pnl.Controls.OfType<CheckBox>().First(c => c.Text == astr[0]);
-                    ComboBox cmb = Find<ComboBox>(frm, chk.Name.Replace("chk", "cmb"));
+                    ComboBox cmb = Find<ComboBox>(frm, chk.Name.Replace("chk", "cbx"));
                     Assert.Equal(astr[0], cmb.Text);
                     chk.Checked = true;
                     if (astr.Length > 1)
@@ -83,8 +83,8 @@ namespace RevitTemplete.Tests
                         cmb.Text = astr[1];
                     }
                 }
-                Find<Button>(frm, "btnBind").PerformClick();
-                Find<Button>(frm, "btnOK").PerformClick();
+                Find<Button>(frm, "btn_Bind").PerformClick();
+                Find<Button>(frm, "btn_OK").PerformClick();
             }));
             Assert.NotNull(strTitle);
         }

@@ -14,16 +14,9 @@ namespace Autodesk.Revit.Attributes
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public partial class TransactionAttribute : Attribute
     {
-        private TransactionMode m_mode;
-
+        // Revit reads the mode; nothing here does, so it is not kept.
         public TransactionAttribute(TransactionMode mode)
         {
-            m_mode = mode;
-        }
-
-        public TransactionMode Mode
-        {
-            get { return m_mode; }
         }
     }
 }

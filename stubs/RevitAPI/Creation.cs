@@ -2,7 +2,6 @@
 // reached through Document.Create.
 using System;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.Creation
 {
@@ -22,7 +21,7 @@ namespace Autodesk.Revit.Creation
         {
             if (!symbol.IsActive)
                 throw new ArgumentException("The symbol is not active.");
-            FamilyInstance fi = FamilyInstance.Create(symbol, StructuralType.NonStructural);
+            FamilyInstance fi = FamilyInstance.Create(symbol);
             fi.m_idOwnerView = specView.Id;
             fi.m_location = new LocationPoint(fi, location, 0);
             m_doc.AddElement(fi);
@@ -37,7 +36,7 @@ namespace Autodesk.Revit.Creation
             DetailCurve dc = new DetailCurve(m_doc);
             dc.m_category = m_doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);
             dc.m_idOwnerView = view.Id;
-            dc.m_location = new LocationCurve(dc, geometryCurve);
+            dc.m_location = new LocationCurve(geometryCurve);
             dc.m_lineStyle = dc.m_category.SubCategories.get_Item("Thin Lines").GetGraphicsStyle(GraphicsStyleType.Projection);
             m_doc.AddElement(dc);
             return dc;

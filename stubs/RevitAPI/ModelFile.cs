@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
@@ -33,7 +32,7 @@ namespace Autodesk.Revit.DB
         internal static Document Read(Application app, string strPath)
         {
             string strFull = Path.GetFullPath(strPath);
-            Document doc = new Document(app, strFull);
+            Document doc = new Document(strFull);
             ModelFile mf = new ModelFile(doc, Path.GetDirectoryName(strFull));
             mf.AddDefaults();
 
@@ -149,16 +148,15 @@ namespace Autodesk.Revit.DB
                     break;
                 case "beam":          // beam <family> <type> <level> x1 y1 z1 x2 y2 z2 [xm ym zm]
                 case "brace":         // brace <family> <type> <level> x1 y1 z1 x2 y2 z2
-                    FamilyInstance fiBeam = Instance(lstArg[1], lstArg[2], BuiltInCategory.OST_StructuralFraming,
-                        lstArg[0] == "beam" ? StructuralType.Beam : StructuralType.Brace);
+                    FamilyInstance fiBeam = Instance(lstArg[1], lstArg[2], BuiltInCategory.OST_StructuralFraming);
                     Level levelRef = FindLevel(lstArg[3]);
                     fiBeam.m_idLevel = levelRef.Id;
                     fiBeam.AddParameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM, StorageType.ElementId, levelRef.Id);
-                    fiBeam.m_location = new LocationCurve(fiBeam, ReadCurve(lstArg, 4, 3));
+                    fiBeam.m_location = new LocationCurve(ReadCurve(lstArg, 4, 3));
                     elem = fiBeam;
                     break;
                 case "column":        // column <family> <type> <base level> <base offset> <top level> <top offset> x y [x2 y2]
-                    FamilyInstance fiCol = Instance(lstArg[1], lstArg[2], BuiltInCategory.OST_StructuralColumns, StructuralType.Column);
+                    FamilyInstance fiCol = Instance(lstArg[1], lstArg[2], BuiltInCategory.OST_StructuralColumns);
                     Level levelBase = FindLevel(lstArg[3]);
                     Level levelTop = FindLevel(lstArg[5]);
                     double dBottom = levelBase.Elevation + Mm(lstArg[4]);
@@ -170,7 +168,7 @@ namespace Autodesk.Revit.DB
                     fiCol.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, StorageType.Double, Mm(lstArg[6]));
                     XYZ ptBase = new XYZ(Mm(lstArg[7]), Mm(lstArg[8]), dBottom);
                     if (lstArg.Count > 10)
-                        fiCol.m_location = new LocationCurve(fiCol, Line.CreateBound(ptBase, new XYZ(Mm(lstArg[9]), Mm(lstArg[10]), dTop)));
+                        fiCol.m_location = new LocationCurve(Line.CreateBound(ptBase, new XYZ(Mm(lstArg[9]), Mm(lstArg[10]), dTop)));
                     else
                         fiCol.m_location = new LocationPoint(fiCol, ptBase, 0);
                     elem = fiCol;
@@ -195,7 +193,6 @@ namespace Autodesk.Revit.DB
                     floor.m_idType = SystemType(lstArg[1], BuiltInCategory.OST_Floors, "Floor").Id;
                     floor.m_idLevel = levelFloor.Id;
                     floor.m_lstBoundary = Polygon(lstArg, 4, levelFloor.Elevation);
-                    floor.AddTypeNameParameters(true);
                     floor.AddParameter(BuiltInParameter.LEVEL_PARAM, StorageType.ElementId, levelFloor.Id);
                     floor.AddParameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, StorageType.Double, Mm(lstArg[3]));
                     elem = floor;
@@ -235,15 +232,12 @@ namespace Autodesk.Revit.DB
             wall.m_category = Cat(BuiltInCategory.OST_Walls);
             wall.m_idType = SystemType(lstArg[2], BuiltInCategory.OST_Walls, "Basic Wall").Id;
             wall.m_idLevel = levelBase.Id;
-            wall.m_dWidth = Mm(lstArg[3]);
             double dz = levelBase.Elevation + dBaseOffset;
             XYZ pt1 = new XYZ(Mm(lstArg[8]), Mm(lstArg[9]), dz);
             XYZ pt2 = new XYZ(Mm(lstArg[10]), Mm(lstArg[11]), dz);
             Curve curve = lstArg.Count > 13 ? (Curve)Arc.Create(pt1, pt2, new XYZ(Mm(lstArg[12]), Mm(lstArg[13]), dz)) : Line.CreateBound(pt1, pt2);
-            wall.m_location = new LocationCurve(wall, curve);
+            wall.m_location = new LocationCurve(curve);
 
-            wall.AddTypeNameParameters(true);
-            wall.AddParameter(BuiltInParameter.ALL_MODEL_MARK, StorageType.String, lstArg[1]);
             wall.AddParameter(BuiltInParameter.WALL_BASE_CONSTRAINT, StorageType.ElementId, levelBase.Id);
             wall.AddParameter(BuiltInParameter.WALL_BASE_OFFSET, StorageType.Double, dBaseOffset);
             wall.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, StorageType.ElementId, levelTop == null ? ElementId.InvalidElementId : levelTop.Id);
@@ -267,7 +261,6 @@ namespace Autodesk.Revit.DB
             tnt.m_strName = "3.5mm";
             tnt.m_strFamilyName = "Text";
             tnt.m_category = Cat(BuiltInCategory.OST_TextNotes);
-            tnt.AddTypeNameParameters(false);
             tnt.AddParameter(BuiltInParameter.TEXT_SIZE, StorageType.Double, 3.5 / FT);
             tnt.AddParameter(BuiltInParameter.TEXT_FONT, StorageType.String, "Arial");
             tnt.AddParameter(BuiltInParameter.TEXT_WIDTH_SCALE, StorageType.Double, 1.0);
@@ -284,7 +277,6 @@ namespace Autodesk.Revit.DB
             vft.m_strName = strName;
             vft.m_strFamilyName = strName;
             vft.m_viewFamily = vf;
-            vft.AddTypeNameParameters(false);
             m_doc.AddElement(vft);
         }
 
@@ -297,7 +289,6 @@ namespace Autodesk.Revit.DB
         {
             view.m_strName = strName;
             view.m_category = Cat(BuiltInCategory.OST_Views);
-            view.AddParameter(BuiltInParameter.VIEW_NAME, StorageType.String, null);
             return view;
         }
 
@@ -311,13 +302,12 @@ namespace Autodesk.Revit.DB
             type.m_strName = strName;
             type.m_strFamilyName = strFamilyName;
             type.m_category = Cat(bic);
-            type.AddTypeNameParameters(false);
             m_doc.AddElement(type);
             return type;
         }
 
         // An instance of family:type; the family and the type are created when not loaded.
-        private FamilyInstance Instance(string strFamily, string strType, BuiltInCategory bic, StructuralType st)
+        private FamilyInstance Instance(string strFamily, string strType, BuiltInCategory bic)
         {
             Family fam = m_doc.Elements.OfType<Family>().FirstOrDefault(f => f.Name == strFamily);
             if (fam == null)
@@ -335,7 +325,7 @@ namespace Autodesk.Revit.DB
                 m_doc.AddElement(fs);
             }
             fs.m_bActive = true;
-            return FamilyInstance.Create(fs, st);
+            return FamilyInstance.Create(fs);
         }
 
         private static FamilySymbol NewSymbol(Family fam, string strName, bool bActive)
@@ -344,7 +334,6 @@ namespace Autodesk.Revit.DB
             fs.m_strName = strName;
             fs.m_family = fam;
             fs.m_bActive = bActive;
-            fs.AddTypeNameParameters(false);
             return fs;
         }
 

@@ -45,8 +45,6 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public partial class GraphicsStyle : Element
     {
-        internal GraphicsStyleType m_styleType;
-
         internal GraphicsStyle(Document doc) : base(doc)
         {
         }
@@ -54,11 +52,6 @@ namespace Autodesk.Revit.DB
         public Category GraphicsStyleCategory
         {
             get { return m_category; }
-        }
-
-        public GraphicsStyleType GraphicsStyleType
-        {
-            get { return m_styleType; }
         }
     }
 
@@ -73,7 +66,6 @@ namespace Autodesk.Revit.DB
         public Curve GeometryCurve
         {
             get { return ((LocationCurve)m_location).Curve; }
-            set { ((LocationCurve)m_location).Curve = value; }
         }
 
         /// <summary>
@@ -84,8 +76,7 @@ namespace Autodesk.Revit.DB
             get { return m_lineStyle; }
             set
             {
-                Element styleOld = m_lineStyle;
-                Modify(() => m_lineStyle = styleOld);
+                Modify();
                 m_lineStyle = value;
             }
         }
@@ -105,16 +96,6 @@ namespace Autodesk.Revit.DB
         public void Append(DetailCurve item)
         {
             m_lstCurve.Add(item);
-        }
-
-        public DetailCurve get_Item(int index)
-        {
-            return m_lstCurve[index];
-        }
-
-        public bool IsEmpty
-        {
-            get { return m_lstCurve.Count == 0; }
         }
 
         public IEnumerator GetEnumerator()
@@ -154,8 +135,7 @@ namespace Autodesk.Revit.DB
             get { return m_doc.GetElement(m_idType) as TextNoteType; }
             set
             {
-                ElementId idOld = m_idType;
-                Modify(() => m_idType = idOld);
+                Modify();
                 m_idType = value.Id;
             }
         }

@@ -16,39 +16,26 @@ namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        private Application m_app;
         private string m_strPath;
         private SortedDictionary<int, Element> m_dicElem = new SortedDictionary<int, Element>();
         private int m_nNextId = 1;
-        private List<Action> m_lstUndo = new List<Action>();
         private Settings m_settings;
         private Creation.Document m_create;
         internal Transaction m_transCur;
         internal bool m_bLoading;              // true while the model file is read: no transaction needed
         internal View m_viewActive;
 
-        internal Document(Application app, string strPath)
+        internal Document(string strPath)
         {
-            m_app = app;
             m_strPath = strPath;
             m_bLoading = true;
             m_settings = new Settings(this);
             m_create = new Creation.Document(this);
         }
 
-        public Application Application
-        {
-            get { return m_app; }
-        }
-
         public string PathName
         {
             get { return m_strPath; }
-        }
-
-        public string Title
-        {
-            get { return Path.GetFileNameWithoutExtension(m_strPath); }
         }
 
         public View ActiveView
@@ -91,12 +78,9 @@ namespace Autodesk.Revit.DB
 
             List<Element> lstDel = new List<Element>();
             CollectDependents(elem, lstDel);
+            Modify();
             foreach (Element e in lstDel)
-            {
-                Element eDel = e;
-                Modify(() => m_dicElem[eDel.Id.IntegerValue] = eDel);
                 m_dicElem.Remove(e.Id.IntegerValue);
-            }
             return lstDel.Select(e => e.Id).ToList();
         }
 
@@ -123,7 +107,7 @@ namespace Autodesk.Revit.DB
 
         internal void AddElement(Element elem)
         {
-            Modify(() => m_dicElem.Remove(elem.Id.IntegerValue));
+            Modify();
             elem.m_id = NewId();
             m_dicElem.Add(elem.Id.IntegerValue, elem);
         }
@@ -134,26 +118,11 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// Called before every change: refuses it outside a transaction and records its undo.
+        /// Called before every change: refuses it outside a transaction.
         /// </summary>
-        internal void Modify(Action undo)
+        internal void Modify()
         {
-            if (m_bLoading)
-                return;
-            if (m_transCur == null)
-                throw new ModificationOutsideTransactionException();
-            m_lstUndo.Add(undo);
-        }
-
-        internal void EndTransaction(bool bCommit)
-        {
-            if (!bCommit)
-            {
-                for (int i = m_lstUndo.Count - 1; i >= 0; i--)
-                    m_lstUndo[i]();
-            }
-            m_lstUndo.Clear();
-            m_transCur = null;
+            if (!m_bLoading && m_transCur == null) throw new ModificationOutsideTransactionException();
         }
 
         private void CollectDependents(Element elem, List<Element> lstDel)
@@ -189,10 +158,9 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// One transaction at a time per document. RollBack (and Dispose of a started transaction)
-    /// undoes every change made since Start.
+    /// One transaction at a time per document.
     /// </summary>
-    public partial class Transaction : IDisposable
+    public partial class Transaction
     {
         private Document m_doc;
         private TransactionStatus m_status = TransactionStatus.Uninitialized;
@@ -217,24 +185,9 @@ namespace Autodesk.Revit.DB
         {
             if (m_status != TransactionStatus.Started)
                 throw new InvalidOperationException("The transaction has not been started.");
-            m_doc.EndTransaction(true);
+            m_doc.m_transCur = null;
             m_status = TransactionStatus.Committed;
             return m_status;
-        }
-
-        public TransactionStatus RollBack()
-        {
-            if (m_status != TransactionStatus.Started)
-                throw new InvalidOperationException("The transaction has not been started.");
-            m_doc.EndTransaction(false);
-            m_status = TransactionStatus.RolledBack;
-            return m_status;
-        }
-
-        public void Dispose()
-        {
-            if (m_status == TransactionStatus.Started)
-                RollBack();
         }
     }
 
@@ -302,11 +255,6 @@ namespace Autodesk.Revit.DB
             return m_lstCat.FirstOrDefault(c => c.Id.IntegerValue == (int)categoryId);
         }
 
-        public Category get_Item(string name)
-        {
-            return m_lstCat.FirstOrDefault(c => c.Name == name);
-        }
-
         /// <summary>
         /// A new subcategory, with its projection and cut graphics styles.
         /// </summary>
@@ -315,7 +263,7 @@ namespace Autodesk.Revit.DB
             if (parentCategory.SubCategories.Contains(name))
                 throw new ArgumentException("The name is already in use for a subcategory of this category.");
             Category cat = new Category(m_doc, m_doc.NewId(), name);
-            m_doc.Modify(() => parentCategory.SubCategories.Remove(cat));
+            m_doc.Modify();
             parentCategory.SubCategories.Add(cat);
             cat.CreateGraphicsStyles();
             return cat;
@@ -389,11 +337,9 @@ namespace Autodesk.Revit.DB
 
         public Color LineColor
         {
-            get { return m_color; }
             set
             {
-                Color colorOld = m_color;
-                m_doc.Modify(() => m_color = colorOld);
+                m_doc.Modify();
                 m_color = value;
             }
         }
@@ -402,18 +348,11 @@ namespace Autodesk.Revit.DB
         {
             if (lineWeight < 1 || lineWeight > 16)
                 throw new ArgumentOutOfRangeException("lineWeight");
-            int? nOldProjection = m_nWeightProjection;
-            int? nOldCut = m_nWeightCut;
-            m_doc.Modify(() => { m_nWeightProjection = nOldProjection; m_nWeightCut = nOldCut; });
+            m_doc.Modify();
             if (graphicsStyleType == GraphicsStyleType.Projection)
                 m_nWeightProjection = lineWeight;
             else
                 m_nWeightCut = lineWeight;
-        }
-
-        public int? GetLineWeight(GraphicsStyleType graphicsStyleType)
-        {
-            return graphicsStyleType == GraphicsStyleType.Projection ? m_nWeightProjection : m_nWeightCut;
         }
 
         public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType)
@@ -430,7 +369,6 @@ namespace Autodesk.Revit.DB
                 GraphicsStyle style = new GraphicsStyle(m_doc);
                 style.m_strName = m_strName;
                 style.m_category = this;
-                style.m_styleType = gst;
                 m_doc.AddElement(style);
                 m_dicStyle[gst] = style;
             }

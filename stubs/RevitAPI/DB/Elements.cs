@@ -1,6 +1,6 @@
 // Part of the Revit stand-in (stubs/RevitAPI): elements of Autodesk.Revit.DB.
 // Elements are plain in-memory objects; every change goes through Document.Modify, which
-// refuses it outside a transaction and records how to undo it.
+// refuses it outside a transaction.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -89,8 +89,7 @@ namespace Autodesk.Revit.DB
             get { return m_strName; }
             set
             {
-                string strOld = m_strName;
-                Modify(() => m_strName = strOld);
+                Modify();
                 m_strName = value;
             }
         }
@@ -143,9 +142,9 @@ namespace Autodesk.Revit.DB
             return m_lstPara.FirstOrDefault(p => p.BuiltInParameter == parameterId);
         }
 
-        internal void Modify(Action undo)
+        internal void Modify()
         {
-            m_doc.Modify(undo);
+            m_doc.Modify();
         }
 
         internal Parameter AddParameter(BuiltInParameter bip, StorageType st, object value, bool bReadOnly = false)
@@ -162,15 +161,6 @@ namespace Autodesk.Revit.DB
             Parameter para = new Parameter(this, strName, st, BuiltInParameter.INVALID, value, bLength, false);
             m_lstPara.Add(para);
             return para;
-        }
-
-        /// <summary>
-        /// The two name parameters that a type has.
-        /// </summary>
-        internal void AddTypeNameParameters(bool bReadOnly)
-        {
-            AddParameter(BuiltInParameter.ALL_MODEL_TYPE_NAME, StorageType.String, null, bReadOnly);
-            AddParameter(BuiltInParameter.SYMBOL_NAME_PARAM, StorageType.String, null, bReadOnly);
         }
     }
 
@@ -261,12 +251,6 @@ namespace Autodesk.Revit.DB
         public int Scale
         {
             get { return m_nScale; }
-            set
-            {
-                int nOld = m_nScale;
-                Modify(() => m_nScale = nOld);
-                m_nScale = value;
-            }
         }
 
         /// <summary>
@@ -357,14 +341,13 @@ namespace Autodesk.Revit.DB
         {
             if (m_bActive)
                 return;
-            Modify(() => m_bActive = false);
+            Modify();
             m_bActive = true;
         }
     }
 
     public partial class FamilyInstance : Element
     {
-        internal StructuralType m_structuralType;
         internal Element m_host;
 
         internal FamilyInstance(Document doc) : base(doc)
@@ -374,14 +357,12 @@ namespace Autodesk.Revit.DB
         /// <summary>
         /// An instance of the symbol, with the family's instance parameters; not yet in the document.
         /// </summary>
-        internal static FamilyInstance Create(FamilySymbol symbol, StructuralType structuralType)
+        internal static FamilyInstance Create(FamilySymbol symbol)
         {
             FamilyInstance fi = new FamilyInstance(symbol.Document);
             fi.m_strName = symbol.Name;
             fi.m_idType = symbol.Id;
             fi.m_category = symbol.Family.FamilyCategory;
-            fi.m_structuralType = structuralType;
-            fi.AddTypeNameParameters(true);
             foreach (Parameter para in symbol.Family.m_lstInstancePara)
                 fi.m_lstPara.Add(para.CopyTo(fi));
             return fi;
@@ -392,11 +373,6 @@ namespace Autodesk.Revit.DB
             get { return m_doc.GetElement(m_idType) as FamilySymbol; }
         }
 
-        public StructuralType StructuralType
-        {
-            get { return m_structuralType; }
-        }
-
         public Element Host
         {
             get { return m_host; }
@@ -405,18 +381,8 @@ namespace Autodesk.Revit.DB
 
     public partial class Wall : Element
     {
-        internal double m_dWidth;
-
         internal Wall(Document doc) : base(doc)
         {
-        }
-
-        /// <summary>
-        /// Thickness in feet.
-        /// </summary>
-        public double Width
-        {
-            get { return m_dWidth; }
         }
     }
 
@@ -469,14 +435,6 @@ namespace Autodesk.Revit.DB
     public partial class ElementSet : IEnumerable
     {
         private List<Element> m_lstElem = new List<Element>();
-
-        public bool Insert(Element element)
-        {
-            if (m_lstElem.Contains(element))
-                return false;
-            m_lstElem.Add(element);
-            return true;
-        }
 
         public IEnumerator GetEnumerator()
         {

@@ -17,11 +17,8 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public void SetEntity(Entity entity)
         {
-            Guid guid = entity.Schema.GUID;
-            Entity entOld;
-            bool bOld = m_dicEntity.TryGetValue(guid, out entOld);
-            Modify(() => { if (bOld) m_dicEntity[guid] = entOld; else m_dicEntity.Remove(guid); });
-            m_dicEntity[guid] = new Entity(entity);
+            Modify();
+            m_dicEntity[entity.Schema.GUID] = new Entity(entity);
         }
 
         /// <summary>
@@ -39,9 +36,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 {
     public partial class Field
     {
-        internal Field(Schema schema, string strName, Type type)
+        internal Field(string strName, Type type)
         {
-            Schema = schema;
             FieldName = strName;
             ValueType = type;
         }
@@ -49,8 +45,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public string FieldName { get; private set; }
 
         public Type ValueType { get; private set; }
-
-        public Schema Schema { get; private set; }
     }
 
     public partial class Schema
@@ -58,15 +52,12 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         private static List<Schema> s_lstSchema = new List<Schema>();
         internal List<Field> m_lstField = new List<Field>();
 
-        internal Schema(Guid guid, string strName)
+        internal Schema(Guid guid)
         {
             GUID = guid;
-            SchemaName = strName;
         }
 
         public Guid GUID { get; private set; }
-
-        public string SchemaName { get; private set; }
 
         public static Schema Lookup(Guid guid)
         {
@@ -96,7 +87,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public partial class SchemaBuilder
     {
         private Guid m_guid;
-        private string m_strName = "";
         private List<KeyValuePair<string, Type>> m_lstField = new List<KeyValuePair<string, Type>>();
 
         public SchemaBuilder(Guid guid)
@@ -104,9 +94,11 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             m_guid = guid;
         }
 
+        /// <summary>
+        /// The name is not kept: nothing reads it.
+        /// </summary>
         public SchemaBuilder SetSchemaName(string name)
         {
-            m_strName = name;
             return this;
         }
 
@@ -123,9 +115,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Schema Finish()
         {
-            Schema schema = new Schema(m_guid, m_strName);
+            Schema schema = new Schema(m_guid);
             foreach (KeyValuePair<string, Type> kv in m_lstField)
-                schema.m_lstField.Add(new Field(schema, kv.Key, kv.Value));
+                schema.m_lstField.Add(new Field(kv.Key, kv.Value));
             Schema.Register(schema);
             return schema;
         }

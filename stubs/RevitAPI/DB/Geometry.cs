@@ -90,11 +90,6 @@ namespace Autodesk.Revit.DB
             return Subtract(source).GetLength();
         }
 
-        public bool IsAlmostEqualTo(XYZ source)
-        {
-            return DistanceTo(source) < 1e-9;
-        }
-
         public static XYZ operator +(XYZ left, XYZ right)
         {
             return left.Add(right);
@@ -113,11 +108,6 @@ namespace Autodesk.Revit.DB
         public static XYZ operator *(XYZ left, double value)
         {
             return left.Multiply(value);
-        }
-
-        public static XYZ operator *(double value, XYZ right)
-        {
-            return right.Multiply(value);
         }
 
         public static XYZ operator /(XYZ left, double value)
@@ -222,11 +212,6 @@ namespace Autodesk.Revit.DB
             get { return m_ptCenter; }
         }
 
-        public double Radius
-        {
-            get { return m_dRadius; }
-        }
-
         public XYZ Normal
         {
             get { return m_vecNormal; }
@@ -281,12 +266,6 @@ namespace Autodesk.Revit.DB
         public XYZ Point
         {
             get { return m_pt; }
-            set
-            {
-                XYZ ptOld = m_pt;
-                m_owner.Modify(() => m_pt = ptOld);
-                m_pt = value;
-            }
         }
 
         /// <summary>
@@ -302,9 +281,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         internal void RotateAbout(XYZ ptAxis, double dAngle)
         {
-            XYZ ptOld = m_pt;
-            double dOld = m_dRotation;
-            m_owner.Modify(() => { m_pt = ptOld; m_dRotation = dOld; });
+            m_owner.Modify();
             double dx = m_pt.X - ptAxis.X;
             double dy = m_pt.Y - ptAxis.Y;
             double dCos = Math.Cos(dAngle);
@@ -316,24 +293,16 @@ namespace Autodesk.Revit.DB
 
     public partial class LocationCurve : Location
     {
-        private Element m_owner;
         private Curve m_curve;
 
-        internal LocationCurve(Element owner, Curve curve)
+        internal LocationCurve(Curve curve)
         {
-            m_owner = owner;
             m_curve = curve;
         }
 
         public Curve Curve
         {
             get { return m_curve; }
-            set
-            {
-                Curve cvOld = m_curve;
-                m_owner.Modify(() => m_curve = cvOld);
-                m_curve = value;
-            }
         }
     }
 }

@@ -55,10 +55,6 @@ namespace Autodesk.Revit.DB
         WALL_USER_HEIGHT_PARAM,
         LEVEL_PARAM,
         FLOOR_ATTR_THICKNESS_PARAM,
-        ALL_MODEL_TYPE_NAME,
-        SYMBOL_NAME_PARAM,
-        VIEW_NAME,
-        ALL_MODEL_MARK,
         LINE_COLOR
     }
 
@@ -99,8 +95,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// A value on an element. Built-in name parameters (type and view names) read and write
-    /// the name of the element they belong to.
+    /// A value on an element.
     /// </summary>
     public partial class Parameter
     {
@@ -139,11 +134,6 @@ namespace Autodesk.Revit.DB
             get { return m_st; }
         }
 
-        public Element Element
-        {
-            get { return m_owner; }
-        }
-
         public bool IsReadOnly
         {
             get { return m_bReadOnly; }
@@ -156,22 +146,22 @@ namespace Autodesk.Revit.DB
 
         public string AsString()
         {
-            return m_st == StorageType.String ? (string)Value : null;
+            return m_st == StorageType.String ? (string)m_value : null;
         }
 
         public int AsInteger()
         {
-            return m_st == StorageType.Integer && Value != null ? (int)Value : 0;
+            return m_st == StorageType.Integer && m_value != null ? (int)m_value : 0;
         }
 
         public double AsDouble()
         {
-            return m_st == StorageType.Double && Value != null ? (double)Value : 0;
+            return m_st == StorageType.Double && m_value != null ? (double)m_value : 0;
         }
 
         public ElementId AsElementId()
         {
-            return m_st == StorageType.ElementId && Value != null ? (ElementId)Value : ElementId.InvalidElementId;
+            return m_st == StorageType.ElementId && m_value != null ? (ElementId)m_value : ElementId.InvalidElementId;
         }
 
         /// <summary>
@@ -210,38 +200,12 @@ namespace Autodesk.Revit.DB
             return SetValue(StorageType.Double, value);
         }
 
-        public bool Set(ElementId value)
-        {
-            return SetValue(StorageType.ElementId, value);
-        }
-
         /// <summary>
         /// Stores a value without a transaction and without marking it as set (model loading).
         /// </summary>
         internal void Store(object value)
         {
             m_value = value;
-        }
-
-        private object Value
-        {
-            get
-            {
-                Element holder = NameHolder();
-                return holder != null ? holder.Name : m_value;
-            }
-        }
-
-        // The element whose name this parameter is, or null.
-        private Element NameHolder()
-        {
-            if (m_bip == BuiltInParameter.VIEW_NAME)
-                return m_owner;
-            if (m_bip != BuiltInParameter.SYMBOL_NAME_PARAM && m_bip != BuiltInParameter.ALL_MODEL_TYPE_NAME)
-                return null;
-            if (m_owner is ElementType)
-                return m_owner;
-            return m_owner.Document.GetElement(m_owner.GetTypeId());
         }
 
         private bool SetValue(StorageType st, object value)
@@ -251,14 +215,8 @@ namespace Autodesk.Revit.DB
             if (st != m_st)
                 return false;
 
-            object oldValue = m_value;
-            bool bOldSet = m_bSetSinceOpen;
-            m_owner.Modify(() => { m_value = oldValue; m_bSetSinceOpen = bOldSet; });
-            Element holder = NameHolder();
-            if (holder != null)
-                holder.Name = (string)value;
-            else
-                m_value = value;
+            m_owner.Modify();
+            m_value = value;
             m_bSetSinceOpen = true;
             return true;
         }
@@ -290,10 +248,6 @@ namespace Autodesk.Revit.DB
                 case BuiltInParameter.WALL_USER_HEIGHT_PARAM: bLength = true; return "Unconnected Height";
                 case BuiltInParameter.LEVEL_PARAM: return "Level";
                 case BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM: bLength = true; return "Thickness";
-                case BuiltInParameter.ALL_MODEL_TYPE_NAME: return "Type Name";
-                case BuiltInParameter.SYMBOL_NAME_PARAM: return "Type Name";
-                case BuiltInParameter.VIEW_NAME: return "View Name";
-                case BuiltInParameter.ALL_MODEL_MARK: return "Mark";
             }
             return bip.ToString();
         }
@@ -309,11 +263,6 @@ namespace Autodesk.Revit.DB
         internal ParameterSet(List<Parameter> lstPara)
         {
             m_lstPara = lstPara;
-        }
-
-        public bool IsEmpty
-        {
-            get { return m_lstPara.Count == 0; }
         }
 
         public IEnumerator<Parameter> GetEnumerator()

@@ -53,11 +53,9 @@ namespace Autodesk.Revit.DB
 
         public Color ForegroundPatternColor
         {
-            get { return m_colorFore; }
             set
             {
-                Color colorOld = m_colorFore;
-                Modify(() => m_colorFore = colorOld);
+                Modify();
                 m_colorFore = value;
             }
         }
@@ -114,11 +112,6 @@ namespace Autodesk.Revit.DB
             get { return m_lstRef.Count; }
         }
 
-        public Reference get_Item(int index)
-        {
-            return m_lstRef[index];
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_lstRef.GetEnumerator();
@@ -149,23 +142,12 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public partial class Dimension : Element
     {
-        internal Line m_line;
         internal ReferenceArray m_refs;
         internal string m_strOverride = "";
-
-        public Curve Curve
-        {
-            get { return m_line; }
-        }
 
         public ReferenceArray References
         {
             get { return m_refs; }
-        }
-
-        public DimensionType DimensionType
-        {
-            get { return m_doc.GetElement(m_idType) as DimensionType; }
         }
 
         public string ValueOverride
@@ -173,8 +155,7 @@ namespace Autodesk.Revit.DB
             get { return m_strOverride; }
             set
             {
-                string strOld = m_strOverride;
-                Modify(() => m_strOverride = strOld);
+                Modify();
                 m_strOverride = value ?? "";
             }
         }
@@ -192,14 +173,12 @@ namespace Autodesk.Revit.DB
             frt.m_strName = "Solid Black";
             frt.m_strFamilyName = "Filled region";
             frt.m_category = Cat(BuiltInCategory.OST_DetailComponents);
-            frt.AddTypeNameParameters(false);
             m_doc.AddElement(frt);
 
             DimensionType dt = new DimensionType(m_doc);
             dt.m_strName = "Linear - 2.5mm Arial";
             dt.m_strFamilyName = "Linear Dimension Style";
             dt.m_category = Cat(BuiltInCategory.OST_Dimensions);
-            dt.AddTypeNameParameters(false);
             dt.AddParameter(BuiltInParameter.LINE_COLOR, StorageType.Integer, 0);
             dt.AddParameter(BuiltInParameter.TEXT_SIZE, StorageType.Double, 2.5 / FT);
             dt.AddParameter(BuiltInParameter.TEXT_FONT, StorageType.String, "Arial");
@@ -224,7 +203,6 @@ namespace Autodesk.Revit.Creation
             dim.m_category = m_doc.Settings.Categories.get_Item(BuiltInCategory.OST_Dimensions);
             dim.m_idType = dimensionType.Id;
             dim.m_idOwnerView = view.Id;
-            dim.m_line = line;
             dim.m_refs = references;
             m_doc.AddElement(dim);
             return dim;

@@ -309,11 +309,6 @@ namespace Autodesk.Revit.DB
             return m_lstCat.Any(c => c.Id == category.Id);
         }
 
-        public bool IsEmpty
-        {
-            get { return m_lstCat.Count == 0; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_lstCat.GetEnumerator();
@@ -396,8 +391,7 @@ namespace Autodesk.Revit.DB
         // Records the binding and gives the elements of its categories the parameter.
         private void Bind(Definition key, Binding item)
         {
-            Binding old = get_Item(key);
-            m_doc.Modify(() => { if (old == null) m_dicBinding.Remove(key.Name); else m_dicBinding[key.Name] = old; });
+            m_doc.Modify();
             m_dicBinding[key.Name] = item;
 
             CategorySet cats = ((ElementBinding)item).Categories;
@@ -410,9 +404,7 @@ namespace Autodesk.Revit.DB
             {
                 if (elem is ElementType || elem.Category == null || !cats.Contains(elem.Category) || elem.LookupParameter(key.Name) != null)
                     continue;
-                Parameter para = elem.AddParameter(key.Name, st, null, key.ParameterType == ParameterType.Length);
-                Element eOwner = elem;
-                m_doc.Modify(() => eOwner.m_lstPara.Remove(para));
+                elem.AddParameter(key.Name, st, null, key.ParameterType == ParameterType.Length);
             }
         }
     }

@@ -1,5 +1,5 @@
 // Part of the Revit stand-in (stubs/RevitAPI): creating text notes of Autodesk.Revit.DB and
-// reading back their text, position and alignment. Nothing is drawn.
+// reading back their text and position. Nothing is drawn.
 using System;
 
 namespace Autodesk.Revit.DB
@@ -17,8 +17,8 @@ namespace Autodesk.Revit.DB
         internal HorizontalTextAlignment m_align = HorizontalTextAlignment.Left;
 
         /// <summary>
-        /// A text note of the type, owned by the view; position in feet is the top of the text,
-        /// left, centre or right by the alignment. It is rotated with ElementTransformUtils.
+        /// A text note of the type, owned by the view; position in feet is the top of the text.
+        /// It is rotated with ElementTransformUtils.
         /// </summary>
         public static TextNote Create(Document document, ElementId viewId, XYZ position, string text, ElementId typeId)
         {
@@ -49,11 +49,9 @@ namespace Autodesk.Revit.DB
 
         public HorizontalTextAlignment HorizontalAlignment
         {
-            get { return m_align; }
             set
             {
-                HorizontalTextAlignment alignOld = m_align;
-                Modify(() => m_align = alignOld);
+                Modify();
                 m_align = value;
             }
         }

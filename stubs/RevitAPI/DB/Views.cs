@@ -35,7 +35,6 @@ namespace Autodesk.Revit.DB
             plan.m_idType = viewFamilyTypeId;
             plan.m_strName = level.Name;
             plan.m_category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Views);
-            plan.AddParameter(BuiltInParameter.VIEW_NAME, StorageType.String, null);
             document.AddElement(plan);
             return plan;
         }

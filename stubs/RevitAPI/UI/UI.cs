@@ -92,7 +92,6 @@ namespace Autodesk.Revit.UI
         /// </summary>
         public View ActiveView
         {
-            get { return m_doc.ActiveView; }
             set { m_doc.m_viewActive = value; }
         }
 
