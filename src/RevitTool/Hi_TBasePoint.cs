@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Autodesk.Revit.DB;
@@ -48,11 +47,6 @@ namespace RevitTool
             return new Mi_XYZ(pt.X * dCos - pt.Y * dSin + dX, pt.X * dSin + pt.Y * dCos + dY, pt.Z + dZ);
         }
 
-        private Mi_XYZ PtY2R(Mi_XYZ pt)
-        {
-            return Move(pt, m_dAngle, m_dX, m_dY, m_dZ);
-        }
-
         private Mi_XYZ PtR2Y(Mi_XYZ pt)
         {
             return Move(new Mi_XYZ(pt.X - m_dX, pt.Y - m_dY, pt.Z - m_dZ), -m_dAngle, 0, 0, 0);
@@ -70,12 +64,12 @@ namespace RevitTool
 
         public Mi_XYZ CvY2R(Mi_XYZ pt)
         {
-            return PtY2R(pt);
+            return Move(pt, m_dAngle, m_dX, m_dY, m_dZ);
         }
 
         public Mi_Curve CvY2R(Mi_Curve cv)
         {
-            return CvMove(cv, PtY2R);
+            return CvMove(cv, CvY2R);
         }
 
         public Mi_PolyCurve CvY2R(Mi_PolyCurve pc)

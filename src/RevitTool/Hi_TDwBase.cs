@@ -76,13 +76,16 @@ namespace RevitTool
         public static FilledRegionType CreateFilledRegionType(Document doc, Color color, string strName)
         {
             List<FilledRegionType> lstType = new FilteredElementCollector(doc).OfClass(typeof(FilledRegionType)).Cast<FilledRegionType>().ToList();
-            FilledRegionType frt = lstType.FirstOrDefault(t => t.Name == strName);
-            if (frt == null)
-            {
-                frt = lstType[0].Duplicate(strName) as FilledRegionType;
-            }
+            FilledRegionType frt = FindOrDuplicateType(lstType, strName);
             frt.ForegroundPatternColor = color;
             return frt;
+        }
+
+        //按名称查找类型，没有时复制第一个类型
+        public static T FindOrDuplicateType<T>(List<T> lstType, string strName) where T : ElementType
+        {
+            T type = lstType.FirstOrDefault(t => t.Name == strName);
+            return type ?? lstType[0].Duplicate(strName) as T;
         }
 
         //填充：边界首尾相接，反向的段倒过来
@@ -120,11 +123,7 @@ namespace RevitTool
         {
             List<DimensionType> lstType = new FilteredElementCollector(doc).OfClass(typeof(DimensionType)).Cast<DimensionType>()
                 .Where(t => t.StyleType == DimensionStyleType.Linear).ToList();
-            DimensionType dimType = lstType.FirstOrDefault(t => t.Name == strName);
-            if (dimType == null)
-            {
-                dimType = lstType[0].Duplicate(strName) as DimensionType;
-            }
+            DimensionType dimType = FindOrDuplicateType(lstType, strName);
             Hi_TPara.SetParaValue(dimType, BuiltInParameter.LINE_COLOR, color.Red + color.Green * 256 + color.Blue * 65536);
             Hi_TPara.SetParaValue(dimType, BuiltInParameter.TEXT_FONT, strFont);
             Hi_TPara.SetParaValue(dimType, BuiltInParameter.TEXT_SIZE, nTextSize / 304.8);

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -20,16 +19,13 @@ namespace RevitTool
         //结构标高，按标高从低到高
         public static List<Level> FindStructLevel(Document doc)
         {
-            return new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>()
-                .Where(l => l.get_Parameter(BuiltInParameter.LEVEL_IS_STRUCTURAL).AsInteger() == 1)
-                .OrderBy(l => l.Elevation).ToList();
+            return FindDocumnetLevel(doc).Where(l => l.get_Parameter(BuiltInParameter.LEVEL_IS_STRUCTURAL).AsInteger() == 1).ToList();
         }
 
         //按名称查找标高，没有时为null
         public static Level FindLevelByName(Document doc, string strName)
         {
-            return new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>()
-                .FirstOrDefault(l => l.Name == strName);
+            return FindDocumnetLevel(doc).FirstOrDefault(l => l.Name == strName);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 
 namespace RevitTool
 {
@@ -47,7 +46,7 @@ namespace RevitTool
             string[] astrLetter = { "A", "B", "C", "D" };
             for (int i = 0; i < astrLetter.Length; i++)
             {
-                strText = strText.Replace("%%13" + i, astrLetter[i]);
+                strText = strText.Replace(m_strGradeCodes[i], astrLetter[i]);
             }
         }
     }

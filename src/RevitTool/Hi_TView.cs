@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -44,12 +43,7 @@ namespace RevitTool
         {
             List<ViewFamilyType> lstType = new FilteredElementCollector(doc).OfClass(typeof(ViewFamilyType))
                 .Cast<ViewFamilyType>().Where(t => t.ViewFamily == vFamily).ToList();
-            ViewFamilyType vType = lstType.FirstOrDefault(t => t.Name == strName);
-            if (vType == null)
-            {
-                vType = lstType[0].Duplicate(strName) as ViewFamilyType;
-            }
-            return vType;
+            return Hi_TDwBase.FindOrDuplicateType(lstType, strName);
         }
 
         /// <summary>
