@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RevitGeo;
 
 namespace RevitData
 {
@@ -9,7 +8,6 @@ namespace RevitData
     public class Hi_BeamSpan
     {
         public Hi_CntBeam CntBeam;          //所在的连续梁
-        internal Mi_Curve m_cv;             //跨的几何(mm)
         internal List<string> m_lstLabel = new List<string>();     //按ENUM_RCBEAMLABEL顺序的标注
 
         //标注文字（修改后的施工图标注）

@@ -6,5 +6,10 @@ namespace RevitData
     public class Hi_BraceSeg
     {
         public int Idx;                 //从0开始的编号
+
+        public Hi_BraceSeg(int nIdx)
+        {
+            Idx = nIdx;
+        }
     }
 }

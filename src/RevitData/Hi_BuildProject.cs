@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using RevitGeo;
@@ -16,7 +15,7 @@ namespace RevitData
         private List<Hi_BuildFloor> m_lstFloor = new List<Hi_BuildFloor>();
         private string m_strPath = "";
 
-        //读取工程的楼层，bLoadAll为true时同时读取各层构件
+        //读取工程的楼层；各层构件由LoadFloorInfoAll读取，bLoadAll不再使用
         public static Hi_BuildProject BdrProjectInfo(string strPath, bool bLoadAll)
         {
             Hi_BuildProject project = new Hi_BuildProject();
@@ -26,12 +25,8 @@ namespace RevitData
             {
                 foreach (object[] row in Hi_DbSqlite.Query(strPath, "SELECT No, LevelBottom, LevelTop FROM Floor ORDER BY No"))
                 {
-                    project.m_lstFloor.Add(new Hi_BuildFloor(Convert.ToInt32(row[0]), Convert.ToDouble(row[1]), Convert.ToDouble(row[2])));
+                    project.m_lstFloor.Add(new Hi_BuildFloor(Hi_DbSqlite.Int(row[0]), Hi_DbSqlite.Num(row[1]), Hi_DbSqlite.Num(row[2])));
                 }
-            }
-            if (bLoadAll)
-            {
-                project.LoadFloorInfoAll();
             }
             return project;
         }
@@ -58,29 +53,19 @@ namespace RevitData
             LoadMember("Wall", true);
         }
 
-        //表中每行一根构件：FloorNo, Idx, X1, Y1, Z1, X2, Y2, Z2，可为圆弧的再有圆心XC, YC
+        //表中每行一根构件：FloorNo, Idx, X1, Y1, Z1, X2, Y2, Z2，可为圆弧的再有圆心XC, YC（其他表读作NULL）
         private void LoadMember(string strTable, bool bArc)
         {
-            string strSql = "SELECT FloorNo, Idx, X1, Y1, Z1, X2, Y2, Z2" + (bArc ? ", XC, YC" : "") + " FROM " + strTable + " ORDER BY FloorNo, Idx";
+            string strSql = "SELECT FloorNo, Idx, Z1, Z2, X1, Y1, X2, Y2, " + (bArc ? "XC, YC" : "NULL, NULL") + " FROM " + strTable + " ORDER BY FloorNo, Idx";
             foreach (object[] row in Hi_DbSqlite.Query(m_strPath, strSql))
             {
-                Hi_BuildFloor flr = m_lstFloor.Find(f => f.m_nNo == Convert.ToInt32(row[0]));
+                Hi_BuildFloor flr = m_lstFloor.Find(f => f.m_nNo == Hi_DbSqlite.Int(row[0]));
                 if (flr == null)
                 {
                     continue;
                 }
-                Mi_XYZ pt1 = new Mi_XYZ(Convert.ToDouble(row[2]), Convert.ToDouble(row[3]), Convert.ToDouble(row[4]));
-                Mi_XYZ pt2 = new Mi_XYZ(Convert.ToDouble(row[5]), Convert.ToDouble(row[6]), Convert.ToDouble(row[7]));
-                Mi_Curve cv;
-                if (bArc && !(row[8] is DBNull) && !(row[9] is DBNull))
-                {
-                    cv = new Mi_Arc(pt1, pt2, new Mi_XYZ(Convert.ToDouble(row[8]), Convert.ToDouble(row[9]), pt1.Z));
-                }
-                else
-                {
-                    cv = new Mi_Line(pt1, pt2);
-                }
-                flr.AddMember(strTable, Convert.ToInt32(row[1]), cv);
+                Mi_Curve cv = Hi_DbSqlite.Curve(row, 4, Hi_DbSqlite.Num(row[2]), Hi_DbSqlite.Num(row[3]));
+                flr.AddMember(strTable, Hi_DbSqlite.Int(row[1]), cv);
             }
         }
 

@@ -6,5 +6,10 @@ namespace RevitData
     public class Hi_ColumnSeg
     {
         public int Idx;                 //从0开始的编号
+
+        public Hi_ColumnSeg(int nIdx)
+        {
+            Idx = nIdx;
+        }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using RevitGeo;
@@ -36,29 +35,29 @@ namespace RevitData
             Dictionary<int, string> dicLay = new Dictionary<int, string>();
             foreach (object[] row in Query("SELECT ID, Name FROM Layer ORDER BY ID"))
             {
-                dicLay[ToInt(row[0])] = (string)row[1];
+                dicLay[Hi_DbSqlite.Int(row[0])] = (string)row[1];
                 info.m_lstLayName.Add((string)row[1]);
             }
             foreach (object[] row in Query("SELECT ObjID, Layer, R, G, B FROM Entity"))
             {
-                int nObjID = ToInt(row[0]);
-                info.m_dicObjLay[nObjID] = dicLay[ToInt(row[1])];
-                m_dicColor[nObjID] = System.Drawing.Color.FromArgb(ToInt(row[2]), ToInt(row[3]), ToInt(row[4]));
+                int nObjID = Hi_DbSqlite.Int(row[0]);
+                info.m_dicObjLay[nObjID] = dicLay[Hi_DbSqlite.Int(row[1])];
+                m_dicColor[nObjID] = System.Drawing.Color.FromArgb(Hi_DbSqlite.Int(row[2]), Hi_DbSqlite.Int(row[3]), Hi_DbSqlite.Int(row[4]));
             }
 
             foreach (object[] row in Query("SELECT ObjID, X1, Y1, X2, Y2, CX, CY, Width FROM Line ORDER BY rowid"))
             {
                 Hi_DrawCurve dc = new Hi_DrawCurve();
-                dc.nObjID = ToInt(row[0]);
-                dc.Cv = ToCurve(row, 1);
-                dc.nWidth = ToInt(row[7]);
+                dc.nObjID = Hi_DbSqlite.Int(row[0]);
+                dc.Cv = Hi_DbSqlite.Curve(row, 1, 0, 0);
+                dc.nWidth = Hi_DbSqlite.Int(row[7]);
                 info.m_lstLine.Add(dc);
             }
 
             Dictionary<int, Hi_DrawPolyCurve> dicPoly = new Dictionary<int, Hi_DrawPolyCurve>();
             foreach (object[] row in Query("SELECT ObjID, X1, Y1, X2, Y2, CX, CY, WidthS FROM PolySeg ORDER BY ObjID, No"))
             {
-                int nObjID = ToInt(row[0]);
+                int nObjID = Hi_DbSqlite.Int(row[0]);
                 if (!dicPoly.ContainsKey(nObjID))
                 {
                     Hi_DrawPolyCurve dp = new Hi_DrawPolyCurve();
@@ -67,8 +66,8 @@ namespace RevitData
                     dicPoly.Add(nObjID, dp);
                     info.m_lstPoly.Add(dp);
                 }
-                dicPoly[nObjID].Pc.Curves.Add(ToCurve(row, 1));
-                dicPoly[nObjID].dWidthS.Add(Convert.ToDouble(row[7]));
+                dicPoly[nObjID].Pc.Curves.Add(Hi_DbSqlite.Curve(row, 1, 0, 0));
+                dicPoly[nObjID].dWidthS.Add(Hi_DbSqlite.Num(row[7]));
             }
 
             info.m_lstText = ReadText("Text", false);
@@ -77,7 +76,7 @@ namespace RevitData
             Dictionary<int, Hi_DrawHatch> dicHatch = new Dictionary<int, Hi_DrawHatch>();
             foreach (object[] row in Query("SELECT ObjID, X1, Y1, X2, Y2, CX, CY FROM HatchSeg ORDER BY ObjID, No"))
             {
-                int nObjID = ToInt(row[0]);
+                int nObjID = Hi_DbSqlite.Int(row[0]);
                 if (!dicHatch.ContainsKey(nObjID))
                 {
                     Hi_DrawHatch dh = new Hi_DrawHatch();
@@ -86,17 +85,17 @@ namespace RevitData
                     dicHatch.Add(nObjID, dh);
                     info.m_lstHatch.Add(dh);
                 }
-                dicHatch[nObjID].Area.Curves.Add(ToCurve(row, 1));
+                dicHatch[nObjID].Area.Curves.Add(Hi_DbSqlite.Curve(row, 1, 0, 0));
             }
 
             foreach (object[] row in Query("SELECT ObjID, X1, Y1, X2, Y2, LnX, LnY, Value FROM Dim ORDER BY rowid"))
             {
                 Hi_DrawDim dd = new Hi_DrawDim();
-                dd.nObjID = ToInt(row[0]);
+                dd.nObjID = Hi_DbSqlite.Int(row[0]);
                 dd.pt1 = ToPt(row[1], row[2]);
                 dd.pt2 = ToPt(row[3], row[4]);
                 dd.ptLn = ToPt(row[5], row[6]);
-                dd.strValue = Convert.ToString(row[7]);
+                dd.strValue = Hi_DbSqlite.Text(row[7]);
                 info.m_lstDim.Add(dd);
             }
             return info;
@@ -161,9 +160,9 @@ namespace RevitData
             foreach (object[] row in Query("SELECT ObjID, X, Y, Value, Ang, Height, Align, Width FROM " + strTable + " ORDER BY rowid"))
             {
                 Hi_DrawText dt = new Hi_DrawText();
-                dt.nObjID = ToInt(row[0]);
+                dt.nObjID = Hi_DbSqlite.Int(row[0]);
                 dt.TextPt = ToPt(row[1], row[2]);
-                string strValue = Convert.ToString(row[3]);
+                string strValue = Hi_DbSqlite.Text(row[3]);
                 if (bMulti)
                 {
                     dt.strMtValue = strValue.Replace("\r", "").Split('\n').ToList();
@@ -172,10 +171,10 @@ namespace RevitData
                 {
                     dt.strValue = strValue;
                 }
-                dt.dAng = Convert.ToDouble(row[4]);
-                dt.dHeight = Convert.ToDouble(row[5]);
-                dt.wdAlign = ToInt(row[6]);
-                dt.dWidth = Convert.ToDouble(row[7]);
+                dt.dAng = Hi_DbSqlite.Num(row[4]);
+                dt.dHeight = Hi_DbSqlite.Num(row[5]);
+                dt.wdAlign = Hi_DbSqlite.Int(row[6]);
+                dt.dWidth = Hi_DbSqlite.Num(row[7]);
                 lstText.Add(dt);
             }
             return lstText;
@@ -186,26 +185,9 @@ namespace RevitData
             return Hi_DbSqlite.Query(m_strFile, strSql);
         }
 
-        //直线，或CX、CY不为空时从起点逆时针到终点的圆弧
-        private static Mi_Curve ToCurve(object[] row, int nStart)
-        {
-            Mi_XYZ pt1 = ToPt(row[nStart], row[nStart + 1]);
-            Mi_XYZ pt2 = ToPt(row[nStart + 2], row[nStart + 3]);
-            if (row[nStart + 4] is DBNull)
-            {
-                return new Mi_Line(pt1, pt2);
-            }
-            return new Mi_Arc(pt1, pt2, ToPt(row[nStart + 4], row[nStart + 5]));
-        }
-
         private static Mi_XYZ ToPt(object objX, object objY)
         {
-            return new Mi_XYZ(Convert.ToDouble(objX), Convert.ToDouble(objY), 0);
-        }
-
-        private static int ToInt(object obj)
-        {
-            return Convert.ToInt32(obj);
+            return new Mi_XYZ(Hi_DbSqlite.Num(objX), Hi_DbSqlite.Num(objY), 0);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using RevitTool;
 
 namespace RevitData
@@ -34,11 +33,11 @@ namespace RevitData
             foreach (object[] row in Hi_DbSqlite.Query(m_strDbPath, "SELECT id, strInfoX, strInfoY, strInfo_TopX, strInfo_TopY FROM BOTTOMCALTYPE ORDER BY id"))
             {
                 RcSlab_BOTTOMCALTYPE slab = new RcSlab_BOTTOMCALTYPE();
-                slab.id = Convert.ToInt32(row[0]);
-                slab.strInfoX = Hi_LoadRcData.Text(row[1]);
-                slab.strInfoY = Hi_LoadRcData.Text(row[2]);
-                slab.strInfo_TopX = Hi_LoadRcData.Text(row[3]);
-                slab.strInfo_TopY = Hi_LoadRcData.Text(row[4]);
+                slab.id = Hi_DbSqlite.Int(row[0]);
+                slab.strInfoX = Hi_DbSqlite.Text(row[1]);
+                slab.strInfoY = Hi_DbSqlite.Text(row[2]);
+                slab.strInfo_TopX = Hi_DbSqlite.Text(row[3]);
+                slab.strInfo_TopY = Hi_DbSqlite.Text(row[4]);
                 m_DtlRcSlab.m_RsBOTTOMCALTYPE.Add(slab);
             }
         }

@@ -39,10 +39,10 @@ namespace RevitData
                     foreach (object[] row in Hi_DbSqlite.Query(m_strDbPath, "SELECT No, StdFlrID, LevelB, Height FROM Floor ORDER BY No"))
                     {
                         Mdl_Floor flr = new Mdl_Floor();
-                        flr.No = ToInt(row[0]);
-                        flr.StdFlrID = ToInt(row[1]);
-                        flr.LevelB = Convert.ToDouble(row[2], CultureInfo.InvariantCulture);
-                        flr.Height = Convert.ToDouble(row[3], CultureInfo.InvariantCulture);
+                        flr.No = Hi_DbSqlite.Int(row[0]);
+                        flr.StdFlrID = Hi_DbSqlite.Int(row[1]);
+                        flr.LevelB = Hi_DbSqlite.Num(row[2]);
+                        flr.Height = Hi_DbSqlite.Num(row[3]);
                         m_DtlModel.m_Floor.Add(flr);
                     }
                     break;
@@ -51,8 +51,8 @@ namespace RevitData
                     foreach (object[] row in Hi_DbSqlite.Query(m_strDbPath, "SELECT StdFlrID, Kind, Paras FROM StdFlrPara"))
                     {
                         Mdl_StdFlrPara para = new Mdl_StdFlrPara();
-                        para.nStdFlrID = ToInt(row[0]);
-                        para.nKind = ToInt(row[1]);
+                        para.nStdFlrID = Hi_DbSqlite.Int(row[0]);
+                        para.nKind = Hi_DbSqlite.Int(row[1]);
                         para.dParas = Convert.ToSingle(row[2], CultureInfo.InvariantCulture);
                         m_DtlModel.m_StdFlrPara.Add(para);
                     }
@@ -62,8 +62,8 @@ namespace RevitData
                     foreach (object[] row in Hi_DbSqlite.Query(m_strDbPath, "SELECT ID, ParaVal FROM ProjectPara"))
                     {
                         Mdl_ProjectPara para = new Mdl_ProjectPara();
-                        para.ID = ToInt(row[0]);
-                        para.ParaVal = Convert.ToString(row[1], CultureInfo.InvariantCulture);
+                        para.ID = Hi_DbSqlite.Int(row[0]);
+                        para.ParaVal = Hi_DbSqlite.Text(row[1]);
                         m_DtlModel.m_ProjectPara.Add(para);
                     }
                     break;
@@ -72,19 +72,14 @@ namespace RevitData
                     foreach (object[] row in Hi_DbSqlite.Query(m_strDbPath, "SELECT ID, StdFlrID, VertexX, VertexY FROM Slab ORDER BY ID"))
                     {
                         Mdl_Slab slab = new Mdl_Slab();
-                        slab.ID = ToInt(row[0]);
-                        slab.StdFlrID = ToInt(row[1]);
-                        slab.VertexX = Convert.ToString(row[2], CultureInfo.InvariantCulture);
-                        slab.VertexY = Convert.ToString(row[3], CultureInfo.InvariantCulture);
+                        slab.ID = Hi_DbSqlite.Int(row[0]);
+                        slab.StdFlrID = Hi_DbSqlite.Int(row[1]);
+                        slab.VertexX = Hi_DbSqlite.Text(row[2]);
+                        slab.VertexY = Hi_DbSqlite.Text(row[3]);
                         m_DtlModel.m_Slab.Add(slab);
                     }
                     break;
             }
-        }
-
-        private static int ToInt(object obj)
-        {
-            return Convert.ToInt32(obj, CultureInfo.InvariantCulture);
         }
     }
 }

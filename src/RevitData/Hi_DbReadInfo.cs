@@ -19,17 +19,17 @@ namespace RevitData
         //读取一张表，替换之前读出的
         public abstract void ReadTable(int nTable);
 
-        public virtual void CloseDataBase()
+        public void CloseDataBase()
         {
             m_strDbPath = null;
         }
 
-        public virtual Hi_DbModelData ReturnDtlModel()
+        public Hi_DbModelData ReturnDtlModel()
         {
             return m_DtlModel;
         }
 
-        public virtual Hi_DbCstSlabData ReturnDtlRcSlab()
+        public Hi_DbCstSlabData ReturnDtlRcSlab()
         {
             return m_DtlRcSlab;
         }

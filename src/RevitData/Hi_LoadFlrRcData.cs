@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using RevitGeo;
 
@@ -14,7 +13,7 @@ namespace RevitData
         private Hi_BuildFloor m_flr;
         internal List<Hi_ColSpan> m_lstColumn = new List<Hi_ColSpan>();        //柱
         private List<Hi_ColSpan> m_lstBkz = new List<Hi_ColSpan>();             //边框柱
-        private List<Hi_BeamSpan> m_lstBeamSpan = new List<Hi_BeamSpan>();
+        private List<KeyValuePair<Mi_Curve, Hi_BeamSpan>> m_lstBeamSpan = new List<KeyValuePair<Mi_Curve, Hi_BeamSpan>>();
         private List<KeyValuePair<Mi_Curve, Hi_WallBody>> m_lstWallBody = new List<KeyValuePair<Mi_Curve, Hi_WallBody>>();
         private Dictionary<int, Hi_RcWallBody> m_dicRcWallBody = new Dictionary<int, Hi_RcWallBody>();
         private List<KeyValuePair<Mi_Curve, Hi_WallBeam>> m_lstWallBeam = new List<KeyValuePair<Mi_Curve, Hi_WallBeam>>();
@@ -48,17 +47,17 @@ namespace RevitData
             foreach (object[] row in Rows("ColSpan", "BKZ, X, Y, " + string.Join(", ", m_astrColumn)))
             {
                 Hi_ColSpan col = new Hi_ColSpan();
-                col.m_dX = Hi_LoadRcData.Num(row[1]);
-                col.m_dY = Hi_LoadRcData.Num(row[2]);
+                col.m_dX = Hi_DbSqlite.Num(row[1]);
+                col.m_dY = Hi_DbSqlite.Num(row[2]);
                 for (int i = 0; i < m_astrColumn.Length; i++)
                 {
-                    col.m_dicText[m_astrColumn[i]] = Hi_LoadRcData.Text(row[3 + i]);
+                    col.m_dicText[m_astrColumn[i]] = Hi_DbSqlite.Text(row[3 + i]);
                 }
-                (Convert.ToInt32(row[0]) == 1 ? m_lstBkz : m_lstColumn).Add(col);
+                (Hi_DbSqlite.Int(row[0]) == 1 ? m_lstBkz : m_lstColumn).Add(col);
             }
         }
 
-        //梁跨（表BeamSpan），同一BeamNo的跨组成连续梁；bGeo为false时不读几何，查找不到
+        //梁跨（表BeamSpan），同一BeamNo的跨组成连续梁；几何总是读取，bGeo不再使用
         public void LoadRcBeamData(bool bGeo)
         {
             m_lstBeamSpan.Clear();
@@ -66,22 +65,19 @@ namespace RevitData
             foreach (object[] row in Rows("BeamSpan", "BeamNo, Z1, Z2, " + GEO + ", " + BEAM_LABEL, "BeamNo, SpanNo"))
             {
                 Hi_BeamSpan span = new Hi_BeamSpan();
-                int nBeamNo = Convert.ToInt32(row[0]);
+                int nBeamNo = Hi_DbSqlite.Int(row[0]);
                 if (!dicCnt.ContainsKey(nBeamNo))
                 {
                     dicCnt[nBeamNo] = new Hi_CntBeam();
                 }
                 span.CntBeam = dicCnt[nBeamNo];
                 span.CntBeam.m_lstSpan.Add(span);
-                if (bGeo)
-                {
-                    span.m_cv = ReadCurve(row, 3, Hi_LoadRcData.Num(row[1]), Hi_LoadRcData.Num(row[2]));
-                }
+                Mi_Curve cv = Hi_DbSqlite.Curve(row, 3, Hi_DbSqlite.Num(row[1]), Hi_DbSqlite.Num(row[2]));
                 for (int i = 9; i < row.Length; i++)
                 {
-                    span.m_lstLabel.Add(Hi_LoadRcData.Text(row[i]));
+                    span.m_lstLabel.Add(Hi_DbSqlite.Text(row[i]));
                 }
-                m_lstBeamSpan.Add(span);
+                m_lstBeamSpan.Add(new KeyValuePair<Mi_Curve, Hi_BeamSpan>(cv, span));
             }
         }
 
@@ -98,46 +94,46 @@ namespace RevitData
             foreach (object[] row in Rows("WallBody", "RcIdx, " + GEO))
             {
                 Hi_WallBody body = new Hi_WallBody();
-                body.m_nRcIdx = Convert.ToInt32(row[0]);
-                m_lstWallBody.Add(new KeyValuePair<Mi_Curve, Hi_WallBody>(ReadCurve(row, 1, dZ, dZ), body));
+                body.m_nRcIdx = Hi_DbSqlite.Int(row[0]);
+                m_lstWallBody.Add(new KeyValuePair<Mi_Curve, Hi_WallBody>(Hi_DbSqlite.Curve(row, 1, dZ, dZ), body));
             }
             foreach (object[] row in Rows("RcWallBody", "Idx, " + string.Join(", ", m_astrWallBody)))
             {
                 Hi_RcWallBody rc = new Hi_RcWallBody();
                 for (int i = 0; i < m_astrWallBody.Length; i++)
                 {
-                    rc.m_dicText[m_astrWallBody[i]] = Hi_LoadRcData.Text(row[1 + i]);
+                    rc.m_dicText[m_astrWallBody[i]] = Hi_DbSqlite.Text(row[1 + i]);
                 }
-                m_dicRcWallBody[Convert.ToInt32(row[0])] = rc;
+                m_dicRcWallBody[Hi_DbSqlite.Int(row[0])] = rc;
             }
             foreach (object[] row in Rows("WallBeam", "RcIdx, " + GEO))
             {
                 Hi_WallBeam beam = new Hi_WallBeam();
-                beam.m_nRcIdx = Convert.ToInt32(row[0]);
-                m_lstWallBeam.Add(new KeyValuePair<Mi_Curve, Hi_WallBeam>(ReadCurve(row, 1, dZ, dZ), beam));
+                beam.m_nRcIdx = Hi_DbSqlite.Int(row[0]);
+                m_lstWallBeam.Add(new KeyValuePair<Mi_Curve, Hi_WallBeam>(Hi_DbSqlite.Curve(row, 1, dZ, dZ), beam));
             }
             foreach (object[] row in Rows("RcWallBeam", "Idx, " + WALLBEAM_LABEL))
             {
                 Hi_RcWallBeam rc = new Hi_RcWallBeam();
                 for (int i = 1; i < row.Length; i++)
                 {
-                    rc.m_lstLabel.Add(Hi_LoadRcData.Text(row[i]));
+                    rc.m_lstLabel.Add(Hi_DbSqlite.Text(row[i]));
                 }
-                m_dicRcWallBeam[Convert.ToInt32(row[0])] = rc;
+                m_dicRcWallBeam[Hi_DbSqlite.Int(row[0])] = rc;
             }
             foreach (object[] row in Rows("RcEdgeM", "Idx, Name, MainBar, HoopBar"))
             {
                 Hi_RcEdgeM rc = new Hi_RcEdgeM();
-                rc.m_strName = Hi_LoadRcData.Text(row[1]);
-                rc.m_strMainBar = Hi_LoadRcData.Text(row[2]);
-                rc.m_strHoopBar = Hi_LoadRcData.Text(row[3]);
-                m_dicRcEdgeM[Convert.ToInt32(row[0])] = rc;
+                rc.m_strName = Hi_DbSqlite.Text(row[1]);
+                rc.m_strMainBar = Hi_DbSqlite.Text(row[2]);
+                rc.m_strHoopBar = Hi_DbSqlite.Text(row[3]);
+                m_dicRcEdgeM[Hi_DbSqlite.Int(row[0])] = rc;
             }
             foreach (object[] row in Rows("CntEdgeM", "RcIdx, X, Y"))
             {
                 Hi_CntEdgeM cnt = new Hi_CntEdgeM();
-                cnt.m_nRcIdx = Convert.ToInt32(row[0]);
-                cnt.m_ptAnchor = new Mi_XYZ(Hi_LoadRcData.Num(row[1]), Hi_LoadRcData.Num(row[2]), dZ);
+                cnt.m_nRcIdx = Hi_DbSqlite.Int(row[0]);
+                cnt.m_ptAnchor = new Mi_XYZ(Hi_DbSqlite.Num(row[1]), Hi_DbSqlite.Num(row[2]), dZ);
                 m_lstCntEdgeM.Add(cnt);
                 Hi_RcEdgeM rc;
                 if (m_dicRcEdgeM.TryGetValue(cnt.m_nRcIdx, out rc))
@@ -150,15 +146,7 @@ namespace RevitData
 
         public Hi_BeamSpan FindBeamSpanBySegGeo(Mi_Curve cv)
         {
-            List<KeyValuePair<Mi_Curve, Hi_BeamSpan>> lst = new List<KeyValuePair<Mi_Curve, Hi_BeamSpan>>();
-            foreach (Hi_BeamSpan span in m_lstBeamSpan)
-            {
-                if (span.m_cv != null)
-                {
-                    lst.Add(new KeyValuePair<Mi_Curve, Hi_BeamSpan>(span.m_cv, span));
-                }
-            }
-            return Nearest(lst, cv);
+            return Nearest(m_lstBeamSpan, cv);
         }
 
         public Hi_WallBody FindWallbodyByGeo(Mi_Curve cv)
@@ -174,18 +162,7 @@ namespace RevitData
         //平面最近的边缘构件定位点
         public Hi_CntEdgeM FindEdgeMemberByGeo(Mi_XYZ pt)
         {
-            Hi_CntEdgeM cntFind = null;
-            double dBest = Hi_LoadRcData.TOLERANCE;
-            foreach (Hi_CntEdgeM cnt in m_lstCntEdgeM)
-            {
-                double dDist = cnt.m_ptAnchor.Distance2D(pt);
-                if (dDist <= dBest)
-                {
-                    dBest = dDist;
-                    cntFind = cnt;
-                }
-            }
-            return cntFind;
+            return Hi_BuildFloor.Nearest(m_lstCntEdgeM, cnt => cnt.m_ptAnchor.Distance2D(pt), Hi_LoadRcData.TOLERANCE);
         }
 
         //边框柱
@@ -225,53 +202,16 @@ namespace RevitData
             return Hi_LoadRcData.Rows(m_strDb, strTable, strColumns, m_flr.m_nNo, strOrder);
         }
 
-        //X1, Y1, X2, Y2, XC, YC从nStart起；XC、YC非空时为逆时针圆弧
-        private static Mi_Curve ReadCurve(object[] row, int nStart, double dZ1, double dZ2)
-        {
-            Mi_XYZ pt1 = new Mi_XYZ(Hi_LoadRcData.Num(row[nStart]), Hi_LoadRcData.Num(row[nStart + 1]), dZ1);
-            Mi_XYZ pt2 = new Mi_XYZ(Hi_LoadRcData.Num(row[nStart + 2]), Hi_LoadRcData.Num(row[nStart + 3]), dZ2);
-            if (row[nStart + 4] is DBNull || row[nStart + 5] is DBNull)
-            {
-                return new Mi_Line(pt1, pt2);
-            }
-            return new Mi_Arc(pt1, pt2, new Mi_XYZ(Hi_LoadRcData.Num(row[nStart + 4]), Hi_LoadRcData.Num(row[nStart + 5]), dZ1));
-        }
-
         //平面最近的柱（容差内）
         internal static Hi_ColSpan Nearest(List<Hi_ColSpan> lstCol, Mi_XYZ pt)
         {
-            Hi_ColSpan colFind = null;
-            double dBest = Hi_LoadRcData.TOLERANCE;
-            foreach (Hi_ColSpan col in lstCol)
-            {
-                double dDist = pt.Distance2D(new Mi_XYZ(col.m_dX, col.m_dY, 0));
-                if (dDist <= dBest)
-                {
-                    dBest = dDist;
-                    colFind = col;
-                }
-            }
-            return colFind;
+            return Hi_BuildFloor.Nearest(lstCol, col => pt.Distance2D(new Mi_XYZ(col.m_dX, col.m_dY, 0)), Hi_LoadRcData.TOLERANCE);
         }
 
         //两端（不论方向）和中点在平面上都在容差内的最近一个
         private static T Nearest<T>(List<KeyValuePair<Mi_Curve, T>> lst, Mi_Curve cv) where T : class
         {
-            T find = null;
-            double dBest = Hi_LoadRcData.TOLERANCE;
-            foreach (KeyValuePair<Mi_Curve, T> pair in lst)
-            {
-                Mi_Curve cvY = pair.Key;
-                double dSame = Math.Max(cv.EndPoint1.Distance2D(cvY.EndPoint1), cv.EndPoint2.Distance2D(cvY.EndPoint2));
-                double dBack = Math.Max(cv.EndPoint1.Distance2D(cvY.EndPoint2), cv.EndPoint2.Distance2D(cvY.EndPoint1));
-                double dDist = Math.Max(Math.Min(dSame, dBack), Hi_BuildFloor.MidPoint(cv).Distance2D(Hi_BuildFloor.MidPoint(cvY)));
-                if (dDist <= dBest)
-                {
-                    dBest = dDist;
-                    find = pair.Value;
-                }
-            }
-            return find;
+            return Hi_BuildFloor.Nearest(lst, pair => Hi_BuildFloor.CurveDist(cv, pair.Key, false), Hi_LoadRcData.TOLERANCE).Value;
         }
     }
 }

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using RevitGeo;
 using RevitTool;
@@ -67,22 +65,12 @@ namespace RevitData
         //读表中一层的行，按strOrder排序；没有数据库或表时为空
         internal static List<object[]> Rows(string strDb, string strTable, string strColumns, int nFlrNo, string strOrder)
         {
-            if (!File.Exists(strDb.Replace('\\', Path.DirectorySeparatorChar))
+            if (!File.Exists(Hi_DbSqlite.LocalPath(strDb))
                 || Hi_DbSqlite.Query(strDb, "SELECT name FROM sqlite_master WHERE type = 'table' AND name = @p0", strTable).Count == 0)
             {
                 return new List<object[]>();
             }
             return Hi_DbSqlite.Query(strDb, "SELECT " + strColumns + " FROM " + strTable + " WHERE FloorNo = @p0 ORDER BY " + strOrder, nFlrNo);
-        }
-
-        internal static double Num(object obj)
-        {
-            return Convert.ToDouble(obj, CultureInfo.InvariantCulture);
-        }
-
-        internal static string Text(object obj)
-        {
-            return obj is DBNull ? "" : Convert.ToString(obj, CultureInfo.InvariantCulture);
         }
     }
 }

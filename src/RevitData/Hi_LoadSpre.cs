@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 
 namespace RevitData
@@ -31,11 +29,6 @@ namespace RevitData
         public static Hi_LoadSpre LoadSpre(int nFlrNo, EN_SPREINFOTYPE type)
         {
             Hi_LoadSpre spre = new Hi_LoadSpre();
-            string strFile = ReturnSpreFile();
-            if (!File.Exists(strFile))
-            {
-                return spre;
-            }
             string strKind1 = "Beam", strKind2 = "Beam";
             if (type == EN_SPREINFOTYPE.COLUMN)
             {
@@ -50,24 +43,27 @@ namespace RevitData
                 strKind1 = "WallBeam";
                 strKind2 = "WallColumn";
             }
-            string strSql = "SELECT Kind, MdlNo, Slot, Name, Value FROM SpreValue WHERE FloorNo = @p0 AND (Kind = @p1 OR Kind = @p2)";
-            foreach (object[] row in Hi_DbSqlite.Query(strFile, strSql, nFlrNo, strKind1, strKind2))
+            foreach (object[] row in QuerySpre("Kind, MdlNo, Slot, Name, Value", "FloorNo = @p0 AND (Kind = @p1 OR Kind = @p2)", nFlrNo, strKind1, strKind2))
             {
                 string strKey = row[0] + "|" + row[1] + "|" + row[2];
                 if (!spre.m_dicMember.ContainsKey(strKey))
                 {
                     spre.m_dicMember[strKey] = new Dictionary<string, string>();
                 }
-                spre.m_dicMember[strKey][(string)row[3]] = row[4] is DBNull ? "" : Convert.ToString(row[4], CultureInfo.InvariantCulture);
+                spre.m_dicMember[strKey][(string)row[3]] = Hi_DbSqlite.Text(row[4]);
             }
             return spre;
         }
 
-        //工程文件夹中的前处理数据文件
-        internal static string ReturnSpreFile()
+        //工程文件夹中前处理数据表SpreValue的行，没有spre.db时为空
+        internal static List<object[]> QuerySpre(string strColumns, string strWhere, params object[] args)
         {
-            string strPrj = Hi_BuildProject.m_strPrjPath.Replace('\\', Path.DirectorySeparatorChar);
-            return Path.Combine(Path.GetDirectoryName(strPrj), "spre.db");
+            string strFile = Path.Combine(Path.GetDirectoryName(Hi_DbSqlite.LocalPath(Hi_BuildProject.m_strPrjPath)), "spre.db");
+            if (!File.Exists(strFile))
+            {
+                return new List<object[]>();
+            }
+            return Hi_DbSqlite.Query(strFile, "SELECT " + strColumns + " FROM SpreValue WHERE " + strWhere, args);
         }
 
         private Dictionary<string, string> FindMember(string strKind, int nMdlNo, int nSlot)

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 
 namespace RevitData
 {
@@ -17,20 +15,14 @@ namespace RevitData
         public static Hi_SpreTowerInfo LoadSpreTowerInfo()
         {
             Hi_SpreTowerInfo tower = new Hi_SpreTowerInfo();
-            string strFile = Hi_LoadSpre.ReturnSpreFile();
-            if (!File.Exists(strFile))
+            foreach (object[] row in Hi_LoadSpre.QuerySpre("FloorNo, Name, Value", "Kind = @p0", "Tower"))
             {
-                return tower;
-            }
-            string strSql = "SELECT FloorNo, Name, Value FROM SpreValue WHERE Kind = @p0";
-            foreach (object[] row in Hi_DbSqlite.Query(strFile, strSql, "Tower"))
-            {
-                int nFlrNo = Convert.ToInt32(row[0]);
+                int nFlrNo = Hi_DbSqlite.Int(row[0]);
                 if (!tower.m_dicFloor.ContainsKey(nFlrNo))
                 {
                     tower.m_dicFloor[nFlrNo] = new Dictionary<string, string>();
                 }
-                tower.m_dicFloor[nFlrNo][(string)row[1]] = row[2] is DBNull ? "" : Convert.ToString(row[2], System.Globalization.CultureInfo.InvariantCulture);
+                tower.m_dicFloor[nFlrNo][(string)row[1]] = Hi_DbSqlite.Text(row[2]);
             }
             return tower;
         }
