@@ -20,7 +20,7 @@ namespace Autodesk.Revit.ApplicationServices
         /// </summary>
         public Document OpenDocumentFile(string fileName)
         {
-            return ModelFile.Read(this, fileName);
+            return ModelFile.Read(fileName);
         }
 
         public string SharedParametersFilename

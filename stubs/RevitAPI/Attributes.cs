@@ -6,9 +6,7 @@ namespace Autodesk.Revit.Attributes
 {
     public enum TransactionMode
     {
-        Automatic,
-        Manual,
-        ReadOnly
+        Manual
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -24,7 +22,7 @@ namespace Autodesk.Revit.Attributes
 namespace Autodesk.Revit.Exceptions
 {
     /// <summary>
-    /// Thrown when the user cancels a pick (Esc in Revit; a blank line here).
+    /// Thrown when the user cancels a pick (Esc in Revit; a blank line or the end of input here).
     /// </summary>
     public partial class OperationCanceledException : ApplicationException
     {

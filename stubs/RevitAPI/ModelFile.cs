@@ -1,20 +1,19 @@
 // Part of the Revit stand-in (stubs/RevitAPI): reads the plain-text model file that
 // Application.OpenDocumentFile opens, and the .rfa placeholder that Document.LoadFamily loads.
-// One element per line, '#' starts a comment, lengths in mm, angles in degrees, references by
-// name; trailing name=value tokens are instance parameters. Inside the document lengths are feet.
+// One element per line, '#' starts a comment, lengths in mm, references by name; trailing
+// name=value tokens are instance parameters. Inside the document lengths are feet.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Autodesk.Revit.ApplicationServices;
 
 namespace Autodesk.Revit.DB
 {
     internal partial class ModelFile
     {
-        private const double FT = 304.8;         // mm per foot
+        internal const double FT = 304.8;        // mm per foot, for every mm-feet conversion
 
         private Document m_doc;
         private string m_strFolder;
@@ -29,7 +28,7 @@ namespace Autodesk.Revit.DB
         /// <summary>
         /// Opens a model file: the default content of a new document plus the file's elements.
         /// </summary>
-        internal static Document Read(Application app, string strPath)
+        internal static Document Read(string strPath)
         {
             string strFull = Path.GetFullPath(strPath);
             Document doc = new Document(strFull);
@@ -88,7 +87,7 @@ namespace Autodesk.Revit.DB
                             fam.m_familyCategory = doc.Settings.Categories.get_Item(ParseCategory(strPara.Substring(9)));
                         break;
                     case "type":
-                        FamilySymbol fs = NewSymbol(fam, lstArg[1], false);
+                        FamilySymbol fs = NewSymbol(fam, lstArg[1]);
                         ApplyParameters(fs, lstPara);
                         lstSymbol.Add(fs);
                         break;
@@ -127,12 +126,9 @@ namespace Autodesk.Revit.DB
                     break;
                 case "floorplan":     // floorplan <name> <level>
                 case "structplan":    // structplan <name> <level>
-                    ViewPlan plan = new ViewPlan(m_doc);
-                    plan.m_viewType = lstArg[0] == "floorplan" ? ViewType.FloorPlan : ViewType.EngineeringPlan;
-                    plan.m_level = FindLevel(lstArg[2]);
-                    plan.m_idLevel = plan.m_level.Id;
-                    plan.m_idType = FindViewFamilyType(lstArg[0] == "floorplan" ? ViewFamily.FloorPlan : ViewFamily.StructuralPlan).Id;
-                    elem = InitView(plan, lstArg[1]);
+                    ViewFamily vf = lstArg[0] == "floorplan" ? ViewFamily.FloorPlan : ViewFamily.StructuralPlan;
+                    elem = ViewPlan.Create(m_doc, FindViewFamilyType(vf).Id, FindLevel(lstArg[2]).Id);
+                    elem.m_strName = lstArg[1];
                     break;
                 case "view3d":        // view3d <name>
                     View3D view3d = new View3D(m_doc);
@@ -150,7 +146,6 @@ namespace Autodesk.Revit.DB
                 case "brace":         // brace <family> <type> <level> x1 y1 z1 x2 y2 z2
                     FamilyInstance fiBeam = Instance(lstArg[1], lstArg[2], BuiltInCategory.OST_StructuralFraming);
                     Level levelRef = FindLevel(lstArg[3]);
-                    fiBeam.m_idLevel = levelRef.Id;
                     fiBeam.AddParameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM, StorageType.ElementId, levelRef.Id);
                     fiBeam.m_location = new LocationCurve(ReadCurve(lstArg, 4, 3));
                     elem = fiBeam;
@@ -161,7 +156,6 @@ namespace Autodesk.Revit.DB
                     Level levelTop = FindLevel(lstArg[5]);
                     double dBottom = levelBase.Elevation + Mm(lstArg[4]);
                     double dTop = levelTop.Elevation + Mm(lstArg[6]);
-                    fiCol.m_idLevel = levelBase.Id;
                     fiCol.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, StorageType.ElementId, levelBase.Id);
                     fiCol.AddParameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, StorageType.Double, Mm(lstArg[4]));
                     fiCol.AddParameter(BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, StorageType.ElementId, levelTop.Id);
@@ -190,8 +184,7 @@ namespace Autodesk.Revit.DB
                     Level levelFloor = FindLevel(lstArg[2]);
                     floor.m_strName = lstArg[1];
                     floor.m_category = Cat(BuiltInCategory.OST_Floors);
-                    floor.m_idType = SystemType(lstArg[1], BuiltInCategory.OST_Floors, "Floor").Id;
-                    floor.m_idLevel = levelFloor.Id;
+                    floor.m_idType = SystemType(lstArg[1], BuiltInCategory.OST_Floors).Id;
                     floor.m_lstBoundary = Polygon(lstArg, 4, levelFloor.Elevation);
                     floor.AddParameter(BuiltInParameter.LEVEL_PARAM, StorageType.ElementId, levelFloor.Id);
                     floor.AddParameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM, StorageType.Double, Mm(lstArg[3]));
@@ -214,7 +207,7 @@ namespace Autodesk.Revit.DB
 
             if (elem == null)
                 return;
-            if (!(elem is Wall))
+            if (elem.Id == ElementId.InvalidElementId)
                 m_doc.AddElement(elem);
             ApplyParameters(elem, lstPara);
         }
@@ -230,8 +223,7 @@ namespace Autodesk.Revit.DB
 
             wall.m_strName = lstArg[2];
             wall.m_category = Cat(BuiltInCategory.OST_Walls);
-            wall.m_idType = SystemType(lstArg[2], BuiltInCategory.OST_Walls, "Basic Wall").Id;
-            wall.m_idLevel = levelBase.Id;
+            wall.m_idType = SystemType(lstArg[2], BuiltInCategory.OST_Walls).Id;
             double dz = levelBase.Elevation + dBaseOffset;
             XYZ pt1 = new XYZ(Mm(lstArg[8]), Mm(lstArg[9]), dz);
             XYZ pt2 = new XYZ(Mm(lstArg[10]), Mm(lstArg[11]), dz);
@@ -243,13 +235,13 @@ namespace Autodesk.Revit.DB
             wall.AddParameter(BuiltInParameter.WALL_HEIGHT_TYPE, StorageType.ElementId, levelTop == null ? ElementId.InvalidElementId : levelTop.Id);
             wall.AddParameter(BuiltInParameter.WALL_TOP_OFFSET, StorageType.Double, dTopOffset);
             wall.AddParameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM, StorageType.Double, dHeight);
-            m_doc.AddElement(wall);
             m_dicWall[lstArg[1]] = wall;
             return wall;
         }
 
         /// <summary>
-        /// What a new document holds: the view types, a text type and (from Categories) the line styles.
+        /// What a new document holds: the view types, a text type, a filled region type, a dimension
+        /// type and (from Categories) the line styles.
         /// </summary>
         private void AddDefaults()
         {
@@ -259,7 +251,6 @@ namespace Autodesk.Revit.DB
 
             TextNoteType tnt = new TextNoteType(m_doc);
             tnt.m_strName = "3.5mm";
-            tnt.m_strFamilyName = "Text";
             tnt.m_category = Cat(BuiltInCategory.OST_TextNotes);
             tnt.AddParameter(BuiltInParameter.TEXT_SIZE, StorageType.Double, 3.5 / FT);
             tnt.AddParameter(BuiltInParameter.TEXT_FONT, StorageType.String, "Arial");
@@ -275,7 +266,6 @@ namespace Autodesk.Revit.DB
         {
             ViewFamilyType vft = new ViewFamilyType(m_doc);
             vft.m_strName = strName;
-            vft.m_strFamilyName = strName;
             vft.m_viewFamily = vf;
             m_doc.AddElement(vft);
         }
@@ -293,14 +283,13 @@ namespace Autodesk.Revit.DB
         }
 
         // A system type (wall or floor type) by name, created on first use.
-        private ElementType SystemType(string strName, BuiltInCategory bic, string strFamilyName)
+        private ElementType SystemType(string strName, BuiltInCategory bic)
         {
             ElementType type = m_doc.Elements.OfType<ElementType>().FirstOrDefault(t => t.Name == strName && t.Category != null && t.Category.Id.IntegerValue == (int)bic);
             if (type != null)
                 return type;
             type = new ElementType(m_doc);
             type.m_strName = strName;
-            type.m_strFamilyName = strFamilyName;
             type.m_category = Cat(bic);
             m_doc.AddElement(type);
             return type;
@@ -320,7 +309,7 @@ namespace Autodesk.Revit.DB
             FamilySymbol fs = m_doc.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.Family == fam && s.Name == strType);
             if (fs == null)
             {
-                fs = NewSymbol(fam, strType, true);
+                fs = NewSymbol(fam, strType);
                 fs.m_category = fam.FamilyCategory;
                 m_doc.AddElement(fs);
             }
@@ -328,12 +317,11 @@ namespace Autodesk.Revit.DB
             return FamilyInstance.Create(fs);
         }
 
-        private static FamilySymbol NewSymbol(Family fam, string strName, bool bActive)
+        private static FamilySymbol NewSymbol(Family fam, string strName)
         {
             FamilySymbol fs = new FamilySymbol(fam.Document);
             fs.m_strName = strName;
             fs.m_family = fam;
-            fs.m_bActive = bActive;
             return fs;
         }
 
@@ -344,13 +332,13 @@ namespace Autodesk.Revit.DB
             switch (lstArg[2])
             {
                 case "string":
-                    return new Parameter(fam, lstArg[1], StorageType.String, BuiltInParameter.INVALID, strDefault ?? "", false, false);
+                    return new Parameter(fam, lstArg[1], StorageType.String, BuiltInParameter.INVALID, strDefault ?? "", false);
                 case "int":
-                    return new Parameter(fam, lstArg[1], StorageType.Integer, BuiltInParameter.INVALID, strDefault == null ? 0 : int.Parse(strDefault, CultureInfo.InvariantCulture), false, false);
+                    return new Parameter(fam, lstArg[1], StorageType.Integer, BuiltInParameter.INVALID, strDefault == null ? 0 : int.Parse(strDefault, CultureInfo.InvariantCulture), false);
                 case "double":
-                    return new Parameter(fam, lstArg[1], StorageType.Double, BuiltInParameter.INVALID, strDefault == null ? 0.0 : Number(strDefault), false, false);
+                    return new Parameter(fam, lstArg[1], StorageType.Double, BuiltInParameter.INVALID, strDefault == null ? 0.0 : Number(strDefault), false);
                 case "length":
-                    return new Parameter(fam, lstArg[1], StorageType.Double, BuiltInParameter.INVALID, strDefault == null ? 0.0 : Mm(strDefault), true, false);
+                    return new Parameter(fam, lstArg[1], StorageType.Double, BuiltInParameter.INVALID, strDefault == null ? 0.0 : Mm(strDefault), true);
             }
             throw new InvalidDataException("unknown parameter storage '" + lstArg[2] + "'");
         }

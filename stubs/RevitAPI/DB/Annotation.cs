@@ -36,12 +36,11 @@ namespace Autodesk.Revit.DB
 
     public enum GraphicsStyleType
     {
-        Projection,
-        Cut
+        Projection
     }
 
     /// <summary>
-    /// The projection or cut style of a category; a line style is the style of a Lines subcategory.
+    /// The projection style of a category; a line style is the style of a Lines subcategory.
     /// </summary>
     public partial class GraphicsStyle : Element
     {

@@ -4,7 +4,6 @@
 
 namespace Autodesk.Revit.DB.Structure
 {
-    // Exists only so that the namespace exists.
     public enum StructuralType
     {
         NonStructural
@@ -13,7 +12,6 @@ namespace Autodesk.Revit.DB.Structure
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    // Exists only so that the namespace exists.
     public partial class Room
     {
     }
@@ -21,7 +19,6 @@ namespace Autodesk.Revit.DB.Architecture
 
 namespace Autodesk.Revit.DB.Mechanical
 {
-    // Exists only so that the namespace exists.
     public partial class Duct
     {
     }
@@ -29,7 +26,6 @@ namespace Autodesk.Revit.DB.Mechanical
 
 namespace Autodesk.Revit.DB.Electrical
 {
-    // Exists only so that the namespace exists.
     public partial class Wire
     {
     }

@@ -1,12 +1,9 @@
 // Part of the Revit stand-in (stubs/RevitAPI): the document, transactions and categories of
 // Autodesk.Revit.DB. A document is opened from a plain-text model file (see ModelFile.cs).
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.Exceptions;
 
 // The example host prints which parameter values a command set.
@@ -67,8 +64,8 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// Deletes the element and what depends on it: elements it owns (view), hosts, types or
-        /// levels, and the types of a family. Returns the ids of everything deleted.
+        /// Deletes the element and returns its id. Elements that depend on it are not deleted:
+        /// the plug-in deletes only annotation elements nothing depends on.
         /// </summary>
         public ICollection<ElementId> Delete(ElementId elementId)
         {
@@ -76,12 +73,9 @@ namespace Autodesk.Revit.DB
             if (elem == null)
                 throw new ArgumentException("The element does not exist in the document.");
 
-            List<Element> lstDel = new List<Element>();
-            CollectDependents(elem, lstDel);
             Modify();
-            foreach (Element e in lstDel)
-                m_dicElem.Remove(e.Id.IntegerValue);
-            return lstDel.Select(e => e.Id).ToList();
+            m_dicElem.Remove(elementId.IntegerValue);
+            return new List<ElementId>() { elem.Id };
         }
 
         /// <summary>
@@ -122,27 +116,8 @@ namespace Autodesk.Revit.DB
         /// </summary>
         internal void Modify()
         {
-            if (!m_bLoading && m_transCur == null) throw new ModificationOutsideTransactionException();
-        }
-
-        private void CollectDependents(Element elem, List<Element> lstDel)
-        {
-            if (lstDel.Contains(elem))
-                return;
-            lstDel.Add(elem);
-            foreach (Element e in m_dicElem.Values.ToList())
-            {
-                FamilySymbol fs = e as FamilySymbol;
-                FamilyInstance fi = e as FamilyInstance;
-                Opening op = e as Opening;
-                View view = e as View;
-                if (e.OwnerViewId == elem.Id || e.GetTypeId() == elem.Id || e.LevelId == elem.Id
-                    || (fs != null && fs.Family == elem) || (fi != null && fi.Host == elem)
-                    || (op != null && op.Host == elem) || (view != null && view.GenLevel == elem))
-                {
-                    CollectDependents(e, lstDel);
-                }
-            }
+            if (!m_bLoading && m_transCur == null)
+                throw new ModificationOutsideTransactionException();
         }
     }
 
@@ -150,11 +125,7 @@ namespace Autodesk.Revit.DB
     {
         Uninitialized,
         Started,
-        RolledBack,
-        Committed,
-        Pending,
-        Error,
-        Proceed
+        Committed
     }
 
     /// <summary>
@@ -197,7 +168,6 @@ namespace Autodesk.Revit.DB
         OST_Walls = -2000011,
         OST_Floors = -2000032,
         OST_Lines = -2000051,
-        OST_FilledRegion = -2000070,
         OST_GenericAnnotation = -2000150,
         OST_GenericModel = -2000151,
         OST_Levels = -2000240,
@@ -229,7 +199,7 @@ namespace Autodesk.Revit.DB
     /// The document's categories: one for each BuiltInCategory. The Lines category has the line
     /// styles as subcategories.
     /// </summary>
-    public partial class Categories : IEnumerable<Category>
+    public partial class Categories
     {
         private Document m_doc;
         private List<Category> m_lstCat = new List<Category>();
@@ -244,7 +214,6 @@ namespace Autodesk.Revit.DB
             }
 
             Category catLines = get_Item(BuiltInCategory.OST_Lines);
-            catLines.CreateGraphicsStyles();
             NewSubcategory(catLines, "Thin Lines").m_nWeightProjection = 1;
             NewSubcategory(catLines, "Medium Lines").m_nWeightProjection = 3;
             NewSubcategory(catLines, "Wide Lines").m_nWeightProjection = 5;
@@ -256,7 +225,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// A new subcategory, with its projection and cut graphics styles.
+        /// A new subcategory, with its projection graphics style.
         /// </summary>
         public Category NewSubcategory(Category parentCategory, string name)
         {
@@ -265,18 +234,8 @@ namespace Autodesk.Revit.DB
             Category cat = new Category(m_doc, m_doc.NewId(), name);
             m_doc.Modify();
             parentCategory.SubCategories.Add(cat);
-            cat.CreateGraphicsStyles();
+            cat.CreateGraphicsStyle();
             return cat;
-        }
-
-        public IEnumerator<Category> GetEnumerator()
-        {
-            return m_lstCat.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
 
         private static string CategoryName(BuiltInCategory bic)
@@ -286,7 +245,6 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Walls: return "Walls";
                 case BuiltInCategory.OST_Floors: return "Floors";
                 case BuiltInCategory.OST_Lines: return "Lines";
-                case BuiltInCategory.OST_FilledRegion: return "Filled region";
                 case BuiltInCategory.OST_GenericAnnotation: return "Generic Annotations";
                 case BuiltInCategory.OST_GenericModel: return "Generic Models";
                 case BuiltInCategory.OST_Levels: return "Levels";
@@ -309,9 +267,8 @@ namespace Autodesk.Revit.DB
         private string m_strName;
         private CategoryNameMap m_subCategories = new CategoryNameMap();
         private Color m_color = new Color(0, 0, 0);
-        private Dictionary<GraphicsStyleType, GraphicsStyle> m_dicStyle = new Dictionary<GraphicsStyleType, GraphicsStyle>();
+        private GraphicsStyle m_style;         // the projection style, for a subcategory
         internal int? m_nWeightProjection = 1;
-        internal int? m_nWeightCut;
 
         internal Category(Document doc, ElementId id, string strName)
         {
@@ -349,36 +306,27 @@ namespace Autodesk.Revit.DB
             if (lineWeight < 1 || lineWeight > 16)
                 throw new ArgumentOutOfRangeException("lineWeight");
             m_doc.Modify();
-            if (graphicsStyleType == GraphicsStyleType.Projection)
-                m_nWeightProjection = lineWeight;
-            else
-                m_nWeightCut = lineWeight;
+            m_nWeightProjection = lineWeight;
         }
 
         public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType)
         {
-            GraphicsStyle style;
-            m_dicStyle.TryGetValue(graphicsStyleType, out style);
-            return style;
+            return m_style;
         }
 
-        internal void CreateGraphicsStyles()
+        internal void CreateGraphicsStyle()
         {
-            foreach (GraphicsStyleType gst in new[] { GraphicsStyleType.Projection, GraphicsStyleType.Cut })
-            {
-                GraphicsStyle style = new GraphicsStyle(m_doc);
-                style.m_strName = m_strName;
-                style.m_category = this;
-                m_doc.AddElement(style);
-                m_dicStyle[gst] = style;
-            }
+            m_style = new GraphicsStyle(m_doc);
+            m_style.m_strName = m_strName;
+            m_style.m_category = this;
+            m_doc.AddElement(m_style);
         }
     }
 
     /// <summary>
     /// Subcategories by name.
     /// </summary>
-    public partial class CategoryNameMap : IEnumerable<Category>
+    public partial class CategoryNameMap
     {
         private List<Category> m_lstCat = new List<Category>();
 
@@ -395,21 +343,6 @@ namespace Autodesk.Revit.DB
         internal void Add(Category cat)
         {
             m_lstCat.Add(cat);
-        }
-
-        internal void Remove(Category cat)
-        {
-            m_lstCat.Remove(cat);
-        }
-
-        public IEnumerator<Category> GetEnumerator()
-        {
-            return m_lstCat.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

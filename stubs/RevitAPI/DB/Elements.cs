@@ -1,11 +1,8 @@
 // Part of the Revit stand-in (stubs/RevitAPI): elements of Autodesk.Revit.DB.
 // Elements are plain in-memory objects; every change goes through Document.Modify, which
 // refuses it outside a transaction.
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Autodesk.Revit.DB.Structure;
 
 namespace Autodesk.Revit.DB
 {
@@ -70,7 +67,6 @@ namespace Autodesk.Revit.DB
         internal Category m_category;
         internal Location m_location;
         internal ElementId m_idOwnerView = ElementId.InvalidElementId;
-        internal ElementId m_idLevel = ElementId.InvalidElementId;
         internal ElementId m_idType = ElementId.InvalidElementId;
         internal List<Parameter> m_lstPara = new List<Parameter>();
 
@@ -117,16 +113,6 @@ namespace Autodesk.Revit.DB
             get { return m_idOwnerView; }
         }
 
-        public ElementId LevelId
-        {
-            get { return m_idLevel; }
-        }
-
-        public ElementId GetTypeId()
-        {
-            return m_idType;
-        }
-
         public ParameterSet Parameters
         {
             get { return new ParameterSet(m_lstPara); }
@@ -147,18 +133,18 @@ namespace Autodesk.Revit.DB
             m_doc.Modify();
         }
 
-        internal Parameter AddParameter(BuiltInParameter bip, StorageType st, object value, bool bReadOnly = false)
+        internal Parameter AddParameter(BuiltInParameter bip, StorageType st, object value)
         {
             bool bLength;
             string strName = Parameter.BuiltInName(bip, out bLength);
-            Parameter para = new Parameter(this, strName, st, bip, value, bLength, bReadOnly);
+            Parameter para = new Parameter(this, strName, st, bip, value, bLength);
             m_lstPara.Add(para);
             return para;
         }
 
         internal Parameter AddParameter(string strName, StorageType st, object value, bool bLength)
         {
-            Parameter para = new Parameter(this, strName, st, BuiltInParameter.INVALID, value, bLength, false);
+            Parameter para = new Parameter(this, strName, st, BuiltInParameter.INVALID, value, bLength);
             m_lstPara.Add(para);
             return para;
         }
@@ -169,15 +155,8 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public partial class ElementType : Element
     {
-        internal string m_strFamilyName = "";
-
         internal ElementType(Document doc) : base(doc)
         {
-        }
-
-        public virtual string FamilyName
-        {
-            get { return m_strFamilyName; }
         }
 
         /// <summary>
@@ -189,6 +168,7 @@ namespace Autodesk.Revit.DB
             copy.m_id = ElementId.InvalidElementId;
             copy.m_strName = name;
             copy.m_lstPara = m_lstPara.Select(p => p.CopyTo(copy)).ToList();
+            copy.m_dicEntity = new Dictionary<System.Guid, ExtensibleStorage.Entity>();   // entities are not copied
             m_doc.AddElement(copy);
             return copy;
         }
@@ -213,24 +193,16 @@ namespace Autodesk.Revit.DB
 
     public enum ViewType
     {
-        Undefined,
         FloorPlan,
         EngineeringPlan,
-        CeilingPlan,
-        ThreeD,
-        Section,
-        DraftingView
+        ThreeD
     }
 
     public enum ViewFamily
     {
-        Invalid,
         FloorPlan,
         StructuralPlan,
-        CeilingPlan,
-        ThreeDimensional,
-        Section,
-        Drafting
+        ThreeDimensional
     }
 
     public partial class View : Element
@@ -327,7 +299,7 @@ namespace Autodesk.Revit.DB
             get { return m_family; }
         }
 
-        public override string FamilyName
+        public string FamilyName
         {
             get { return m_family.Name; }
         }
@@ -348,8 +320,6 @@ namespace Autodesk.Revit.DB
 
     public partial class FamilyInstance : Element
     {
-        internal Element m_host;
-
         internal FamilyInstance(Document doc) : base(doc)
         {
         }
@@ -371,11 +341,6 @@ namespace Autodesk.Revit.DB
         public FamilySymbol Symbol
         {
             get { return m_doc.GetElement(m_idType) as FamilySymbol; }
-        }
-
-        public Element Host
-        {
-            get { return m_host; }
         }
     }
 
@@ -432,13 +397,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// A set of elements, as Revit passes to IExternalCommand.Execute.
     /// </summary>
-    public partial class ElementSet : IEnumerable
+    public partial class ElementSet
     {
-        private List<Element> m_lstElem = new List<Element>();
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_lstElem.GetEnumerator();
-        }
     }
 }

@@ -115,6 +115,11 @@ namespace Autodesk.Revit.DB
             return left.Divide(value);
         }
 
+        public bool IsAlmostEqualTo(XYZ source, double tolerance)
+        {
+            return DistanceTo(source) <= tolerance;
+        }
+
         public override string ToString()
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.000000000}, {1:0.000000000}, {2:0.000000000})", m_dX, m_dY, m_dZ);
@@ -129,11 +134,9 @@ namespace Autodesk.Revit.DB
         public abstract XYZ GetEndPoint(int index);
 
         /// <summary>
-        /// A point on the curve; with normalized true the parameter runs from 0 to 1.
+        /// A point on the curve; the parameter runs from 0 to 1 (only normalized is supported).
         /// </summary>
         public abstract XYZ Evaluate(double parameter, bool normalized);
-
-        public abstract double Length { get; }
     }
 
     public partial class Line : Curve
@@ -161,13 +164,7 @@ namespace Autodesk.Revit.DB
 
         public override XYZ Evaluate(double parameter, bool normalized)
         {
-            double dT = normalized ? parameter : parameter / Length;
-            return m_ptStart + (m_ptEnd - m_ptStart) * dT;
-        }
-
-        public override double Length
-        {
-            get { return m_ptStart.DistanceTo(m_ptEnd); }
+            return m_ptStart + (m_ptEnd - m_ptStart) * parameter;
         }
     }
 
@@ -224,13 +221,8 @@ namespace Autodesk.Revit.DB
 
         public override XYZ Evaluate(double parameter, bool normalized)
         {
-            double dA = normalized ? parameter * m_dAngle : parameter / m_dRadius;
+            double dA = parameter * m_dAngle;
             return m_ptCenter + (m_vecX * Math.Cos(dA) + m_vecY * Math.Sin(dA)) * m_dRadius;
-        }
-
-        public override double Length
-        {
-            get { return m_dRadius * m_dAngle; }
         }
 
         private double AngleOf(XYZ pt)

@@ -1,6 +1,5 @@
 // Part of the Revit stand-in (stubs/RevitAPI): parameters of Autodesk.Revit.DB.
 // Lengths are stored in feet, as in Revit.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,7 +8,6 @@ namespace Autodesk.Revit.DB
 {
     public enum StorageType
     {
-        None,
         Integer,
         Double,
         String,
@@ -18,7 +16,6 @@ namespace Autodesk.Revit.DB
 
     public enum ParameterType
     {
-        Invalid,
         Text,
         Integer,
         Number,
@@ -28,7 +25,6 @@ namespace Autodesk.Revit.DB
 
     public enum BuiltInParameterGroup
     {
-        INVALID = -1,
         PG_DATA = -5000100,
         PG_ADSK_MODEL_PROPERTIES = -5000300
     }
@@ -104,11 +100,10 @@ namespace Autodesk.Revit.DB
         private StorageType m_st;
         private BuiltInParameter m_bip;
         private object m_value;
-        private bool m_bReadOnly;
         internal bool m_bLength;              // a length: stored in feet, shown in mm
         internal bool m_bSetSinceOpen;        // set through Set() since the document was opened
 
-        internal Parameter(Element owner, string strName, StorageType st, BuiltInParameter bip, object value, bool bLength, bool bReadOnly)
+        internal Parameter(Element owner, string strName, StorageType st, BuiltInParameter bip, object value, bool bLength)
         {
             m_owner = owner;
             m_def = new Definition(strName);
@@ -116,12 +111,11 @@ namespace Autodesk.Revit.DB
             m_bip = bip;
             m_value = value;
             m_bLength = bLength;
-            m_bReadOnly = bReadOnly;
         }
 
         internal Parameter CopyTo(Element owner)
         {
-            return new Parameter(owner, m_def.Name, m_st, m_bip, m_value, m_bLength, m_bReadOnly);
+            return new Parameter(owner, m_def.Name, m_st, m_bip, m_value, m_bLength);
         }
 
         public Definition Definition
@@ -136,7 +130,7 @@ namespace Autodesk.Revit.DB
 
         public bool IsReadOnly
         {
-            get { return m_bReadOnly; }
+            get { return false; }   // the model's parameters are all writable
         }
 
         internal BuiltInParameter BuiltInParameter
@@ -172,7 +166,7 @@ namespace Autodesk.Revit.DB
             switch (m_st)
             {
                 case StorageType.Double:
-                    double dValue = m_bLength ? AsDouble() * 304.8 : AsDouble();
+                    double dValue = m_bLength ? AsDouble() * ModelFile.FT : AsDouble();
                     return dValue.ToString("0.###", CultureInfo.InvariantCulture);
                 case StorageType.Integer:
                     return AsInteger().ToString(CultureInfo.InvariantCulture);
@@ -210,8 +204,6 @@ namespace Autodesk.Revit.DB
 
         private bool SetValue(StorageType st, object value)
         {
-            if (m_bReadOnly)
-                throw new InvalidOperationException("The parameter is read-only.");
             if (st != m_st)
                 return false;
 

@@ -39,14 +39,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public partial class XYZ
-    {
-        public bool IsAlmostEqualTo(XYZ source, double tolerance)
-        {
-            return DistanceTo(source) <= tolerance;
-        }
-    }
-
     public partial class FilledRegionType : ElementType
     {
         internal Color m_colorFore = new Color(0, 0, 0);
@@ -120,11 +112,7 @@ namespace Autodesk.Revit.DB
 
     public enum DimensionStyleType
     {
-        Linear,
-        Angular,
-        Radial,
-        ArcLength,
-        SpotElevation
+        Linear
     }
 
     public partial class DimensionType : ElementType
@@ -138,7 +126,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// A linear dimension along its line between references; ValueOverride replaces the measured text.
+    /// A linear dimension between references; ValueOverride replaces the measured text.
     /// </summary>
     public partial class Dimension : Element
     {
@@ -171,13 +159,11 @@ namespace Autodesk.Revit.DB
         {
             FilledRegionType frt = new FilledRegionType(m_doc);
             frt.m_strName = "Solid Black";
-            frt.m_strFamilyName = "Filled region";
             frt.m_category = Cat(BuiltInCategory.OST_DetailComponents);
             m_doc.AddElement(frt);
 
             DimensionType dt = new DimensionType(m_doc);
             dt.m_strName = "Linear - 2.5mm Arial";
-            dt.m_strFamilyName = "Linear Dimension Style";
             dt.m_category = Cat(BuiltInCategory.OST_Dimensions);
             dt.AddParameter(BuiltInParameter.LINE_COLOR, StorageType.Integer, 0);
             dt.AddParameter(BuiltInParameter.TEXT_SIZE, StorageType.Double, 2.5 / FT);
@@ -193,7 +179,7 @@ namespace Autodesk.Revit.Creation
     public partial class Document
     {
         /// <summary>
-        /// A dimension owned by the view, along the line, between at least two references.
+        /// A dimension owned by the view between at least two references; the line is not kept.
         /// </summary>
         public Dimension NewDimension(View view, Line line, ReferenceArray references, DimensionType dimensionType)
         {

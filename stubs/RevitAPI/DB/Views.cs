@@ -6,7 +6,7 @@ namespace Autodesk.Revit.DB
     public partial class ViewPlan
     {
         /// <summary>
-        /// A new plan view of the view type (floor, structural or ceiling plan) on the level,
+        /// A new plan view of the view type (floor or structural plan) on the level,
         /// named after the level.
         /// </summary>
         public static ViewPlan Create(Document document, ElementId viewFamilyTypeId, ElementId levelId)
@@ -24,14 +24,10 @@ namespace Autodesk.Revit.DB
                 case ViewFamily.StructuralPlan:
                     plan.m_viewType = ViewType.EngineeringPlan;
                     break;
-                case ViewFamily.CeilingPlan:
-                    plan.m_viewType = ViewType.CeilingPlan;
-                    break;
                 default:
                     throw new ArgumentException("The view type is not a plan view type.");
             }
             plan.m_level = level;
-            plan.m_idLevel = levelId;
             plan.m_idType = viewFamilyTypeId;
             plan.m_strName = level.Name;
             plan.m_category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Views);

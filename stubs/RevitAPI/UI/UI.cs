@@ -1,10 +1,9 @@
 // Part of the Revit stand-in (stubs/RevitAPI): Autodesk.Revit.UI and Autodesk.Revit.UI.Selection.
-// There is no window: dialogs and picks use the console.
+// There is no window: TaskDialog and picks use the console.
 using System;
 using System.Globalization;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI.Selection;
 
 namespace Autodesk.Revit.UI
 {
@@ -103,12 +102,6 @@ namespace Autodesk.Revit.UI
 
     public enum TaskDialogResult
     {
-        None,
-        Ok,
-        Cancel,
-        Retry,
-        Yes,
-        No,
         Close
     }
 
@@ -146,7 +139,7 @@ namespace Autodesk.Revit.UI.Selection
             string[] astr = strLine.Split(new[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries);
             double dx = double.Parse(astr[0], CultureInfo.InvariantCulture);
             double dy = double.Parse(astr[1], CultureInfo.InvariantCulture);
-            return new XYZ(dx / 304.8, dy / 304.8, 0);
+            return new XYZ(dx / ModelFile.FT, dy / ModelFile.FT, 0);
         }
     }
 }
