@@ -43,7 +43,13 @@ namespace RevitTemplete.Tests
         {
             string strMsg = "";
             Result res = Result.Cancelled;
-            RunSta(() => { OnForms(handlers); res = cmd.Execute(cmdData, ref strMsg, new ElementSet()); });
+            RunSta(() =>
+            {
+                using (OnForms(handlers))
+                {
+                    res = cmd.Execute(cmdData, ref strMsg, new ElementSet());
+                }
+            });
             strMessage = strMsg;
             return res;
         }
@@ -56,7 +62,13 @@ namespace RevitTemplete.Tests
         {
             cmd.m_commandData = cmdData;
             cmd.m_Doc = Doc(cmdData);
-            RunSta(() => { OnForms(handlers); cmd.PlugIn(); });
+            RunSta(() =>
+            {
+                using (OnForms(handlers))
+                {
+                    cmd.PlugIn();
+                }
+            });
         }
 
         /// <summary>
@@ -119,9 +131,11 @@ namespace RevitTemplete.Tests
         /// From now on hands each new window of the calling UI thread, in turn, to the handlers,
         /// posting the call so that the window's own message loop runs it; a handler closes or drives
         /// its window. Windows open at the call are left alone, and so are waiting and progress
-        /// windows; while a waiting window shows, the dialog is still loading. Call it inside RunSta.
+        /// windows; while a waiting window shows, the dialog is still loading. Call it inside RunSta
+        /// and dispose the returned timer on the same thread once the command returns, so that a
+        /// handler left over does not grab a window of a later test.
         /// </summary>
-        public static void OnForms(params Action<Form>[] handlers)
+        public static System.Windows.Forms.Timer OnForms(params Action<Form>[] handlers)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -141,6 +155,7 @@ namespace RevitTemplete.Tests
                 frm.BeginInvoke((Action)(() => handler(frm)));
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
