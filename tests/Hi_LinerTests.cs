@@ -27,6 +27,10 @@ namespace RevitTemplete.Tests
             "INSERT INTO Text VALUES(4,1000,1000,'2.5',0,210,50,630),(7,0,7200,'1',0,350,17,350);" +
             "INSERT INTO MText VALUES(5,3000,500,'G1.0-0.5\n0.3',0,300,33,2400);";
 
+        // A calculation drawing of one line on a dsp layer.
+        private const string m_strLineDwy = "INSERT INTO Layer VALUES(1,'dsp');INSERT INTO Entity VALUES(1,1,0,0,0);" +
+            "INSERT INTO Line VALUES(1,0,0,0,3000,NULL,NULL,35);";
+
         // A beam drawing: on 梁 a line, a circle, a polyline, a hatch and a dimension; on 文字 a
         // horizontal text with a rebar grade, a vertical text and a three-line text; on 轴线 an axis
         // line and a text.
@@ -63,8 +67,7 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = OpenProject(out strDir);
             Document doc = Doc(cmdData);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
-            WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), "INSERT INTO Layer VALUES(1,'dsp');INSERT INTO Entity VALUES(1,1,0,0,0);" +
-                "INSERT INTO Line VALUES(1,0,0,0,3000,NULL,NULL,35);");
+            WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), m_strLineDwy);
             Transaction t = new Transaction(doc, "own line");
             t.Start();
             DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
@@ -179,6 +182,52 @@ namespace RevitTemplete.Tests
             XYZ pt = ((LocationPoint)lstText[0].Location).Point;
             Assert.Equal(1315, pt.X * 304.8, 6);
             Assert.Equal(1105, pt.Y * 304.8, 6);
+        }
+
+        [Theory]
+        [InlineData(typeof(Hi_ExtLinerPJL), "配筋率")]
+        [InlineData(typeof(Hi_ExtLinerLZJBL), "梁主筋包络")]
+        [InlineData(typeof(Hi_ExtLinerLGJBL), "梁箍筋包络")]
+        [InlineData(typeof(Hi_ExtLinerQMWHZ), "墙面外荷载")]
+        [InlineData(typeof(Hi_ExtLinerBYGJ), "边缘构件")]
+        [InlineData(typeof(Hi_ExtLinerPLYS), "偏拉验算")]
+        [InlineData(typeof(Hi_ExtLinerLJLBL), "梁剪力包络")]
+        [InlineData(typeof(Hi_ExtLinerGJBH), "构件编号")]
+        [InlineData(typeof(Hi_ExtLinerZLBH), "主梁编号")]
+        [InlineData(typeof(Hi_ExtLinerJDBH), "节点编号")]
+        [InlineData(typeof(Hi_ExtLinerGJSX), "构件属性")]
+        [InlineData(typeof(Hi_ExtLinerZYB), "轴压比")]
+        [InlineData(typeof(Hi_ExtLinerQZHZYB), "墙组合轴压比")]
+        [InlineData(typeof(Hi_ExtLinerJKB), "剪跨比")]
+        [InlineData(typeof(Hi_ExtLinerJYB), "剪压比")]
+        [InlineData(typeof(Hi_ExtLinerLTXND), "梁弹性挠度")]
+        [InlineData(typeof(Hi_ExtLinerZCQ), "柱冲切")]
+        [InlineData(typeof(Hi_ExtLinerZCXB), "柱长细比")]
+        [InlineData(typeof(Hi_ExtLinerQWDYS), "墙稳定验算")]
+        [InlineData(typeof(Hi_ExtLinerSXGJWY), "竖向构件位移角")]
+        [InlineData(typeof(Hi_ExtLinerLWJ), "梁弯矩")]
+        [InlineData(typeof(Hi_ExtLinerLJL), "梁剪力")]
+        [InlineData(typeof(Hi_ExtLinerZTNL), "柱顶内力")]
+        [InlineData(typeof(Hi_ExtLinerZBNL), "柱底内力")]
+        [InlineData(typeof(Hi_ExtLinerDCZD), "底层柱底")]
+        public void CalcUnderlay_EachCommandDrawsItsOwnResultFile(Type typeCmd, string strName)
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            WriteDwy(Path.Combine(strDir, "设计结果", strName + "1.dwy"), m_strLineDwy);
+
+            string strTitle = null;
+            List<string> lstMsg = new List<string>();
+            PlugIn((Hi_ExtApplication)Activator.CreateInstance(typeCmd), cmdData, frm =>
+            {
+                strTitle = frm.Text;
+                Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
+                Find<Button>(frm, "btn_OK").PerformClick();
+            }, CloseBox(lstMsg));
+
+            Assert.Equal(strName, strTitle);
+            Assert.Equal(new[] { "生成完毕!" }, lstMsg);
+            Assert.Single(InView<DetailCurve>(Doc(cmdData)), e => Hi_TPara.GetElementEntity(e, "YJKCT", "YJKCT") == "YJKCT");
         }
 
         [Fact]
