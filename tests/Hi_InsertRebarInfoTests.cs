@@ -176,10 +176,7 @@ namespace RevitTemplete.Tests
             // The wall runs right to left and the opening is given from its end; the left body still comes first.
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 6000 0 0 0\nopening W1 1000 0 0 2000 0 2100\n");
             WriteRc(cmdData, m_strWallBodyRows + "INSERT INTO WallBody VALUES(1, 1, 2000, 0, 6000, 0, NULL, NULL), (1, 0, 0, 0, 1000, 0, NULL, NULL);");
-            Hi_OperaInsertRebarInfo opera = Opera(cmdData);
-            System.Collections.Generic.List<string> lstName = new[] { "墙身名称", "分布筋排数" }.ToList();
-            opera.BindWallPreShareParamter(lstName);
-            opera.InsertRebarInfoToWallBody(lstName, lstName);
+            RunDialog(new Hi_ExtInsertRebarInfoWallBody(), cmdData, "墙身名称", "分布筋排数");
 
             Wall wall = All<Wall>(cmdData, BuiltInCategory.OST_Walls).Single();
             Assert.Equal("Q1|Q2", Value(wall, "墙身名称"));
@@ -193,10 +190,7 @@ namespace RevitTemplete.Tests
                 + "floor 板 3F 120 0 0 6000 0 6000 6000 0 6000\nfloor 板 2F 120 0 10000 6000 10000 6000 16000 0 16000\n");
             WriteSlab(cmdData, "(1, 1, '0,6000,6000,0,', '0,0,6000,6000,'), (2, 1, '6000,12000,12000,6000,', '0,0,6000,6000,'), (3, 2, '0,6000,6000,0,', '0,0,6000,6000,')",
                 "(1, 'B1', '', '', ''), (2, 'B2', '', '', ''), (3, 'B3', '', '', '')");
-            Hi_OperaInsertRebarInfo opera = Opera(cmdData);
-            System.Collections.Generic.List<string> lstName = new[] { "板底X向" }.ToList();
-            opera.BindSlabPreShareParamter(lstName);
-            opera.InsertRebarInfoToSlab(lstName, lstName);
+            RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向");
 
             Floor[] aFloor = All<Floor>(cmdData, BuiltInCategory.OST_Floors);
             Assert.Equal(new[] { "B2", "B1", "B3", "" }, aFloor.Select(f => Value(f, "板底X向") ?? "").ToArray());
