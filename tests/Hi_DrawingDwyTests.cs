@@ -95,7 +95,7 @@ namespace RevitTemplete.Tests
 
         private static double LineY(Element e)
         {
-            return Math.Round(((DetailCurve)e).GeometryCurve.GetEndPoint(0).Y * 304.8, 6);
+            return Mm(((DetailCurve)e).GeometryCurve.GetEndPoint(0).Y);
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace RevitTemplete.Tests
             Assert.Equal("墙施工图2", doc.ActiveView.Name);
             List<Element> lstDrawn = Tagged(doc, doc.ActiveView, "墙施工图绘制");
             Assert.Equal(new[] { 100.0 }, lstDrawn.OfType<DetailCurve>().Select(LineY));
-            Assert.Equal(1000, ((DetailCurve)lstDrawn[0]).GeometryCurve.GetEndPoint(0).X * 304.8, 6);
+            Assert.Equal(1000, Mm(((DetailCurve)lstDrawn[0]).GeometryCurve.GetEndPoint(0).X));
             Assert.Single(lstDrawn.OfType<FilledRegion>());
             Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
             Assert.Empty(new FilteredElementCollector(doc, doc.ActiveView.Id).ToElements());

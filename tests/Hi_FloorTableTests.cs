@@ -29,7 +29,7 @@ namespace RevitTemplete.Tests
             // Floor 1 is standard floor 1, floor 2 standard floor 2: beam concrete (5), slab
             // thickness (1), beam main bars (7).
             WriteModelDb(cmdData, "0", 2, 1, 5, 350, 1, 1, 150, 1, 7, 2, 2, 5, 300, 2, 1, 120, 2, 7, 3);
-            SetPara(100, "层号", "楼层标高(m)", "层高(m)", "梁混凝土强度等级", "板厚(mm)", "梁主筋类别");
+            SetPara("层号", "楼层标高(m)", "层高(m)", "梁混凝土强度等级", "板厚(mm)", "梁主筋类别");
             Document doc = Run(cmdData, "1000 2000", frm =>
             {
                 DataGridView dgvContent = Hi_TestKit.Find<DataGridView>(frm, "dgv_ContentValue");
@@ -48,7 +48,7 @@ namespace RevitTemplete.Tests
                 Hi_TestKit.Find<ComboBox>(frm, "cbx_FixEnd").SelectedItem = "1F";
                 Hi_TestKit.Find<CheckBox>(frm, "cbx_ThickLine").Checked = true;
                 Hi_TestKit.Find<CheckBox>(frm, "cbx_FixText").Checked = true;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                ClickOk(frm);
             });
 
             // The header row is doubled for the eight-character label; rows 1600, header 3200.
@@ -83,12 +83,10 @@ namespace RevitTemplete.Tests
         public void FloorTable_InA3DViewSaysSoAndDrawsNothing()
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3 + "active {3D}\n");
-            SetPara(100, "层号");
-            string strText = null;
-            Document doc = Run(cmdData, "1000 2000",
-                frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick(),
-                frm => { strText = Hi_TestKit.MessageText(frm); frm.Close(); });
-            Assert.Equal("请在平面视图中插入楼层表！", strText);
+            SetPara("层号");
+            List<string> lstMsg = new List<string>();
+            Document doc = Run(cmdData, "1000 2000", ClickOk, CloseBox(lstMsg));
+            Assert.Equal(new[] { "请在平面视图中插入楼层表！" }, lstMsg);
             Assert.Empty(InView<TextNote>(doc));
             Assert.Empty(InView<DetailCurve>(doc));
         }
@@ -97,8 +95,8 @@ namespace RevitTemplete.Tests
         public void FloorTable_CancelledPickStopsQuietly()
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
-            SetPara(100, "层号");
-            Document doc = Run(cmdData, "", frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick());
+            SetPara("层号");
+            Document doc = Run(cmdData, "", ClickOk);
             Assert.Empty(InView<TextNote>(doc));
             Assert.False(doc.IsModifiable);
         }
@@ -108,8 +106,8 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel4);
             WriteModelDb(cmdData, "2", 3);
-            SetPara(100, "层号");
-            Document doc = Run(cmdData, "0 0", frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick());
+            SetPara("层号");
+            Document doc = Run(cmdData, "0 0", ClickOk);
             Assert.Equal(new[] { "屋顶", "1", "B1", "B2", "层号" }, Grid(doc, 0, new double[] { 0, -1600, -3200, -4800, -6400, -8000 }, 1));
         }
 
@@ -118,8 +116,8 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2, 1, 0, 9999, 1, 14, 30, 1, 3, 15, 2, 0, 25, 2, 14, 9999, 2, 3, 9999);
-            SetPara(100, "梁钢筋保护层厚度", "柱钢筋保护层厚度", "板钢筋保护层厚度");
-            Document doc = Run(cmdData, "0 0", frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick());
+            SetPara("梁钢筋保护层厚度", "柱钢筋保护层厚度", "板钢筋保护层厚度");
+            Document doc = Run(cmdData, "0 0", ClickOk);
             List<string> lstRow = Grid(doc, 0, new double[] { 0, -1600, -3200, -4800 }, 3);
             Assert.Equal("25|20|20", lstRow[1]);
             Assert.Equal("20|30|15", lstRow[2]);
@@ -130,8 +128,8 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2, 1, 4, 325, 1, 6, 409.9f, 2, 4, 600, 2, 6, 500);
-            SetPara(100, "柱混凝土强度等级", "墙混凝土强度等级");
-            Document doc = Run(cmdData, "0 0", frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick());
+            SetPara("柱混凝土强度等级", "墙混凝土强度等级");
+            Document doc = Run(cmdData, "0 0", ClickOk);
             List<string> lstRow = Grid(doc, 0, new double[] { 0, -1600, -3200, -4800 }, 2);
             Assert.Equal("C60|C50", lstRow[1]);
             Assert.Equal("C32.5|C40.9", lstRow[2]);
@@ -142,8 +140,8 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2, 1, 19, 3, 1, 15, 300, 2, 19, 3, 2, 15, 300);
-            SetPara(100, "层号", "墙水平分布筋类别", "支撑混凝土强度等级");
-            Document doc = Run(cmdData, "0 0", frm => Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick());
+            SetPara("层号", "墙水平分布筋类别", "支撑混凝土强度等级");
+            Document doc = Run(cmdData, "0 0", ClickOk);
             List<string> lstRow = Grid(doc, 0, new double[] { 0, -1600, -3200, -4800, -8000 }, 3);
             Assert.Equal("HRB400|C30", lstRow[2].Substring(2));
             Assert.Equal("层号|墙水平\r\n分布筋类别|支撑混凝土\r\n强度等级", lstRow[3]);
@@ -154,12 +152,12 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2);
-            SetPara(100, "层号", "楼层标高(m)");
+            SetPara("层号", "楼层标高(m)");
             Document doc = Run(cmdData, "1000 2000", frm =>
             {
                 Hi_TestKit.Find<TextBox>(frm, "tbx_DrawRatio").Text = "50";
                 Hi_TestKit.Find<CheckBox>(frm, "chk_TableEdgeLine").Checked = true;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                ClickOk(frm);
             });
             Assert.Equal(50, Hi_FloorTablePara.DrawRatio);
             // Columns 3000 wide and rows 800 high; the footer line is the last one.
@@ -171,16 +169,22 @@ namespace RevitTemplete.Tests
                 .Select(cv => Mm(cv.GetEndPoint(0).Y)));
         }
 
-        // The table settings a test starts from: the columns, the ratio, no frame, brackets or fixed end.
-        private static void SetPara(double dRatio, params string[] astrColumn)
+        // The table settings a test starts from: the columns, 1:100, no frame, brackets or fixed end.
+        private static void SetPara(params string[] astrColumn)
         {
             Hi_FloorTablePara.SelectionValue = astrColumn.ToList();
-            Hi_FloorTablePara.DrawRatio = dRatio;
+            Hi_FloorTablePara.DrawRatio = 100;
             Hi_FloorTablePara.TableEdgeLine = false;
             Hi_FloorTablePara.ReinForce = false;
             Hi_FloorTablePara.EdgeMember = false;
             Hi_FloorTablePara.FixEnd = false;
             Hi_FloorTablePara.RfLevel1 = "";
+        }
+
+        // A handler that clicks OK.
+        private static void ClickOk(Form frm)
+        {
+            Find<Button>(frm, "btn_OK").PerformClick();
         }
 
         // Runs the command behind the licence check; the dialog and any message go to the handlers.
@@ -230,11 +234,6 @@ namespace RevitTemplete.Tests
                 lstRow.Add(string.Join("|", astrCell));
             }
             return lstRow;
-        }
-
-        private static double Mm(double dFeet)
-        {
-            return Math.Round(dFeet * 304.8, 3);
         }
     }
 }

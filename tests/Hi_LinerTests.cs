@@ -180,8 +180,8 @@ namespace RevitTemplete.Tests
                 lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
             // The text 630 wide and 210 high, aligned at its lower left corner (50), sits at its centre.
             XYZ pt = ((LocationPoint)lstText[0].Location).Point;
-            Assert.Equal(1315, pt.X * 304.8, 6);
-            Assert.Equal(1105, pt.Y * 304.8, 6);
+            Assert.Equal(1315, Mm(pt.X));
+            Assert.Equal(1105, Mm(pt.Y));
         }
 
         [Theory]
@@ -273,7 +273,7 @@ namespace RevitTemplete.Tests
             // (0,0)-(6000,0) turns 90° and moves to (1000,2000)-(1000,8000), then halves and moves 100 in x.
             Curve cv = InView<DetailCurve>(doc).Single().GeometryCurve;
             Assert.Equal(new[] { 600.0, 1000, 600, 4000 }, new[] { cv.GetEndPoint(0).X, cv.GetEndPoint(0).Y, cv.GetEndPoint(1).X, cv.GetEndPoint(1).Y }
-                .Select(d => Math.Round(d * 304.8, 6)));
+                .Select(Mm));
         }
 
         [Fact]

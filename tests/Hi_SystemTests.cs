@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -19,14 +20,13 @@ namespace RevitTemplete.Tests
         public void HelpDocument_ShowsItsMessageWhenTheShellCannotOpenTheManual()
         {
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
-            string strText = null;
+            List<string> lstText = new List<string>();
             string strMsg;
-            Result res = Hi_TestKit.Execute(new Hi_HelpDocument(), cmdData, out strMsg,
-                frm => { strText = Hi_TestKit.MessageText(frm); frm.Close(); });
+            Result res = Hi_TestKit.Execute(new Hi_HelpDocument(), cmdData, out strMsg, Hi_TestKit.CloseBox(lstText));
             string strPdf = Hi_TFilePath.ReturnProgramPath() + "Help\\用户手册.pdf";
             Assert.True(File.Exists(strPdf));
             Assert.Equal(Result.Succeeded, res);
-            Assert.Equal("打开文档失败，请在路径" + strPdf + "下查看帮助文档", strText);
+            Assert.Equal(new[] { "打开文档失败，请在路径" + strPdf + "下查看帮助文档" }, lstText);
         }
 
         [Fact]

@@ -208,6 +208,12 @@ namespace RevitTemplete.Tests
             return frm => { lstText.Add(MessageText(frm)); frm.Close(); };
         }
 
+        // Feet to millimetres, rounded to 6 places.
+        public static double Mm(double dFeet)
+        {
+            return Math.Round(dFeet * 304.8, 6);
+        }
+
         // Runs the action and returns what it wrote to the console.
         public static string ConsoleOut(Action action)
         {
