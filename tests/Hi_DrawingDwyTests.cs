@@ -39,17 +39,17 @@ namespace RevitTemplete.Tests
         /// Opens the model with a YJK project of nFloors floors of 3600 mm, the plan settings and
         /// the named drawings (file name, rows) in 施工图.
         /// </summary>
-        private static ExternalCommandData OpenProject(int nFloors, params string[] drawings)
+        private static ExternalCommandData OpenProject(int nFloors, params string[] astrDrawing)
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
+            ExternalCommandData cmdData = OpenModel(m_strModel);
             string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
             string strRows = string.Join(",", Enumerable.Range(1, nFloors).Select(n => "(" + n + "," + (n - 1) * 3600 + "," + n * 3600 + ")"));
             WriteFloors(cmdData, strRows);
             Directory.CreateDirectory(Path.Combine(strDir, "施工图设置"));
             File.WriteAllText(Path.Combine(strDir, "施工图设置", "DSevData_Plan.xml"), m_strPlanXml);
-            for (int i = 0; i < drawings.Length; i += 2)
+            for (int i = 0; i < astrDrawing.Length; i += 2)
             {
-                WriteDwy(Path.Combine(strDir, "施工图", drawings[i]), drawings[i + 1]);
+                WriteDwy(Path.Combine(strDir, "施工图", astrDrawing[i]), astrDrawing[i + 1]);
             }
             return cmdData;
         }
@@ -66,7 +66,7 @@ namespace RevitTemplete.Tests
 
         private static DataGridView Grid(Form frm)
         {
-            return Hi_TestKit.Find<DataGridView>(frm, "dgv_Floor");
+            return Find<DataGridView>(frm, "dgv_Floor");
         }
 
         /// <summary>
@@ -80,16 +80,16 @@ namespace RevitTemplete.Tests
         /// <summary>
         /// Checks the row nRow and draws with the dialog's OK.
         /// </summary>
-        private static Action<Form> DrawRow(int nRow, Action<Form> before = null)
+        private static Action<Form> DrawRow(int nRow, Action<Form> actBefore = null)
         {
             return frm =>
             {
-                if (before != null)
+                if (actBefore != null)
                 {
-                    before(frm);
+                    actBefore(frm);
                 }
                 Grid(frm).Rows[nRow].Cells[0].Value = true;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<Button>(frm, "btn_OK").PerformClick();
             };
         }
 
@@ -113,26 +113,26 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = OpenProject(2, "BeamPlan1.dwy", LineDwy("梁", 100), "BeamPlan2.dwy", LineDwy("梁", 200));
             Document doc = Doc(cmdData);
-            string[][] cells = new string[4][];
-            string[] views = null;
+            string[][] aastrCell = new string[4][];
+            string[] astrView = null;
             PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
             {
                 for (int c = 1; c < 5; c++)
                 {
-                    cells[c - 1] = Column(frm, c);
+                    aastrCell[c - 1] = Column(frm, c);
                 }
-                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)Grid(frm).Rows[0].Cells[3];
-                views = cell.Items.Cast<string>().ToArray();
-                cell.Value = "结构平面2F";
+                DataGridViewComboBoxCell cmbCell = (DataGridViewComboBoxCell)Grid(frm).Rows[0].Cells[3];
+                astrView = cmbCell.Items.Cast<string>().ToArray();
+                cmbCell.Value = "结构平面2F";
                 Grid(frm).Rows[1].Cells[0].Value = true;
                 DrawRow(0)(frm);
             });
 
-            Assert.Equal(new[] { "1", "2" }, cells[0]);
-            Assert.Equal(new[] { "2F", "3F" }, cells[1]);
-            Assert.Equal(new[] { "新建视图", "新建视图" }, cells[2]);
-            Assert.Equal(new[] { "BeamPlan1.dwy", "BeamPlan2.dwy" }, cells[3]);
-            Assert.Equal(new[] { "新建视图", "结构平面2F" }, views);
+            Assert.Equal(new[] { "1", "2" }, aastrCell[0]);
+            Assert.Equal(new[] { "2F", "3F" }, aastrCell[1]);
+            Assert.Equal(new[] { "新建视图", "新建视图" }, aastrCell[2]);
+            Assert.Equal(new[] { "BeamPlan1.dwy", "BeamPlan2.dwy" }, aastrCell[3]);
+            Assert.Equal(new[] { "新建视图", "结构平面2F" }, astrView);
             // Floor 1 into the chosen view; AXIS is a base layer and is left out.
             View view2F = Hi_TView.FindViewByName(doc, "结构平面2F");
             Assert.Equal(new[] { 100.0 }, Tagged(doc, view2F, "梁施工图绘制").Select(LineY));
@@ -148,7 +148,7 @@ namespace RevitTemplete.Tests
             Assert.Empty(new FilteredElementCollector(doc, viewNew.Id).ToElements());
             Assert.Single(Tagged(doc, view2F, "梁施工图绘制"));
             // Nothing left: no message (a message box would hold the command).
-            Hi_TestKit.PlugIn(new Hi_ExtDelDrawing(), cmdData);
+            PlugIn(new Hi_ExtDelDrawing(), cmdData);
         }
 
         [Fact]
@@ -157,7 +157,7 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = OpenProject(2, "ColPlan1.dwy", LineDwy("柱", 100), "ColList1.dwy", LineDwy("柱表", 300));
             Document doc = Doc(cmdData);
             PlugIn(new Hi_ExtDrawingColumn(), cmdData,
-                DrawRow(0, frm => Hi_TestKit.Find<ComboBox>(frm, "cbx_Style").SelectedIndex = 1));
+                DrawRow(0, frm => Find<ComboBox>(frm, "cbx_Style").SelectedIndex = 1));
 
             Assert.Equal("柱施工图1", doc.ActiveView.Name);
             Assert.Equal("2F", doc.ActiveView.GenLevel.Name);
@@ -179,8 +179,8 @@ namespace RevitTemplete.Tests
                     .Invoke(dgv, new object[] { new DataGridViewCellEventArgs(5, 1) });
             }), frm =>
             {
-                Hi_TestKit.Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
+                Find<Button>(frm, "btn_OK").PerformClick();
             });
 
             Assert.Equal("墙施工图2", doc.ActiveView.Name);
@@ -198,10 +198,10 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = OpenProject(2, "SlabPm2.dwy", LineDwy("板", 100));
             Document doc = Doc(cmdData);
             PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1));
-            string[] views = null;
-            PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1, frm => views = Column(frm, 3)));
+            string[] astrView = null;
+            PlugIn(new Hi_ExtDrawingSlab(), cmdData, DrawRow(1, frm => astrView = Column(frm, 3)));
 
-            Assert.Equal(new[] { "新建视图", "板施工图2" }, views);
+            Assert.Equal(new[] { "新建视图", "板施工图2" }, astrView);
             Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(ViewPlan)), v => v.Name == "板施工图2");
             Assert.Equal(new[] { 100.0, 100.0 }, Tagged(doc, doc.ActiveView, "板施工图绘制").Select(LineY));
             Assert.Equal(new[] { "删除完毕!" }, DelDrawing(cmdData));
@@ -213,15 +213,15 @@ namespace RevitTemplete.Tests
         public void DrawingBeam_FileNamesPadTheFloorToTheDigitsOfTheFloorCount(int nFloors, int nFloor, string strFile)
         {
             ExternalCommandData cmdData = OpenProject(nFloors, strFile, LineDwy("梁", 100));
-            string[] drawings = null;
+            string[] astrDrawing = null;
             PlugIn(new Hi_ExtDrawingBeam(), cmdData, frm =>
             {
-                drawings = Column(frm, 4);
-                Hi_TestKit.Find<Button>(frm, "btn_Cancel").PerformClick();
+                astrDrawing = Column(frm, 4);
+                Find<Button>(frm, "btn_Cancel").PerformClick();
             });
-            Assert.Equal(nFloors, drawings.Length);
-            Assert.Equal(strFile, drawings[nFloor - 1]);
-            Assert.Equal(nFloors - 1, drawings.Count(s => s == "图纸不存在"));
+            Assert.Equal(nFloors, astrDrawing.Length);
+            Assert.Equal(strFile, astrDrawing[nFloor - 1]);
+            Assert.Equal(nFloors - 1, astrDrawing.Count(s => s == "图纸不存在"));
         }
 
         [Theory]
@@ -235,14 +235,14 @@ namespace RevitTemplete.Tests
             Hi_ExtApplication cmd = nType == 1 ? (Hi_ExtApplication)new Hi_ExtDrawingColumn() : new Hi_ExtDrawingWall();
             PlugIn(cmd, cmdData, frm =>
             {
-                ComboBox cbx = Hi_TestKit.Find<ComboBox>(frm, "cbx_Style");
+                ComboBox cbx = Find<ComboBox>(frm, "cbx_Style");
                 for (int i = 0; i < cbx.Items.Count; i++)
                 {
                     cbx.SelectedIndex = i;
                     lstShown.Add(Column(frm, 4)[0]);
                     lstShown.Add(Column(frm, 4)[1]);
                 }
-                Hi_TestKit.Find<Button>(frm, "btn_Cancel").PerformClick();
+                Find<Button>(frm, "btn_Cancel").PerformClick();
             });
             List<string> lstExpect = new List<string> { strStyle0, "图纸不存在", strStyle1, "图纸不存在" };
             if (strStyle2 != null)
@@ -270,22 +270,22 @@ namespace RevitTemplete.Tests
         [Fact]
         public void DrawingDialog_PresetsTheStructuralLevelWithin100mmOfTheFloorTopAndSkipsFloorsWithout()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel("level 1F 0 structural\nlevel 2F 3650 structural\nlevel 3F建筑 7200\n" +
+            ExternalCommandData cmdData = OpenModel("level 1F 0 structural\nlevel 2F 3650 structural\nlevel 3F建筑 7200\n" +
                 "level 3F 7350 structural\nstructplan 结构平面1F 1F\nactive 结构平面1F\n");
             string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
             WriteFloors(cmdData, "(1,0,3600),(2,3600,7200)");
             WriteDwy(Path.Combine(strDir, "施工图", "BeamPlan2.dwy"), LineDwy("梁", 100));
             Document doc = Doc(cmdData);
-            string[] levels = null;
-            string[] items = null;
+            string[] astrLevel = null;
+            string[] astrItem = null;
             PlugIn(new Hi_ExtDrawingBeam(), cmdData, DrawRow(1, frm =>
             {
-                levels = Column(frm, 2);
-                items = ((DataGridViewComboBoxCell)Grid(frm).Rows[1].Cells[2]).Items.Cast<string>().ToArray();
+                astrLevel = Column(frm, 2);
+                astrItem = ((DataGridViewComboBoxCell)Grid(frm).Rows[1].Cells[2]).Items.Cast<string>().ToArray();
             }));
 
-            Assert.Equal(new[] { "2F", "未找到标高" }, levels);
-            Assert.Equal(new[] { "未找到标高", "1F", "2F", "3F建筑", "3F" }, items);
+            Assert.Equal(new[] { "2F", "未找到标高" }, astrLevel);
+            Assert.Equal(new[] { "未找到标高", "1F", "2F", "3F建筑", "3F" }, astrItem);
             Assert.Equal("结构平面1F", doc.ActiveView.Name);
             Assert.Single(new FilteredElementCollector(doc).OfClass(typeof(View)));
         }

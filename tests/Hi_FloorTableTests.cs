@@ -25,29 +25,29 @@ namespace RevitTemplete.Tests
         [Fact]
         public void FloorTable_DrawsTheRowsAndCellTextsOfTheStructuralLevels()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
             // Floor 1 is standard floor 1, floor 2 standard floor 2: beam concrete (5), slab
             // thickness (1), beam main bars (7).
             WriteModelDb(cmdData, "0", 2, 1, 5, 350, 1, 1, 150, 1, 7, 2, 2, 5, 300, 2, 1, 120, 2, 7, 3);
             SetPara("层号", "楼层标高(m)", "层高(m)", "梁混凝土强度等级", "板厚(mm)", "梁主筋类别");
             Document doc = Run(cmdData, "1000 2000", frm =>
             {
-                DataGridView dgvContent = Hi_TestKit.Find<DataGridView>(frm, "dgv_ContentValue");
+                DataGridView dgvContent = Find<DataGridView>(frm, "dgv_ContentValue");
                 dgvContent.CurrentCell = dgvContent.Rows[1].Cells[0];      // 标高名称
-                Hi_TestKit.Find<Button>(frm, "btn_SelRight").PerformClick();
-                Hi_TestKit.Find<CheckBox>(frm, "chk_TableEdgeLine").Checked = true;
-                Hi_TestKit.Find<CheckBox>(frm, "chk_btnRf").Checked = true;
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_RfLevel1").SelectedItem = "1F";
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_RfLevel2").SelectedItem = "2F";
-                Hi_TestKit.Find<RadioButton>(frm, "rbt_RfDirectL").Checked = true;
-                Hi_TestKit.Find<CheckBox>(frm, "chk_btnEm").Checked = true;
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_EmLevel1").SelectedItem = "1F";
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_EmLevel2").SelectedItem = "3F";
-                Hi_TestKit.Find<RadioButton>(frm, "rbt_EmDirectR").Checked = true;
-                Hi_TestKit.Find<CheckBox>(frm, "chk_FixEnd").Checked = true;
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_FixEnd").SelectedItem = "1F";
-                Hi_TestKit.Find<CheckBox>(frm, "cbx_ThickLine").Checked = true;
-                Hi_TestKit.Find<CheckBox>(frm, "cbx_FixText").Checked = true;
+                Find<Button>(frm, "btn_SelRight").PerformClick();
+                Find<CheckBox>(frm, "chk_TableEdgeLine").Checked = true;
+                Find<CheckBox>(frm, "chk_btnRf").Checked = true;
+                Find<ComboBox>(frm, "cbx_RfLevel1").SelectedItem = "1F";
+                Find<ComboBox>(frm, "cbx_RfLevel2").SelectedItem = "2F";
+                Find<RadioButton>(frm, "rbt_RfDirectL").Checked = true;
+                Find<CheckBox>(frm, "chk_btnEm").Checked = true;
+                Find<ComboBox>(frm, "cbx_EmLevel1").SelectedItem = "1F";
+                Find<ComboBox>(frm, "cbx_EmLevel2").SelectedItem = "3F";
+                Find<RadioButton>(frm, "rbt_EmDirectR").Checked = true;
+                Find<CheckBox>(frm, "chk_FixEnd").Checked = true;
+                Find<ComboBox>(frm, "cbx_FixEnd").SelectedItem = "1F";
+                Find<CheckBox>(frm, "cbx_ThickLine").Checked = true;
+                Find<CheckBox>(frm, "cbx_FixText").Checked = true;
                 ClickOk(frm);
             });
 
@@ -82,7 +82,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void FloorTable_InA3DViewSaysSoAndDrawsNothing()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3 + "active {3D}\n");
+            ExternalCommandData cmdData = OpenModel(m_strModel3 + "active {3D}\n");
             SetPara("层号");
             List<string> lstMsg = new List<string>();
             Document doc = Run(cmdData, "1000 2000", ClickOk, CloseBox(lstMsg));
@@ -94,7 +94,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void FloorTable_CancelledPickStopsQuietly()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
             SetPara("层号");
             Document doc = Run(cmdData, "", ClickOk);
             Assert.Empty(InView<TextNote>(doc));
@@ -104,7 +104,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void FloorNumbers_BelowProjectParameter106_AreBasementFloors()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel4);
+            ExternalCommandData cmdData = OpenModel(m_strModel4);
             WriteModelDb(cmdData, "2", 3);
             SetPara("层号");
             Document doc = Run(cmdData, "0 0", ClickOk);
@@ -114,7 +114,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void Covers_Stored9999_AreShownAs20()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2, 1, 0, 9999, 1, 14, 30, 1, 3, 15, 2, 0, 25, 2, 14, 9999, 2, 3, 9999);
             SetPara("梁钢筋保护层厚度", "柱钢筋保护层厚度", "板钢筋保护层厚度");
             Document doc = Run(cmdData, "0 0", ClickOk);
@@ -126,7 +126,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void ConcreteGrades_AreTheStoredValueTruncatedOverTen()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2, 1, 4, 325, 1, 6, 409.9f, 2, 4, 600, 2, 6, 500);
             SetPara("柱混凝土强度等级", "墙混凝土强度等级");
             Document doc = Run(cmdData, "0 0", ClickOk);
@@ -138,7 +138,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void LongColumnLabels_AreSplitIntoADoubleHeightHeader()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2, 1, 19, 3, 1, 15, 300, 2, 19, 3, 2, 15, 300);
             SetPara("层号", "墙水平分布筋类别", "支撑混凝土强度等级");
             Document doc = Run(cmdData, "0 0", ClickOk);
@@ -150,13 +150,13 @@ namespace RevitTemplete.Tests
         [Fact]
         public void DrawRatio_TypedInTheDialog_ScalesTheTable()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel3);
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
             WriteModelDb(cmdData, "0", 2);
             SetPara("层号", "楼层标高(m)");
             Document doc = Run(cmdData, "1000 2000", frm =>
             {
-                Hi_TestKit.Find<TextBox>(frm, "tbx_DrawRatio").Text = "50";
-                Hi_TestKit.Find<CheckBox>(frm, "chk_TableEdgeLine").Checked = true;
+                Find<TextBox>(frm, "tbx_DrawRatio").Text = "50";
+                Find<CheckBox>(frm, "chk_TableEdgeLine").Checked = true;
                 ClickOk(frm);
             });
             Assert.Equal(50, Hi_FloorTablePara.DrawRatio);
@@ -188,10 +188,10 @@ namespace RevitTemplete.Tests
         }
 
         // Runs the command behind the licence check; the dialog and any message go to the handlers.
-        private static Document Run(ExternalCommandData cmdData, string strPick, params Action<Form>[] handlers)
+        private static Document Run(ExternalCommandData cmdData, string strPick, params Action<Form>[] aHandler)
         {
             Console.SetIn(new StringReader(strPick + "\n"));
-            PlugIn(new Hi_FloorTable(), cmdData, handlers);
+            PlugIn(new Hi_FloorTable(), cmdData, aHandler);
             return Doc(cmdData);
         }
 

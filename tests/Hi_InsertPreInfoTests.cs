@@ -39,50 +39,50 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertPreInfoBeam_WritesTheCheckedAttributesIntoTheChosenParameters()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 混凝土梁 KL300x600 2F 0 0 3600 6000 0 3600\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "beam 混凝土梁 KL300x600 2F 0 0 3600 6000 0 3600\n");
             WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 6000, 20, 3600, 0, 20, 3600, NULL, NULL);");
             WriteSpre(cmdData, "(1, 'Beam', 1, 0, 'BeamConcreteGrade', 'C35'), (1, 'Beam', 1, 0, 'BeamGangDuCoef', '0.8549'),"
                 + "(1, 'Beam', 1, 0, 'BeamRest', '1 2'), (1, 'Beam', 1, 0, 'BeamKZDJ', '二级')");
             RunDialog(new Hi_ExtInsertPreInfoBeam(), cmdData, "梁混凝土强度等级", "梁刚度系数=刚度系数", "左端约束情况", "右端约束情况");
 
-            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
-            Assert.Equal("C35", Value(beam, "梁混凝土强度等级"));
-            Assert.Equal("0.85", Value(beam, "刚度系数"));
-            Assert.Equal("铰接", Value(beam, "左端约束情况"));
-            Assert.Equal("滑动", Value(beam, "右端约束情况"));
-            Assert.Null(beam.LookupParameter("梁刚度系数"));
-            Assert.Null(beam.LookupParameter("梁抗震等级"));
+            FamilyInstance fiBeam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
+            Assert.Equal("C35", Value(fiBeam, "梁混凝土强度等级"));
+            Assert.Equal("0.85", Value(fiBeam, "刚度系数"));
+            Assert.Equal("铰接", Value(fiBeam, "左端约束情况"));
+            Assert.Equal("滑动", Value(fiBeam, "右端约束情况"));
+            Assert.Null(fiBeam.LookupParameter("梁刚度系数"));
+            Assert.Null(fiBeam.LookupParameter("梁抗震等级"));
         }
 
         [Fact]
         public void InsertPreInfoColumn_WritesRestraintsAndPerformanceType()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 混凝土柱 KZ500 1F 0 2F 0 3000 0\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 混凝土柱 KZ500 1F 0 2F 0 3000 0\n");
             WriteYjk(cmdData, "INSERT INTO Column VALUES(1, 0, 3000, 0, 0, 3000, 0, 3600);");
             WriteSpre(cmdData, "(1, 'Column', 1, 0, 'ColumnConcreteGrade', 'C40'), (1, 'Column', 1, 0, 'ColumnRest', '1 3'),"
                 + "(1, 'Column', 1, 0, 'ColumnPerformType', '1')");
             RunDialog(new Hi_ExtInsertPreInfoColumn(), cmdData, "柱混凝土强度等级", "柱顶端约束", "柱底端约束", "柱性能设计类型");
 
-            FamilyInstance col = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
-            Assert.Equal("C40", Value(col, "柱混凝土强度等级"));
-            Assert.Equal("铰接", Value(col, "柱顶端约束"));
-            Assert.Equal("半铰接", Value(col, "柱底端约束"));
-            Assert.Equal("关键", Value(col, "柱性能设计类型"));
+            FamilyInstance fiCol = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
+            Assert.Equal("C40", Value(fiCol, "柱混凝土强度等级"));
+            Assert.Equal("铰接", Value(fiCol, "柱顶端约束"));
+            Assert.Equal("半铰接", Value(fiCol, "柱底端约束"));
+            Assert.Equal("关键", Value(fiCol, "柱性能设计类型"));
         }
 
         [Fact]
         public void InsertPreInfoBrace_WritesIntoTheSlantedColumn()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 钢支撑 HW200 1F 0 2F 0 0 0 6000 0\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 钢支撑 HW200 1F 0 2F 0 0 0 6000 0\n");
             WriteYjk(cmdData, "INSERT INTO Brace VALUES(1, 0, 6000, 0, 3600, 0, 0, 0);");
             WriteSpre(cmdData, "(1, 'Brace', 1, 0, 'BraceCL', '1.5 1.2 0 0'), (1, 'Brace', 1, 0, 'BraceRest', '0 1'), (1, 'Brace', 1, 0, 'BraceSteelGrade', 'Q355')");
             RunDialog(new Hi_ExtInsertPreInfoBrace(), cmdData, "支撑X向计算长度系数", "支撑顶端约束", "支撑底端约束", "支撑钢号");
 
-            FamilyInstance brace = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
-            Assert.Equal("1.50", Value(brace, "支撑X向计算长度系数"));
-            Assert.Equal("固定", Value(brace, "支撑顶端约束"));
-            Assert.Equal("铰接", Value(brace, "支撑底端约束"));
-            Assert.Equal("Q355", Value(brace, "支撑钢号"));
+            FamilyInstance fiBrace = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
+            Assert.Equal("1.50", Value(fiBrace, "支撑X向计算长度系数"));
+            Assert.Equal("固定", Value(fiBrace, "支撑顶端约束"));
+            Assert.Equal("铰接", Value(fiBrace, "支撑底端约束"));
+            Assert.Equal("Q355", Value(fiBrace, "支撑钢号"));
         }
 
         private const string m_strWall = "wall W1 剪力墙200 200 1F 0 2F 0 0 0 6000 0\n";
@@ -90,7 +90,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertPreInfoWallBeam_WritesTheWallBeamAttributes()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + m_strWall);
+            ExternalCommandData cmdData = OpenModel(m_strLevels + m_strWall);
             WriteYjk(cmdData, "INSERT INTO Wall VALUES(1, 0, 0, 0, 0, 6000, 0, 0, NULL, NULL);");
             WriteSpre(cmdData, "(1, 'WallBeam', 1, 0, 'WallBeamConcreteGrade', 'C45'), (1, 'WallBeam', 1, 0, 'WallBeamStlType', '2'),"
                 + "(1, 'WallBeam', 1, 0, 'WallBeamPerformType', '3'), (1, 'WallColumn', 1, 0, 'WallColumnConcreteGrade', 'C50')");
@@ -105,7 +105,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertPreInfoWallColumn_JoinsTheFirstAndThirdSlot()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + m_strWall);
+            ExternalCommandData cmdData = OpenModel(m_strLevels + m_strWall);
             WriteYjk(cmdData, "INSERT INTO Wall VALUES(1, 0, 6000, 0, 0, 0, 0, 0, NULL, NULL);");
             WriteSpre(cmdData, "(1, 'WallColumn', 1, 0, 'IsEDUAL', '1'), (1, 'WallColumn', 1, 0, 'WallColumnEta', '-1.1'),"
                 + "(1, 'WallColumn', 1, 0, 'WallColumnConcreteGrade', 'C50'), (1, 'WallColumn', 1, 2, 'IsEDUAL', '0'),"
@@ -121,7 +121,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertPreInfoSlab_WritesEachFloorsGradeToTheSlabsAtItsTop()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 楼板120 2F 120 0 0 6000 0 6000 6000\n"
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "floor 楼板120 2F 120 0 0 6000 0 6000 6000\n"
                 + "floor 楼板120 3F 120 0 0 6000 0 6000 6000\nfloor 楼板120 1F 120 0 0 6000 0 6000 6000\n");
             WriteYjk(cmdData, "");
             WriteSpre(cmdData, "(1, 'Tower', 1, 0, 'SlabConcreteGrade', '30'), (2, 'Tower', 1, 0, 'SlabConcreteGrade', '35')");
@@ -137,7 +137,7 @@ namespace RevitTemplete.Tests
             // 100 from YJK beam 1, 20 from beam 2 reversed, 450 and 600 from beam 1, and the arc reversed.
             string[] astrBeam = { "0 100 3600 6000 100 3600", "6000 280 3600 0 280 3600", "0 -450 3600 6000 -450 3600",
                 "0 -600 3600 6000 -600 3600", "10000 0 3600 20000 0 3600 15000 5000 3600" };
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + string.Concat(astrBeam.Select(s => "beam 梁 KL 2F " + s + " 梁混凝土强度等级=无\n")));
+            ExternalCommandData cmdData = OpenModel(m_strLevels + string.Concat(astrBeam.Select(s => "beam 梁 KL 2F " + s + " 梁混凝土强度等级=无\n")));
             WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL), (1, 1, 0, 300, 3600, 6000, 300, 3600, NULL, NULL),"
                 + "(1, 2, 20000, 0, 3600, 10000, 0, 3600, 15000, 0);");
             WriteSpre(cmdData, "(1, 'Beam', 1, 0, 'BeamConcreteGrade', 'C30'), (1, 'Beam', 2, 0, 'BeamConcreteGrade', 'C40'), (1, 'Beam', 3, 0, 'BeamConcreteGrade', 'C50')");
@@ -157,7 +157,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void FloorRanges_ColumnsAndWallsTakeTheAttributesOfTheFloorTheirMiddleLiesIn()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels
+            ExternalCommandData cmdData = OpenModel(m_strLevels
                 + "column 柱 KZ 2F 0 3F 0 0 0 柱混凝土强度等级=无\ncolumn 柱 KZ 1F 0 2F 0 0 0 柱混凝土强度等级=无\n"
                 + "wall W2 墙 200 2F 0 3F 0 0 0 6000 0 墙混凝土强度=无\nwall W1 墙 200 1F 0 - 3600 0 0 6000 0 墙混凝土强度=无\n"
                 + "wall W3 墙 200 1F 0 3F 0 0 0 6000 0 墙混凝土强度=无\n");
@@ -189,7 +189,7 @@ namespace RevitTemplete.Tests
                 strYjk += (i > 0 ? "," : "") + "(1, " + i + ", 0, " + (i * 1000) + ", 3600, 6000, " + (i * 1000) + ", 3600, NULL, NULL)";
                 strSpre += (i > 0 ? "," : "") + "(1, 'Beam', " + (i + 1) + ", 0, 'BeamRest', '" + astrRest[i] + "'), (1, 'Beam', " + (i + 1) + ", 0, 'BeamPerformType', '" + (i + 1) % 4 + "')";
             }
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + strBeams);
+            ExternalCommandData cmdData = OpenModel(m_strLevels + strBeams);
             WriteYjk(cmdData, strYjk + ";");
             WriteSpre(cmdData, strSpre);
             string[] astrKey = { "左端约束情况", "右端约束情况", "梁性能设计类型" };
@@ -204,15 +204,15 @@ namespace RevitTemplete.Tests
         [Fact]
         public void IntegerParameter_KeepsItsValueAndShowsTheErrorWhenTheTextDoesNotConvert()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 0 0 3600 6000 0 3600 是否调幅梁=0 是否连梁=0\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "beam 梁 KL 2F 0 0 3600 6000 0 3600 是否调幅梁=0 是否连梁=0\n");
             WriteYjk(cmdData, "INSERT INTO Beam VALUES(1, 0, 0, 0, 3600, 6000, 0, 3600, NULL, NULL);");
             WriteSpre(cmdData, "(1, 'Beam', 1, 0, 'BeamIsTiaofu', '2'), (1, 'Beam', 1, 0, 'BeamIsLianLiang', '1')");
             string[] astrKey = { "是否连梁", "是否调幅梁" };
             string strOut = ConsoleOut(() => Opera(cmdData).InsertInfoToBeam(astrKey.ToList(), astrKey.ToList()));
 
-            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
-            Assert.Equal(0, beam.LookupParameter("是否连梁").AsInteger());
-            Assert.Equal(1, beam.LookupParameter("是否调幅梁").AsInteger());
+            FamilyInstance fiBeam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
+            Assert.Equal(0, fiBeam.LookupParameter("是否连梁").AsInteger());
+            Assert.Equal(1, fiBeam.LookupParameter("是否调幅梁").AsInteger());
             Assert.StartsWith("TaskDialog [tip] ", strOut);
             Assert.Single(strOut.Trim().Split('\n'));
         }

@@ -40,7 +40,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertRebarInfoColumn_UpperColumnTakesItsOwnFloorsSpan()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\ncolumn 柱 KZ 2F 0 3F 0 30 0\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\ncolumn 柱 KZ 2F 0 3F 0 30 0\n");
             WriteRc(cmdData, "INSERT INTO ColSpan VALUES(1, 0, 0, 0, 'KZ1', 600, 500, '4%%13225', '3%%13222', '2%%13220', 4, 3, '%%13210@100'),"
                 + "(2, 0, 0, 0, 'KZ2', 500, 500, '4%%13222', '2%%13220', '2%%13220', 3, 3, '%%1308@100'), (2, 1, 0, 0, 'BKZ9', 1, 1, '', '', '', 1, 1, '');");
             RunDialog(new Hi_ExtInsertRebarInfoColumn(), cmdData, "柱名称", "柱截面", "角筋", "箍筋肢数", "节点核心区箍筋");
@@ -57,7 +57,7 @@ namespace RevitTemplete.Tests
         public void InsertRebarInfoBeam_WritesTheSpanLabelsAndTheNameWithItsSpanCount()
         {
             // The beam is the second of KL2's three spans, given reversed and 50 off; L7 only shares an end.
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "beam 梁 KL 2F 6000 0 3600 12000 0 3600\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "beam 梁 KL 2F 6000 0 3600 12000 0 3600\n");
             WriteRc(cmdData, "INSERT INTO BeamSpan VALUES(1, 2, 1, 0, 0, 3600, 6000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
                 + "(1, 2, 3, 12000, 0, 3600, 18000, 0, 3600, NULL, NULL, '', '', '', '', '', '', '', '', '', 'KL2'),"
                 + "(1, 2, 2, 12000, 50, 3600, 6000, 50, 3600, NULL, NULL, 'd', 'l', 'r', 't', 's', 'w', 'wt', '250x500', '-50', 'KL2'),"
@@ -65,8 +65,8 @@ namespace RevitTemplete.Tests
             string[] astrName = Opera(cmdData).ReturnBeamParaName().ToArray();
             RunDialog(new Hi_ExtInsertRebarInfoBeam(), cmdData, astrName);
 
-            FamilyInstance beam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
-            Assert.Equal(new[] { "d", "l", "r", "t", "s", "w", "wt", "250x500", "-50", "KL2(3)" }, astrName.Select(n => Value(beam, n)).ToArray());
+            FamilyInstance fiBeam = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralFraming).Single();
+            Assert.Equal(new[] { "d", "l", "r", "t", "s", "w", "wt", "250x500", "-50", "KL2(3)" }, astrName.Select(n => Value(fiBeam, n)).ToArray());
         }
 
         private const string m_strWallBodyRows = "INSERT INTO RcWallBody VALUES(1, 0, 'Q1', '%%13210@200', '', '', '', '%%13212@200', '', '', '', '%%1306@600', '梅花', 2),"
@@ -76,7 +76,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertRebarInfoWallBody_EachStoreysWallTakesItsFloorsBody()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 2F 0 3F 0 0 0 6000 0\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 2F 0 3F 0 0 0 6000 0\n");
             WriteRc(cmdData, m_strWallBodyRows + "INSERT INTO WallBody VALUES(1, 1, 0, 0, 6000, 0, NULL, NULL), (2, 0, 0, 0, 6000, 0, NULL, NULL);");
             RunDialog(new Hi_ExtInsertRebarInfoWallBody(), cmdData, "墙身名称", "水平分布筋", "拉筋类型", "分布筋排数");
 
@@ -90,7 +90,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertRebarInfoWallBeam_WritesTheBeamOverTheOpening()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 1F 0 2F 0 0 3000 6000 3000\n"
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 0 0 6000 0\nwall W2 墙 200 1F 0 2F 0 0 3000 6000 3000\n"
                 + "wall W3 墙 200 1F 0 - 3600 0 9000 6000 9000\nopening W1 1000 0 0 2000 0 2100\n");
             WriteRc(cmdData, "INSERT INTO WallBeam VALUES(1, 0, 2000, 0, 1000, 0, NULL, NULL), (1, 1, 1000, 3000, 2000, 3000, NULL, NULL);"
                 + "INSERT INTO RcWallBeam VALUES(1, 0, '2%%13220', '2%%13218', '%%1328@100(2)', 'N4%%13212', '', '', '200x1500', '', 'LL1'),"
@@ -108,7 +108,7 @@ namespace RevitTemplete.Tests
         public void InsertRebarInfoEdgeM_WritesColumnsPerStoreyAndDirectShapesWithGradeLetters()
         {
             // The base point puts YJK (0, 0) at Revit (1000, 0).
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 1000 0\ncolumn 柱 KZ 2F 0 3F 0 1000 0\n"
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 1000 0\ncolumn 柱 KZ 2F 0 3F 0 1000 0\n"
                 + "directshape OST_GenericModel 0 3600 4000 -100 4300 -100 4300 300 4000 300\n");
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(Doc(cmdData).PathName), "basepoint.txt"), "1000 0 0 0");
             WriteRc(cmdData, "INSERT INTO RcEdgeM VALUES(1, 0, 'GBZ1', '12%%13216', '%%1308@100'), (1, 1, 'GBZ2', '8%%13314', '%%1316@150'), (2, 0, 'GBZ3', '', '');"
@@ -128,7 +128,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertRebarInfoEdgeColumn_WritesEachStoreysBoundaryColumnNotTheColumn()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\ncolumn 柱 KZ 2F 0 3F 0 0 0\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 柱 KZ 1F 0 2F 0 0 0\ncolumn 柱 KZ 2F 0 3F 0 0 0\n");
             WriteRc(cmdData, "INSERT INTO ColSpan VALUES(1, 0, 0, 0, 'KZ1', 600, 600, '', '', '', 4, 4, ''),"
                 + "(1, 1, 100, 0, 'BKZ1', 400, 400, '4%%13220', '1%%13218', '1%%13218', 3, 3, '%%13210@100'), (2, 1, 0, 0, 'BKZ2', 400, 300, '', '', '', 3, 3, '');");
             RunDialog(new Hi_ExtInsertRebarInfoEdgeColumn(), cmdData, "柱名称", "柱截面", "B边纵筋");
@@ -155,7 +155,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertRebarInfoSlab_WritesTheBottomAndTopTexts()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
             WriteSlab(cmdData, "(5, 1, '0,6000,6000,0,', '0,0,6000,6000,')", "(5, 'X%%13210@200', 'Y%%13210@150', 'X%%1308@200', 'Y%%1308@180')");
             RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向", "板底Y向", "板顶X向", "板顶Y向");
 
@@ -174,7 +174,7 @@ namespace RevitTemplete.Tests
         public void WallBody_TheBodiesBesideAnOpeningAreJoinedLeftThenRight()
         {
             // The wall runs right to left and the opening is given from its end; the left body still comes first.
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 6000 0 0 0\nopening W1 1000 0 0 2000 0 2100\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "wall W1 墙 200 1F 0 2F 0 6000 0 0 0\nopening W1 1000 0 0 2000 0 2100\n");
             WriteRc(cmdData, m_strWallBodyRows + "INSERT INTO WallBody VALUES(1, 1, 2000, 0, 6000, 0, NULL, NULL), (1, 0, 0, 0, 1000, 0, NULL, NULL);");
             RunDialog(new Hi_ExtInsertRebarInfoWallBody(), cmdData, "墙身名称", "分布筋排数");
 
@@ -186,7 +186,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void SlabPairing_EachFloorTakesTheSlabOfItsStoreyWhoseCentroidItHolds()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 6000 0 12000 0 12000 6000 6000 6000\nfloor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n"
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "floor 板 2F 120 6000 0 12000 0 12000 6000 6000 6000\nfloor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n"
                 + "floor 板 3F 120 0 0 6000 0 6000 6000 0 6000\nfloor 板 2F 120 0 10000 6000 10000 6000 16000 0 16000\n");
             WriteSlab(cmdData, "(1, 1, '0,6000,6000,0,', '0,0,6000,6000,'), (2, 1, '6000,12000,12000,6000,', '0,0,6000,6000,'), (3, 2, '0,6000,6000,0,', '0,0,6000,6000,')",
                 "(1, 'B1', '', '', ''), (2, 'B2', '', '', ''), (3, 'B3', '', '', '')");
@@ -199,7 +199,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void SlabCommand_WithoutSlabDrawingDataSaysSoAndWritesNothing()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "floor 板 2F 120 0 0 6000 0 6000 6000 0 6000\n");
             WriteSlab(cmdData, "(5, 1, '0,6000,6000,0,', '0,0,6000,6000,')", null);
             string strOut = ConsoleOut(() => RunDialog(new Hi_ExtInsertRebarInfoSlab(), cmdData, "板底X向"));
             Assert.Contains("TaskDialog [提示] 未生成楼板施工图，请查看", strOut);

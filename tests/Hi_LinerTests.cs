@@ -54,7 +54,7 @@ namespace RevitTemplete.Tests
         private static ExternalCommandData OpenProject(out string strDir)
         {
             string strRed = Hi_TFilePath.ReturnProgramPath() + "Family/文字族/M_多行文字_Red.rfa";
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel + "family \"" + strRed + "\"\n");
+            ExternalCommandData cmdData = OpenModel(m_strModel + "family \"" + strRed + "\"\n");
             strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
             WriteFloors(cmdData, "(1,0,3600),(2,3600,7200),(3,7200,10800)");
             return cmdData;
@@ -68,21 +68,21 @@ namespace RevitTemplete.Tests
             Document doc = Doc(cmdData);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), m_strLineDwy);
-            Transaction t = new Transaction(doc, "own line");
-            t.Start();
+            Transaction trans = new Transaction(doc, "own line");
+            trans.Start();
             DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
-            t.Commit();
+            trans.Commit();
 
             List<string> lstFloor = new List<string>();
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_ExtLinerPJ(), cmdData, frm =>
             {
-                Hi_TestKit.Find<Button>(frm, "btn_ExportHelp").PerformClick();
-                CheckedListBox ckl = Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList");
+                Find<Button>(frm, "btn_ExportHelp").PerformClick();
+                CheckedListBox ckl = Find<CheckedListBox>(frm, "ckList_FlrList");
                 lstFloor.AddRange(ckl.Items.Cast<string>());
-                Hi_TestKit.Find<Button>(frm, "btn_SelAll").PerformClick();
-                Hi_TestKit.Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<Button>(frm, "btn_SelAll").PerformClick();
+                Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
+                Find<Button>(frm, "btn_OK").PerformClick();
             }, CloseBox(lstMsg), CloseBox(lstMsg), CloseBox(lstMsg));
 
             Assert.Equal(new[] { "第1自然层", "第3自然层" }, lstFloor);
@@ -98,10 +98,10 @@ namespace RevitTemplete.Tests
             Assert.Equal(8, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "YJKCT", "YJKCT") == "YJKCT"));
 
             string strMsg;
-            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
+            Assert.Equal(Result.Succeeded, Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
         }
-    
+
         [Fact]
         public void LinerMap_DrawsTheChosenLayersOfADwyAndDeleteLinerMapRemovesThem()
         {
@@ -114,11 +114,11 @@ namespace RevitTemplete.Tests
             string strIdentify = null;
             PlugIn(new Hi_LinerMap(), cmdData, frm =>
             {
-                Hi_TestKit.Find<Button>(frm, "btn_LoadDwy").PerformClick();
-                strIdentify = Hi_TestKit.Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
-                Hi_TestKit.Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
-                Hi_TestKit.Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<Button>(frm, "btn_LoadDwy").PerformClick();
+                strIdentify = Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
+                Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
+                Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
+                Find<Button>(frm, "btn_OK").PerformClick();
             }, frm =>
             {
                 // Mono's file dialog: the folder, then the file, each typed into the file name box with Open.
@@ -146,14 +146,14 @@ namespace RevitTemplete.Tests
             Assert.Equal("6000", InView<Dimension>(doc).Single().ValueOverride);
             Assert.Equal(12, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "NORRATROLineMap", "NORRATROLineMap") != "NULL"));
 
-            Transaction t = new Transaction(doc, "own line");
-            t.Start();
+            Transaction trans = new Transaction(doc, "own line");
+            trans.Start();
             DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
-            t.Commit();
-            Hi_TestKit.PlugIn(new Hi_DeleteLinerMap(), cmdData);
+            trans.Commit();
+            PlugIn(new Hi_DeleteLinerMap(), cmdData);
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
         }
-    
+
         [Theory]
         [InlineData(0, "YJK_文字4.2mm", "YJK_文字8.4mm")]
         [InlineData(1, "YJK_文字2.1mm", "YJK_文字4.2mm")]
@@ -168,9 +168,9 @@ namespace RevitTemplete.Tests
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_ExtLinerLWJBL(), cmdData, frm =>
             {
-                Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_DrawRatio").SelectedIndex = nRatio;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
+                Find<ComboBox>(frm, "cbx_DrawRatio").SelectedIndex = nRatio;
+                Find<Button>(frm, "btn_OK").PerformClick();
             }, CloseBox(lstMsg));
 
             // With 绘制底图 on, the AXIS line and text are drawn too.
@@ -243,7 +243,7 @@ namespace RevitTemplete.Tests
                 "INSERT INTO Text VALUES(1,0,0,'a',0,150,17,100),(1,0,0,'b',0,225,17,100),(1,0,0,'c',0.5235987755983,300,17,100)," +
                 "(1,0,0,'d',0,301,17,100),(1,0,0,'e',1.5707963267949,150,17,100),(2,0,0,'f',0,150,17,100);");
 
-            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+            RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
 
             List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
             Assert.Equal(new[] { "水平黑色文字:文字1.0mm", "水平黑色文字:文字2.0mm", "水平黑色文字:文字2.5mm", "水平黑色文字:文字4.0mm", "垂直黑色文字:文字1.0mm" },
@@ -268,7 +268,7 @@ namespace RevitTemplete.Tests
             WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'墙');INSERT INTO Entity VALUES(1,1,0,0,0);" +
                 "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35);");
 
-            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+            RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
 
             // (0,0)-(6000,0) turns 90° and moves to (1000,2000)-(1000,8000), then halves and moves 100 in x.
             Curve cv = InView<DetailCurve>(doc).Single().GeometryCurve;
@@ -279,7 +279,7 @@ namespace RevitTemplete.Tests
         [Fact]
         public void LinerMap_OutsideAPlanViewTellsTheUserAndOpensNoDialog()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel.Replace("active 结构平面1F", "active {3D}"));
+            ExternalCommandData cmdData = OpenModel(m_strModel.Replace("active 结构平面1F", "active {3D}"));
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_LinerMap(), cmdData, CloseBox(lstMsg));
             Assert.Equal(new[] { "请切换到平面视图!" }, lstMsg);

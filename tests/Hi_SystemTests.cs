@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -19,13 +18,14 @@ namespace RevitTemplete.Tests
         [Fact]
         public void HelpDocument_ShowsItsMessageWhenTheShellCannotOpenTheManual()
         {
+            // Mono has no shell opener for the PDF, so Process.Start fails and the command shows its message.
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
             List<string> lstText = new List<string>();
             string strMsg;
-            Result res = Hi_TestKit.Execute(new Hi_HelpDocument(), cmdData, out strMsg, Hi_TestKit.CloseBox(lstText));
+            Result resCmd = Hi_TestKit.Execute(new Hi_HelpDocument(), cmdData, out strMsg, Hi_TestKit.CloseBox(lstText));
             string strPdf = Hi_TFilePath.ReturnProgramPath() + "Help\\用户手册.pdf";
             Assert.True(File.Exists(strPdf));
-            Assert.Equal(Result.Succeeded, res);
+            Assert.Equal(Result.Succeeded, resCmd);
             Assert.Equal(new[] { "打开文档失败，请在路径" + strPdf + "下查看帮助文档" }, lstText);
         }
 
@@ -50,8 +50,8 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel);
             int nForms = Application.OpenForms.Count;
             string strMsg;
-            Result res = Hi_TestKit.Execute(new Hi_FloorTable(), cmdData, out strMsg);
-            Assert.Equal(Result.Failed, res);
+            Result resCmd = Hi_TestKit.Execute(new Hi_FloorTable(), cmdData, out strMsg);
+            Assert.Equal(Result.Failed, resCmd);
             Assert.Equal("软件授权验证未通过，无法使用此功能", strMsg);
             Assert.Equal(nForms, Application.OpenForms.Count);
         }

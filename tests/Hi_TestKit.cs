@@ -39,32 +39,32 @@ namespace RevitTemplete.Tests
         /// <summary>
         /// Runs the command as Revit does, through Execute, with the window handlers on its UI thread.
         /// </summary>
-        public static Result Execute(IExternalCommand cmd, ExternalCommandData cmdData, out string strMessage, params Action<Form>[] handlers)
+        public static Result Execute(IExternalCommand cmd, ExternalCommandData cmdData, out string strMessage, params Action<Form>[] aHandler)
         {
             string strMsg = "";
-            Result res = Result.Cancelled;
+            Result resCmd = Result.Cancelled;
             RunSta(() =>
             {
-                using (OnForms(handlers))
+                using (OnForms(aHandler))
                 {
-                    res = cmd.Execute(cmdData, ref strMsg, new ElementSet());
+                    resCmd = cmd.Execute(cmdData, ref strMsg, new ElementSet());
                 }
             });
             strMessage = strMsg;
-            return res;
+            return resCmd;
         }
 
         /// <summary>
         /// Runs the command behind its licence check, as Execute would after the check passed,
         /// with the window handlers on its UI thread.
         /// </summary>
-        public static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] handlers)
+        public static void PlugIn(Hi_ExtApplication cmd, ExternalCommandData cmdData, params Action<Form>[] aHandler)
         {
             cmd.m_commandData = cmdData;
             cmd.m_Doc = Doc(cmdData);
             RunSta(() =>
             {
-                using (OnForms(handlers))
+                using (OnForms(aHandler))
                 {
                     cmd.PlugIn();
                 }
@@ -104,14 +104,14 @@ namespace RevitTemplete.Tests
         /// <summary>
         /// Runs the action on a new STA thread and rethrows what it threw.
         /// </summary>
-        public static void RunSta(Action action)
+        public static void RunSta(Action act)
         {
             Exception exThrown = null;
             Thread th = new Thread(() =>
             {
                 try
                 {
-                    action();
+                    act();
                 }
                 catch (Exception ex)
                 {
@@ -135,27 +135,27 @@ namespace RevitTemplete.Tests
         /// and dispose the returned timer on the same thread once the command returns, so that a
         /// handler left over does not grab a window of a later test.
         /// </summary>
-        public static System.Windows.Forms.Timer OnForms(params Action<Form>[] handlers)
+        public static System.Windows.Forms.Timer OnForms(params Action<Form>[] aHandler)
         {
-            Queue<Action<Form>> queue = new Queue<Action<Form>>(handlers);
-            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += (s, e) =>
+            Queue<Action<Form>> queHandler = new Queue<Action<Form>>(aHandler);
+            HashSet<Form> setSeen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer();
+            tmr.Interval = 50;
+            tmr.Tick += (s, e) =>
             {
                 // The tick runs on the calling thread: a window that needs Invoke belongs to another.
-                List<Form> lstNew = Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !seen.Contains(f)).ToList();
+                List<Form> lstNew = Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && !setSeen.Contains(f)).ToList();
                 Form frm = lstNew.FirstOrDefault(f => f.Visible && !(f is Hi_TDlgWaiting) && !(f is Hi_TDlgProgressBar));
-                if (frm == null || queue.Count == 0 || lstNew.OfType<Hi_TDlgWaiting>().Any())
+                if (frm == null || queHandler.Count == 0 || lstNew.OfType<Hi_TDlgWaiting>().Any())
                 {
                     return;
                 }
-                seen.Add(frm);
-                Action<Form> handler = queue.Dequeue();
-                frm.BeginInvoke((Action)(() => handler(frm)));
+                setSeen.Add(frm);
+                Action<Form> actHandler = queHandler.Dequeue();
+                frm.BeginInvoke((Action)(() => actHandler(frm)));
             };
-            timer.Start();
-            return timer;
+            tmr.Start();
+            return tmr;
         }
 
         /// <summary>
@@ -172,9 +172,9 @@ namespace RevitTemplete.Tests
         /// </summary>
         public static T Find<T>(Form frm, string strName) where T : Control
         {
-            Control[] ctls = frm.Controls.Find(strName, true);
-            Assert.True(ctls.Length > 0, "no control " + strName);
-            return (T)ctls[0];
+            Control[] actl = frm.Controls.Find(strName, true);
+            Assert.True(actl.Length > 0, "no control " + strName);
+            return (T)actl[0];
         }
 
         // The active document.
@@ -215,14 +215,14 @@ namespace RevitTemplete.Tests
         }
 
         // Runs the action and returns what it wrote to the console.
-        public static string ConsoleOut(Action action)
+        public static string ConsoleOut(Action act)
         {
             TextWriter twOld = Console.Out;
             StringWriter sw = new StringWriter();
             Console.SetOut(sw);
             try
             {
-                action();
+                act();
             }
             finally
             {
@@ -231,17 +231,17 @@ namespace RevitTemplete.Tests
             return sw.ToString();
         }
 
-        // Runs the SQL on the SQLite file (made if missing), args as @p0, @p1, ...
-        public static void Exec(string strPath, string strSql, params object[] args)
+        // Runs the SQL on the SQLite file (made if missing), aArg as @p0, @p1, ...
+        public static void Exec(string strPath, string strSql, params object[] aArg)
         {
             using (SqliteConnection conn = new SqliteConnection("Data Source=" + strPath))
             {
                 conn.Open();
                 using (SqliteCommand cmd = new SqliteCommand(strSql, conn))
                 {
-                    for (int i = 0; i < args.Length; i++)
+                    for (int i = 0; i < aArg.Length; i++)
                     {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                        cmd.Parameters.AddWithValue("@p" + i, aArg[i]);
                     }
                     cmd.ExecuteNonQuery();
                 }
