@@ -27,6 +27,10 @@ namespace RevitTemplete.Tests
             "INSERT INTO Text VALUES(4,1000,1000,'2.5',0,210,50,630),(7,0,7200,'1',0,350,17,350);" +
             "INSERT INTO MText VALUES(5,3000,500,'G1.0-0.5\n0.3',0,300,33,2400);";
 
+        // A calculation drawing of one line on a dsp layer.
+        private const string m_strLineDwy = "INSERT INTO Layer VALUES(1,'dsp');INSERT INTO Entity VALUES(1,1,0,0,0);" +
+            "INSERT INTO Line VALUES(1,0,0,0,3000,NULL,NULL,35);";
+
         // A beam drawing: on 梁 a line, a circle, a polyline, a hatch and a dimension; on 文字 a
         // horizontal text with a rebar grade, a vertical text and a three-line text; on 轴线 an axis
         // line and a text.
@@ -50,7 +54,7 @@ namespace RevitTemplete.Tests
         private static ExternalCommandData OpenProject(out string strDir)
         {
             string strRed = Hi_TFilePath.ReturnProgramPath() + "Family/文字族/M_多行文字_Red.rfa";
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel + "family \"" + strRed + "\"\n");
+            ExternalCommandData cmdData = OpenModel(m_strModel + "family \"" + strRed + "\"\n");
             strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
             WriteFloors(cmdData, "(1,0,3600),(2,3600,7200),(3,7200,10800)");
             return cmdData;
@@ -63,23 +67,22 @@ namespace RevitTemplete.Tests
             ExternalCommandData cmdData = OpenProject(out strDir);
             Document doc = Doc(cmdData);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
-            WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), "INSERT INTO Layer VALUES(1,'dsp');INSERT INTO Entity VALUES(1,1,0,0,0);" +
-                "INSERT INTO Line VALUES(1,0,0,0,3000,NULL,NULL,35);");
-            Transaction t = new Transaction(doc, "own line");
-            t.Start();
+            WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), m_strLineDwy);
+            Transaction trans = new Transaction(doc, "own line");
+            trans.Start();
             DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
-            t.Commit();
+            trans.Commit();
 
             List<string> lstFloor = new List<string>();
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_ExtLinerPJ(), cmdData, frm =>
             {
-                Hi_TestKit.Find<Button>(frm, "btn_ExportHelp").PerformClick();
-                CheckedListBox ckl = Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList");
+                Find<Button>(frm, "btn_ExportHelp").PerformClick();
+                CheckedListBox ckl = Find<CheckedListBox>(frm, "ckList_FlrList");
                 lstFloor.AddRange(ckl.Items.Cast<string>());
-                Hi_TestKit.Find<Button>(frm, "btn_SelAll").PerformClick();
-                Hi_TestKit.Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<Button>(frm, "btn_SelAll").PerformClick();
+                Find<CheckBox>(frm, "chk_DrawBasePlan").Checked = false;
+                Find<Button>(frm, "btn_OK").PerformClick();
             }, CloseBox(lstMsg), CloseBox(lstMsg), CloseBox(lstMsg));
 
             Assert.Equal(new[] { "第1自然层", "第3自然层" }, lstFloor);
@@ -95,10 +98,10 @@ namespace RevitTemplete.Tests
             Assert.Equal(8, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "YJKCT", "YJKCT") == "YJKCT"));
 
             string strMsg;
-            Assert.Equal(Result.Succeeded, Hi_TestKit.Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
+            Assert.Equal(Result.Succeeded, Execute(new Hi_ExtLinerDelPJ(), cmdData, out strMsg));
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
         }
-    
+
         [Fact]
         public void LinerMap_DrawsTheChosenLayersOfADwyAndDeleteLinerMapRemovesThem()
         {
@@ -111,11 +114,11 @@ namespace RevitTemplete.Tests
             string strIdentify = null;
             PlugIn(new Hi_LinerMap(), cmdData, frm =>
             {
-                Hi_TestKit.Find<Button>(frm, "btn_LoadDwy").PerformClick();
-                strIdentify = Hi_TestKit.Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
-                Hi_TestKit.Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
-                Hi_TestKit.Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<Button>(frm, "btn_LoadDwy").PerformClick();
+                strIdentify = Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
+                Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
+                Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
+                Find<Button>(frm, "btn_OK").PerformClick();
             }, frm =>
             {
                 // Mono's file dialog: the folder, then the file, each typed into the file name box with Open.
@@ -143,14 +146,14 @@ namespace RevitTemplete.Tests
             Assert.Equal("6000", InView<Dimension>(doc).Single().ValueOverride);
             Assert.Equal(12, InView<Element>(doc).Count(e => Hi_TPara.GetElementEntity(e, "NORRATROLineMap", "NORRATROLineMap") != "NULL"));
 
-            Transaction t = new Transaction(doc, "own line");
-            t.Start();
+            Transaction trans = new Transaction(doc, "own line");
+            trans.Start();
             DetailCurve dcOwn = doc.Create.NewDetailCurve(doc.ActiveView, Line.CreateBound(new XYZ(0, 0, 0), new XYZ(10, 0, 0)));
-            t.Commit();
-            Hi_TestKit.PlugIn(new Hi_DeleteLinerMap(), cmdData);
+            trans.Commit();
+            PlugIn(new Hi_DeleteLinerMap(), cmdData);
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
         }
-    
+
         [Theory]
         [InlineData(0, "YJK_文字4.2mm", "YJK_文字8.4mm")]
         [InlineData(1, "YJK_文字2.1mm", "YJK_文字4.2mm")]
@@ -165,9 +168,9 @@ namespace RevitTemplete.Tests
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_ExtLinerLWJBL(), cmdData, frm =>
             {
-                Hi_TestKit.Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
-                Hi_TestKit.Find<ComboBox>(frm, "cbx_DrawRatio").SelectedIndex = nRatio;
-                Hi_TestKit.Find<Button>(frm, "btn_OK").PerformClick();
+                Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
+                Find<ComboBox>(frm, "cbx_DrawRatio").SelectedIndex = nRatio;
+                Find<Button>(frm, "btn_OK").PerformClick();
             }, CloseBox(lstMsg));
 
             // With 绘制底图 on, the AXIS line and text are drawn too.
@@ -177,8 +180,54 @@ namespace RevitTemplete.Tests
                 lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
             // The text 630 wide and 210 high, aligned at its lower left corner (50), sits at its centre.
             XYZ pt = ((LocationPoint)lstText[0].Location).Point;
-            Assert.Equal(1315, pt.X * 304.8, 6);
-            Assert.Equal(1105, pt.Y * 304.8, 6);
+            Assert.Equal(1315, Mm(pt.X));
+            Assert.Equal(1105, Mm(pt.Y));
+        }
+
+        [Theory]
+        [InlineData(typeof(Hi_ExtLinerPJL), "配筋率")]
+        [InlineData(typeof(Hi_ExtLinerLZJBL), "梁主筋包络")]
+        [InlineData(typeof(Hi_ExtLinerLGJBL), "梁箍筋包络")]
+        [InlineData(typeof(Hi_ExtLinerQMWHZ), "墙面外荷载")]
+        [InlineData(typeof(Hi_ExtLinerBYGJ), "边缘构件")]
+        [InlineData(typeof(Hi_ExtLinerPLYS), "偏拉验算")]
+        [InlineData(typeof(Hi_ExtLinerLJLBL), "梁剪力包络")]
+        [InlineData(typeof(Hi_ExtLinerGJBH), "构件编号")]
+        [InlineData(typeof(Hi_ExtLinerZLBH), "主梁编号")]
+        [InlineData(typeof(Hi_ExtLinerJDBH), "节点编号")]
+        [InlineData(typeof(Hi_ExtLinerGJSX), "构件属性")]
+        [InlineData(typeof(Hi_ExtLinerZYB), "轴压比")]
+        [InlineData(typeof(Hi_ExtLinerQZHZYB), "墙组合轴压比")]
+        [InlineData(typeof(Hi_ExtLinerJKB), "剪跨比")]
+        [InlineData(typeof(Hi_ExtLinerJYB), "剪压比")]
+        [InlineData(typeof(Hi_ExtLinerLTXND), "梁弹性挠度")]
+        [InlineData(typeof(Hi_ExtLinerZCQ), "柱冲切")]
+        [InlineData(typeof(Hi_ExtLinerZCXB), "柱长细比")]
+        [InlineData(typeof(Hi_ExtLinerQWDYS), "墙稳定验算")]
+        [InlineData(typeof(Hi_ExtLinerSXGJWY), "竖向构件位移角")]
+        [InlineData(typeof(Hi_ExtLinerLWJ), "梁弯矩")]
+        [InlineData(typeof(Hi_ExtLinerLJL), "梁剪力")]
+        [InlineData(typeof(Hi_ExtLinerZTNL), "柱顶内力")]
+        [InlineData(typeof(Hi_ExtLinerZBNL), "柱底内力")]
+        [InlineData(typeof(Hi_ExtLinerDCZD), "底层柱底")]
+        public void CalcUnderlay_EachCommandDrawsItsOwnResultFile(Type typeCmd, string strName)
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            WriteDwy(Path.Combine(strDir, "设计结果", strName + "1.dwy"), m_strLineDwy);
+
+            string strTitle = null;
+            List<string> lstMsg = new List<string>();
+            PlugIn((Hi_ExtApplication)Activator.CreateInstance(typeCmd), cmdData, frm =>
+            {
+                strTitle = frm.Text;
+                Find<CheckedListBox>(frm, "ckList_FlrList").SetItemChecked(0, true);
+                Find<Button>(frm, "btn_OK").PerformClick();
+            }, CloseBox(lstMsg));
+
+            Assert.Equal(strName, strTitle);
+            Assert.Equal(new[] { "生成完毕!" }, lstMsg);
+            Assert.Single(InView<DetailCurve>(Doc(cmdData)), e => Hi_TPara.GetElementEntity(e, "YJKCT", "YJKCT") == "YJKCT");
         }
 
         [Fact]
@@ -194,7 +243,7 @@ namespace RevitTemplete.Tests
                 "INSERT INTO Text VALUES(1,0,0,'a',0,150,17,100),(1,0,0,'b',0,225,17,100),(1,0,0,'c',0.5235987755983,300,17,100)," +
                 "(1,0,0,'d',0,301,17,100),(1,0,0,'e',1.5707963267949,150,17,100),(2,0,0,'f',0,150,17,100);");
 
-            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+            RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
 
             List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
             Assert.Equal(new[] { "水平黑色文字:文字1.0mm", "水平黑色文字:文字2.0mm", "水平黑色文字:文字2.5mm", "水平黑色文字:文字4.0mm", "垂直黑色文字:文字1.0mm" },
@@ -219,18 +268,18 @@ namespace RevitTemplete.Tests
             WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'墙');INSERT INTO Entity VALUES(1,1,0,0,0);" +
                 "INSERT INTO Line VALUES(1,0,0,6000,0,NULL,NULL,35);");
 
-            Hi_TestKit.RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
+            RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
 
             // (0,0)-(6000,0) turns 90° and moves to (1000,2000)-(1000,8000), then halves and moves 100 in x.
             Curve cv = InView<DetailCurve>(doc).Single().GeometryCurve;
             Assert.Equal(new[] { 600.0, 1000, 600, 4000 }, new[] { cv.GetEndPoint(0).X, cv.GetEndPoint(0).Y, cv.GetEndPoint(1).X, cv.GetEndPoint(1).Y }
-                .Select(d => Math.Round(d * 304.8, 6)));
+                .Select(Mm));
         }
 
         [Fact]
         public void LinerMap_OutsideAPlanViewTellsTheUserAndOpensNoDialog()
         {
-            ExternalCommandData cmdData = Hi_TestKit.OpenModel(m_strModel.Replace("active 结构平面1F", "active {3D}"));
+            ExternalCommandData cmdData = OpenModel(m_strModel.Replace("active 结构平面1F", "active {3D}"));
             List<string> lstMsg = new List<string>();
             PlugIn(new Hi_LinerMap(), cmdData, CloseBox(lstMsg));
             Assert.Equal(new[] { "请切换到平面视图!" }, lstMsg);
