@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,22 +10,23 @@ namespace RevitTemplete
     {
         public Hi_DlgCalcInfoTip()
         {
-            TextBox txtTip = new TextBox();
-            txtTip.Multiline = true;
-            txtTip.ReadOnly = true;
-            txtTip.SetBounds(12, 12, 376, 150);
-            txtTip.Text = "1. 在YJK软件的“设计结果”模块中，将图形结果导出为.dwy文件。\r\n" +
+            TextBox tbx_Tip = new TextBox();
+            tbx_Tip.Name = "tbx_Tip";
+            tbx_Tip.Multiline = true;
+            tbx_Tip.ReadOnly = true;
+            tbx_Tip.SetBounds(12, 12, 376, 150);
+            tbx_Tip.Text = "1. 在YJK软件的“设计结果”模块中，将图形结果导出为.dwy文件。\r\n" +
                           "2. 导出到.yjk工程文件所在目录下的“设计结果”文件夹中，每个楼层一个文件，" +
                           "文件名为：结果名称+楼层号.dwy（例如：配筋率3.dwy；“配筋”为wpj3.dwy）。\r\n" +
                           "3. 再使用计算结果衬图命令生成衬图。";
-            Button btnClose = new Button();
-            btnClose.Name = "btn_Close";
-            btnClose.Text = "关闭";
-            btnClose.SetBounds(313, 172, 75, 25);
-            btnClose.Click += (s, e) => this.Close();
-            this.Controls.Add(txtTip);
-            this.Controls.Add(btnClose);
-            this.CancelButton = btnClose;
+            Button btn_Close = new Button();
+            btn_Close.Name = "btn_Close";
+            btn_Close.Text = "关闭";
+            btn_Close.SetBounds(313, 172, 75, 25);
+            btn_Close.DialogResult = DialogResult.Cancel;
+            this.Controls.Add(tbx_Tip);
+            this.Controls.Add(btn_Close);
+            this.CancelButton = btn_Close;
             this.ClientSize = new Size(400, 208);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
