@@ -6,33 +6,15 @@ namespace RevitGeo
     /// <summary>
     /// A region bounded by one closed loop of curves, given in order end to start.
     /// </summary>
-    public class Mi_Area
+    public class Mi_Area : Mi_PolyCurve
     {
-        public List<Mi_Curve> Curves { get; private set; }                    //边界曲线
-
-        public Mi_Area(List<Mi_Curve> lstCurve)
+        public Mi_Area(List<Mi_Curve> lstCurve) : base(lstCurve)
         {
-            Curves = lstCurve;
         }
 
-        public Mi_Area Copy()
+        public new Mi_Area Copy()
         {
             return new Mi_Area(Curves.ConvertAll(cv => cv.Copy()));
-        }
-        /// <summary>
-        /// Moves the loop in place.
-        /// </summary>
-        public Mi_Area TranslateBy(Mi_XYZ v)
-        {
-            foreach (Mi_Curve cv in Curves) cv.TranslateBy(v);
-            return this;
-        }
-        /// <summary>
-        /// Scales the loop in place about the origin.
-        /// </summary>
-        public void ZoomRatio(double dRatio)
-        {
-            foreach (Mi_Curve cv in Curves) cv.ZoomRatio(dRatio);
         }
         /// <summary>
         /// True when pt lies inside the loop in plan (even-odd), or within dTol of its boundary.

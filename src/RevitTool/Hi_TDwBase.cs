@@ -68,7 +68,15 @@ namespace RevitTool
         public static GraphicsStyle CreateGraphicsStyle(Document doc, string strName)
         {
             Category catLines = doc.Settings.Categories.get_Item(BuiltInCategory.OST_Lines);
-            Category catStyle = catLines.SubCategories.Contains(strName) ? catLines.SubCategories.get_Item(strName) : doc.Settings.Categories.NewSubcategory(catLines, strName);
+            Category catStyle;
+            if (catLines.SubCategories.Contains(strName))
+            {
+                catStyle = catLines.SubCategories.get_Item(strName);
+            }
+            else
+            {
+                catStyle = doc.Settings.Categories.NewSubcategory(catLines, strName);
+            }
             return catStyle.GetGraphicsStyle(GraphicsStyleType.Projection);
         }
 
