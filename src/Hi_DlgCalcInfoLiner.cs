@@ -221,7 +221,7 @@ namespace RevitTemplete
             }
 
             // Types are found by family name and type name. LoadTextFamilySymbol, called from
-            // btn_OK_Click, loads this family first if the document lacks it.
+            // btn_OK_Click, loads this family and the red one first if the document lacks them.
             FamilySymbol revLevel1 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.1mm");
             FamilySymbol revLevel2 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字4.2mm");
             FamilySymbol revLevel3 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字8.4mm");
@@ -391,6 +391,12 @@ namespace RevitTemplete
                 string strPath = Hi_TFilePath.ReturnProgramPath() + @"Family\文字族\YJK_多行文字_浅灰.rfa";
                 m_Doc.LoadFamily(strPath, out revFamily);
             }
+            // The multi-line texts take the red family, loaded the same way.
+            Family famRed = Hi_TFamily.FindFamilyByName(m_Doc, "M_多行文字_Red", "");
+            if (famRed == null)
+            {
+                m_Doc.LoadFamily(Hi_TFilePath.ReturnProgramPath() + @"Family\文字族\M_多行文字_Red.rfa", out famRed);
+            }
             return revFamily;
         }
 
@@ -450,8 +456,8 @@ namespace RevitTemplete
             Transaction t = Hi_TSystem.TransStart(m_Doc, "YJKTrans");
             if (strYjkPath.Count != 0)
             {
-               // Loads the light-grey text family if it is missing, before DrawLinerPic looks up
-               // its types.
+               // Loads the light-grey and the red text family if they are missing, before
+               // DrawLinerPic looks up their types.
                LoadTextFamilySymbol();
             }
             string strYjkPathStart = Hi_TFilePath.ReturnYjkPath(m_Doc.PathName);

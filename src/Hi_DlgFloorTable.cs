@@ -48,7 +48,7 @@ namespace RevitTemplete
             }
 
             int iCountSelection = Hi_FloorTablePara.SelectionValue.Count;
-            this.dgv_SelectionValue.Rows.Add(iCountSelection);
+            if (iCountSelection > 0) this.dgv_SelectionValue.Rows.Add(iCountSelection);
             for (int i = 0; i < iCountSelection; i++)
             {
                 this.dgv_SelectionValue.Rows[i].Cells[0].Value = Hi_FloorTablePara.SelectionValue[i];
@@ -105,9 +105,8 @@ namespace RevitTemplete
         }
 
         /// <summary>
-        /// Row order in dgv_SelectionValue becomes the order of SelectionValue. SelectionValue is
-        /// cleared and rebuilt before DrawRatio is parsed, so non-numeric ratio text throws after
-        /// the list has already been replaced. The ratio is the N of 1:N, e.g. 100 for 1:100.
+        /// Row order in dgv_SelectionValue becomes the order of SelectionValue. btn_OK_Click has
+        /// checked that the ratio is a number. The ratio is the N of 1:N, e.g. 100 for 1:100.
         /// </summary>
         private void SetParaValue()
         {
@@ -249,11 +248,18 @@ namespace RevitTemplete
         }
 
         /// <summary>
-        /// btn_OK has DialogResult OK, so the dialog closes after this handler. Cancel never calls
-        /// SetParaValue, so the static values stay unchanged.
+        /// btn_OK has DialogResult OK, so the dialog closes after this handler, unless the ratio is
+        /// not a number. Cancel never calls SetParaValue, so the static values stay unchanged.
         /// </summary>
         private void btn_OK_Click(object sender, EventArgs e)
         {
+            double dRatio;
+            if (!double.TryParse(this.tbx_DrawRatio.Text, out dRatio))
+            {
+                MessageBox.Show("请输入正确的绘制比例!");
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             SetParaValue();
         }
         #endregion

@@ -60,6 +60,14 @@ namespace RevitTemplete
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
+            double dX, dY, dRatio;
+            if (!double.TryParse(this.tbx_InsertX.Text, out dX) || !double.TryParse(this.tbx_InsertY.Text, out dY)
+                || !double.TryParse(this.tbx_ControlRatio.Text, out dRatio))
+            {
+                MessageBox.Show("请输入正确的插入点和比例!");
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             this.m_LnPara.strDwyPath = this.tbx_DwyPath.Text;
             for (int i = 0; i < this.dgv_SelectLay.Rows.Count; i++)
             {
@@ -71,9 +79,9 @@ namespace RevitTemplete
                 }
             }
 
-            this.m_LnPara.dX = Convert.ToDouble(this.tbx_InsertX.Text);
-            this.m_LnPara.dY = Convert.ToDouble(this.tbx_InsertY.Text);
-            this.m_LnPara.Ratio = Convert.ToDouble(this.tbx_ControlRatio.Text);
+            this.m_LnPara.dX = dX;
+            this.m_LnPara.dY = dY;
+            this.m_LnPara.Ratio = dRatio;
 
             this.m_LnPara.bContent[0] = this.chk_SelCurve.Checked;
             this.m_LnPara.bContent[1] = this.chk_SelPolyCurve.Checked;
@@ -89,7 +97,7 @@ namespace RevitTemplete
             this.dgv_SelectLay.Rows.Clear();
             this.m_LnPara.strDwyPath = this.tbx_DwyPath.Text;
             List<string> LayNames = this.m_LnPara.ReturnLayNames();
-            this.dgv_SelectLay.Rows.Add(LayNames.Count);
+            if (LayNames.Count > 0) this.dgv_SelectLay.Rows.Add(LayNames.Count);
             for (int i = 0; i < LayNames.Count; i++)
             {
                 dgv_SelectLay.Rows[i].Cells[0].Value = true;

@@ -28,6 +28,7 @@ namespace RevitTemplete
                 Hi_FloorTableDraw fltDraw = new Hi_FloorTableDraw(tCmd);
                 fltDraw.DrawFloorTable();
             }
+            dlgLayer.Dispose();
         }
         public override bool IsCorrect()
         {

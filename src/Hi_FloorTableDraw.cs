@@ -246,7 +246,7 @@ namespace RevitTemplete
             double dTxtWidth = Hi_TPara.GetParaValue<double>(m_tntFt, "文字大小") * 304.8;
 
             double dBracketWidth = 2100 * m_dRatio;
-            double dInterval = 2100 + dTxtWidth * 250 * m_dRatio;
+            double dInterval = (2100 + dTxtWidth * 250) * m_dRatio;
             double dInterval2 = 800 * m_dRatio;
             // 底部加强区范围
             if (Hi_FloorTablePara.ReinForce)
@@ -331,11 +331,11 @@ namespace RevitTemplete
                 if (Hi_FloorTablePara.EmDirect == false)
                 {
                     dFix1 = m_tdTable.GetGridWidth() + dInterval2;
-                    if (Hi_FloorTablePara.ReinForce)
+                    if (Hi_FloorTablePara.ReinForce && !Hi_FloorTablePara.RfDirect)
                     {
-                        // When both brackets are drawn, this bracket is pushed further out by the
-                        // label height scaled up, so that it does not overlap the reinforced-zone
-                        // bracket.
+                        // When both brackets are drawn on the same side, this bracket is pushed
+                        // further out by the label height scaled up, so that it does not overlap
+                        // the reinforced-zone bracket.
                         dFix1 += tn.Height * 304.8 * 150;
                     }
                     dAg = -90;
@@ -343,7 +343,7 @@ namespace RevitTemplete
                 else
                 {
                     dFix1 = -dInterval2;
-                    if (Hi_FloorTablePara.ReinForce)
+                    if (Hi_FloorTablePara.ReinForce && Hi_FloorTablePara.RfDirect)
                     {
                         dFix1 -= tn.Height * 304.8 * 150;
                     }

@@ -24,7 +24,7 @@ namespace RevitTemplete
         /// Drawing and deletion both use this tag as schema and field name, so they must agree.
         /// </summary>
         private String m_Flag = "NORRATROLineMap";                                                   //设置的相同标记
-        private Hi_TDlgProgressBar dlgPb = new Hi_TDlgProgressBar();
+        private Hi_TDlgProgressBar dlgPb;
         private Dictionary<string,GraphicsStyle> LnStyle=new Dictionary<string, GraphicsStyle>(); //创建的线性
         public Hi_TBasePoint m_Bopera;                                                                   //坐标转换
         /// <summary>
@@ -64,6 +64,7 @@ namespace RevitTemplete
             m_Bopera = new Hi_TBasePoint(m_Cmd);
             LoadDwyInfo();                                                                   //加载CAD中数据
 
+            dlgPb = new Hi_TDlgProgressBar();
             dlgPb.Show();
 
             m_curViewPlan = vPlan;
@@ -434,6 +435,7 @@ namespace RevitTemplete
                 ChangeJdDirction( ref pt);
 
                 XYZ psZN = Hi_TGeo.TransPt(pt);
+                if (!bSingle && curText.strMtValue == null) continue;
                 FamilyInstance fTextN = m_Cmd.Doc.Create.NewFamilyInstance(psZN, fsText, m_curViewPlan);
                 if (bSingle)
                 {
@@ -444,7 +446,6 @@ namespace RevitTemplete
                 }
                 else
                 {
-                    if (curText.strMtValue == null) continue;
                     List<string> strLists = new List<string>{"第一行", "第二行","第三行","第四行","第五行"
                     , "第六行","第七行","第八行","第九行","第十行" };
                     for (int nj = 0; nj < curText.strMtValue.Count; nj++)
@@ -457,14 +458,14 @@ namespace RevitTemplete
                             Hi_TString.SwitchRebarGradeText(ref strValue);
                             TextAlignType(curText.wdAlign, fTextN);
                             // Lines are written in reverse. With 3 lines, entry 0 goes to 第三行 and
-                            // entry 2 goes to 第一行, so the last source line fills 第一行.
-                            Hi_TPara.SetParaValue<string>(fTextN, strLists[curText.strMtValue.Count - nj - 1], strValue);
+                            // entry 2 goes to 第一行, so the last written line fills 第一行.
+                            Hi_TPara.SetParaValue<string>(fTextN, strLists[Math.Min(curText.strMtValue.Count, 10) - nj - 1], strValue);
                         }
                     }
                 }
 
                 //文字需要旋转：不允许族文字旋转，需要角度为零时不旋转
-                if (Math.Abs(curText.dAng) > 0.000001 && fs.Id != fsY.Id)
+                if (Math.Abs(curText.dAng) > 0.000001 && (fsY == null || fs.Id != fsY.Id))
                 {
                     XYZ pt1 = new XYZ(psZN.X, psZN.Y, psZN.Z + 10);
                     Autodesk.Revit.DB.Line line2 = Autodesk.Revit.DB.Line.CreateBound(psZN, pt1);

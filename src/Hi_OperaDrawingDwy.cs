@@ -369,6 +369,7 @@ namespace RevitTemplete
             Hi_DlgLinerMap dlgDrw = new Hi_DlgLinerMap(linePara, lineDrw);
 
             dlgDrw.ShowDialog();
+            dlgDrw.Dispose();
         }
 
         /// <summary>

@@ -266,7 +266,7 @@ namespace RevitTemplete
                     strValue = ConvertToString(spColumn.ColumnBK());
                     break;
                 case "柱X向计算长度系数":
-                    strValue = fCax.ToString("0.00");
+                    strValue = fAsia.ToString("0.00");
                     break;
                 case "柱Y向计算长度系数":
                     strValue = fAsic.ToString("0.00");
@@ -349,7 +349,7 @@ namespace RevitTemplete
                 case "柱顶端刚域":
                     float dg1 = 0, dg2 = 0;
                     spColumn.ColumnRigid(ref dg1,ref dg2);
-                    strValue = dg1.ToString("0.00");
+                    strValue = dg2.ToString("0.00");
                     break;
                 case "柱X向剪力系数":
                     float dnk1 = 0, dnk2 = 0;
@@ -520,7 +520,7 @@ namespace RevitTemplete
                     strData = ConvertToString(spBrace.IsSHIZC());
                     break;
                 case "是否是转换撑":
-                    strData = ConvertToString(spBrace.IsKUANGZHIC());
+                    strData = ConvertToString(spBrace.IsZHUANHUANC());
                     break;
                 case "是否水平转换撑":
                     strData = ConvertToString(spBrace.IsZHUANHUANC());
@@ -1231,11 +1231,12 @@ namespace RevitTemplete
                         Hi_TPara.SetParaValue(elem, strName, strValue);
                         break;
                     case StorageType.Double:
-                        // Every double-storage parameter is scaled by 1/304.8, the number of feet
-                        // in a millimetre, because Revit stores lengths in feet internally. For
-                        // example, "1000" is stored as 3.2808. An empty string fails to convert
-                        // and lands in the catch.
-                        double dTVal =Convert.ToDouble(strValue)*0.0032808398950131;
+                        // A length parameter is scaled by 1/304.8, the number of feet in a
+                        // millimetre, because Revit stores lengths in feet internally. For
+                        // example, "1000" is stored as 3.2808; other numbers are kept. An empty
+                        // string fails to convert and lands in the catch.
+                        double dTVal =Convert.ToDouble(strValue);
+                        if (para.Definition.ParameterType == ParameterType.Length) dTVal *= 0.0032808398950131;
                         Hi_TPara.SetParaValue(elem, strName, dTVal);
                         break;
                 }

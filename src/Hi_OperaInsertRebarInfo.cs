@@ -866,7 +866,7 @@ namespace RevitTemplete
                 var op = e as Opening;
                 // The first opening hosted by this wall is used, and any further openings are
                 // ignored.
-                if (op.Host.Id == wall.Id)  //是已经被墙打洞，应该指的就是
+                if (op.Host != null && op.Host.Id == wall.Id)  //是已经被墙打洞，应该指的就是
                 {
                     openModidy = op;
                     break;
@@ -920,7 +920,7 @@ namespace RevitTemplete
             foreach (Element e in c)
             {
                 var op = e as Opening;
-                if (op.Host.Id == wall.Id)  //是已经被墙打洞，应该指的就是
+                if (op.Host != null && op.Host.Id == wall.Id)  //是已经被墙打洞，应该指的就是
                 {
                     openModidy = op;
                     break;

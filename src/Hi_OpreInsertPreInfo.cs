@@ -333,7 +333,7 @@ namespace RevitTemplete
                     strVal = ConvertToString(columninfo.ColumnBK());
                     break;
                 case "柱X向计算长度系数":
-                    strVal = x3.ToString("0.00");
+                    strVal = x1.ToString("0.00");
                     break;
                 case "柱Y向计算长度系数":
                     strVal=x2.ToString("0.00");
@@ -421,7 +421,7 @@ namespace RevitTemplete
                 case "柱顶端刚域":
                     float At1 = 0, Bct1 = 0;
                     columninfo.ColumnRigid(ref At1, ref Bct1);
-                    strVal = At1.ToString("0.00");
+                    strVal = Bct1.ToString("0.00");
                     break;
                 case "柱X向剪力系数":
                     float Ad = 0, B = 0;
@@ -606,7 +606,7 @@ namespace RevitTemplete
                     strVal = ConvertToString(braceinfo.IsSHIZC());
                     break;
                 case "是否是转换撑":
-                    strVal = ConvertToString(braceinfo.IsKUANGZHIC());
+                    strVal = ConvertToString(braceinfo.IsZHUANHUANC());
                     break;
                 case "是否水平转换撑":
                     strVal = ConvertToString(braceinfo.IsZHUANHUANC());
@@ -1114,13 +1114,13 @@ namespace RevitTemplete
                 // Brace data for this floor is loaded under the same one-based floor numbering as
                 // beams.
                 m_SpreInfo = RevitData.Hi_LoadSpre.LoadSpre(FlrIdx + 1, RevitData.Hi_LoadSpre.EN_SPREINFOTYPE.SPRE_BRACE);
-                List<RevitElment.Hi_RcColumn> columnList = ReturnColumnCurves(FlrBuild.FloorInfo().LevelTop);
+                List<RevitElment.Hi_RcColumn> columnList = ReturnColumnCurves(FlrBuild.FloorInfo().LevelTop, false);
 
                 foreach (RevitElment.Hi_RcColumn datainfo in columnList)
                 {
                     if (datainfo.Curve != null)
                     {
-                        RevitGeo.Mi_XYZ TopPt = new RevitGeo.Mi_XYZ(datainfo.Curve.EndPoint1.X, datainfo.Curve.EndPoint2.Y,
+                        RevitGeo.Mi_XYZ TopPt = new RevitGeo.Mi_XYZ(datainfo.Curve.EndPoint1.X, datainfo.Curve.EndPoint1.Y,
                             datainfo.BaseLevel.Elevation + datainfo.BaseOffset);
                         RevitGeo.Mi_XYZ BasePt = new RevitGeo.Mi_XYZ(datainfo.Curve.EndPoint2.X, datainfo.Curve.EndPoint2.Y,
                             datainfo.TopLevel.Elevation + datainfo.TopOffset);
@@ -1135,7 +1135,7 @@ namespace RevitTemplete
                                 Parameter para = datainfo.Instance.LookupParameter(valueList[j]);
                                 if (para != null)
                                 {
-                                    string strVal = ReturnColumnParaValue(keyList[j], nMdlIdx);
+                                    string strVal = RetrunBraceParaValue(keyList[j], nMdlIdx);
                                     InsertParaValue(datainfo.Instance, para, strVal);
                                 }
                             }
@@ -1278,7 +1278,7 @@ namespace RevitTemplete
             return renFramArr;
         }
 
-        public List<RevitElment.Hi_RcColumn> ReturnColumnCurves(double dLevel) 
+        public List<RevitElment.Hi_RcColumn> ReturnColumnCurves(double dLevel, bool isColumn = true) 
         {
             RevitElment.Hi_RcTravelElement travel = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
             List<FamilyInstance> instanceList = travel.ReturnFamilyInstance(BuiltInCategory.OST_StructuralColumns);
@@ -1289,7 +1289,7 @@ namespace RevitTemplete
                 RevitElment.Hi_RcColumn columnlInstance = new RevitElment.Hi_RcColumn(m_Cmd.commandData, instance);
                 if (columnlInstance != null)
                 {
-                    if (columnlInstance.Point == null) 
+                    if (isColumn && columnlInstance.Point == null) 
                     {
                         // 斜柱的点为空
                         continue;
@@ -1423,10 +1423,11 @@ namespace RevitTemplete
                         RevitTool.Hi_TPara.SetParaValue(elem, strName, strValue);
                         break;
                     case StorageType.Double:
-                        // The parsed number is multiplied by 0.0032808398950131, which is 1/304.8.
-                        // For example, 304.8 becomes 1.0 and 1000 becomes about 3.28. Grade text
-                        // such as "C30" throws and is skipped.
-                        double dVal = Convert.ToDouble(strValue)*0.0032808398950131;
+                        // A length is multiplied by 0.0032808398950131, which is 1/304.8. For
+                        // example, 304.8 becomes 1.0 and 1000 becomes about 3.28. Grade text such
+                        // as "C30" throws and is skipped.
+                        double dVal = Convert.ToDouble(strValue);
+                        if (para.Definition.ParameterType == ParameterType.Length) dVal *= 0.0032808398950131;
                         RevitTool.Hi_TPara.SetParaValue(elem, strName, dVal);
                         break;
                 }

@@ -169,6 +169,36 @@ namespace RevitTemplete.Tests
                 .Select(cv => Mm(cv.GetEndPoint(0).Y)));
         }
 
+        [Fact]
+        public void FloorTableDialog_ABadRatioKeepsTheSettingsAndAnEmptyColumnListOpensAgain()
+        {
+            ExternalCommandData cmdData = OpenModel(m_strModel3);
+            SetPara("层号");
+            List<string> lstMsg = new List<string>();
+            Run(cmdData, "", frm =>
+            {
+                DataGridView dgvSel = Find<DataGridView>(frm, "dgv_SelectionValue");
+                dgvSel.CurrentCell = dgvSel.Rows[0].Cells[0];
+                Find<Button>(frm, "btn_SelLeft").PerformClick();
+                Find<TextBox>(frm, "tbx_DrawRatio").Text = "1:50";
+                ClickOk(frm);
+                Assert.Equal(new[] { "层号" }, Hi_FloorTablePara.SelectionValue);
+                Find<TextBox>(frm, "tbx_DrawRatio").Text = "50";
+                ClickOk(frm);
+            }, CloseBox(lstMsg));
+            Assert.Equal(new[] { "请输入正确的绘制比例!" }, lstMsg);
+            Assert.Empty(Hi_FloorTablePara.SelectionValue);
+            Assert.Equal(50, Hi_FloorTablePara.DrawRatio);
+
+            int nRow = -1;
+            Run(cmdData, "", frm =>
+            {
+                nRow = Find<DataGridView>(frm, "dgv_SelectionValue").RowCount;
+                Find<Button>(frm, "btn_Cancel").PerformClick();
+            });
+            Assert.Equal(0, nRow);
+        }
+
         // The table settings a test starts from: the columns, 1:100, no frame, brackets or fixed end.
         private static void SetPara(params string[] astrColumn)
         {

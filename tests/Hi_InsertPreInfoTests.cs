@@ -57,17 +57,21 @@ namespace RevitTemplete.Tests
         [Fact]
         public void InsertPreInfoColumn_WritesRestraintsAndPerformanceType()
         {
-            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 混凝土柱 KZ500 1F 0 2F 0 3000 0\n");
+            // 柱Y向计算长度系数 is a number parameter of the column: a coefficient, kept as it is.
+            ExternalCommandData cmdData = OpenModel(m_strLevels + "column 混凝土柱 KZ500 1F 0 2F 0 3000 0 柱Y向计算长度系数=1.0\n");
             WriteYjk(cmdData, "INSERT INTO Column VALUES(1, 0, 3000, 0, 0, 3000, 0, 3600);");
             WriteSpre(cmdData, "(1, 'Column', 1, 0, 'ColumnConcreteGrade', 'C40'), (1, 'Column', 1, 0, 'ColumnRest', '1 3'),"
-                + "(1, 'Column', 1, 0, 'ColumnPerformType', '1')");
-            RunDialog(new Hi_ExtInsertPreInfoColumn(), cmdData, "柱混凝土强度等级", "柱顶端约束", "柱底端约束", "柱性能设计类型");
+                + "(1, 'Column', 1, 0, 'ColumnPerformType', '1'), (1, 'Column', 1, 0, 'ColumnCL', '1.25 1.5 1 1.1 3600 3600')");
+            RunDialog(new Hi_ExtInsertPreInfoColumn(), cmdData, "柱混凝土强度等级", "柱顶端约束", "柱底端约束", "柱性能设计类型",
+                "柱X向计算长度系数", "柱Y向计算长度系数");
 
             FamilyInstance fiCol = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
             Assert.Equal("C40", Value(fiCol, "柱混凝土强度等级"));
             Assert.Equal("铰接", Value(fiCol, "柱顶端约束"));
             Assert.Equal("半铰接", Value(fiCol, "柱底端约束"));
             Assert.Equal("关键", Value(fiCol, "柱性能设计类型"));
+            Assert.Equal("1.25", Value(fiCol, "柱X向计算长度系数"));
+            Assert.Equal(1.5, fiCol.LookupParameter("柱Y向计算长度系数").AsDouble());
         }
 
         [Fact]
@@ -75,14 +79,16 @@ namespace RevitTemplete.Tests
         {
             ExternalCommandData cmdData = OpenModel(m_strLevels + "column 钢支撑 HW200 1F 0 2F 0 0 0 6000 0\n");
             WriteYjk(cmdData, "INSERT INTO Brace VALUES(1, 0, 6000, 0, 3600, 0, 0, 0);");
-            WriteSpre(cmdData, "(1, 'Brace', 1, 0, 'BraceCL', '1.5 1.2 0 0'), (1, 'Brace', 1, 0, 'BraceRest', '0 1'), (1, 'Brace', 1, 0, 'BraceSteelGrade', 'Q355')");
-            RunDialog(new Hi_ExtInsertPreInfoBrace(), cmdData, "支撑X向计算长度系数", "支撑顶端约束", "支撑底端约束", "支撑钢号");
+            WriteSpre(cmdData, "(1, 'Brace', 1, 0, 'BraceCL', '1.5 1.2 0 0'), (1, 'Brace', 1, 0, 'BraceRest', '0 1'), (1, 'Brace', 1, 0, 'BraceSteelGrade', 'Q355'),"
+                + "(1, 'Brace', 1, 0, 'IsZHUANHUANC', '1')");
+            RunDialog(new Hi_ExtInsertPreInfoBrace(), cmdData, "支撑X向计算长度系数", "支撑顶端约束", "支撑底端约束", "支撑钢号", "是否是转换撑");
 
             FamilyInstance fiBrace = All<FamilyInstance>(cmdData, BuiltInCategory.OST_StructuralColumns).Single();
             Assert.Equal("1.50", Value(fiBrace, "支撑X向计算长度系数"));
             Assert.Equal("固定", Value(fiBrace, "支撑顶端约束"));
             Assert.Equal("铰接", Value(fiBrace, "支撑底端约束"));
             Assert.Equal("Q355", Value(fiBrace, "支撑钢号"));
+            Assert.Equal("是", Value(fiBrace, "是否是转换撑"));
         }
 
         private const string m_strWall = "wall W1 剪力墙200 200 1F 0 2F 0 0 0 6000 0\n";

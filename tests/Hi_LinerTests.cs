@@ -63,8 +63,10 @@ namespace RevitTemplete.Tests
         [Fact]
         public void CalcUnderlay_DrawsEveryCheckedFloorTaggedAndDelPJRemovesOnlyThose()
         {
-            string strDir;
-            ExternalCommandData cmdData = OpenProject(out strDir);
+            // Without M_多行文字_Red in the model: the command loads it for the two-line text.
+            ExternalCommandData cmdData = OpenModel(m_strModel);
+            string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
+            WriteFloors(cmdData, "(1,0,3600),(2,3600,7200),(3,7200,10800)");
             Document doc = Doc(cmdData);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), m_strLineDwy);
@@ -112,24 +114,20 @@ namespace RevitTemplete.Tests
             WriteDwy(strDwy, m_strBeamDwy);
 
             string strIdentify = null;
+            List<string> lstMsg = new List<string>();
             PlugIn(new Hi_LinerMap(), cmdData, frm =>
             {
                 Find<Button>(frm, "btn_LoadDwy").PerformClick();
                 strIdentify = Find<TextBox>(frm, "tbx_IndentifyDraw").Text;
                 Find<DataGridView>(frm, "dgv_SelectLay").Rows[1].Cells[0].Value = false;
+                // An empty insert point keeps the dialog open.
+                Find<TextBox>(frm, "tbx_InsertX").Text = "";
+                Find<Button>(frm, "btn_OK").PerformClick();
                 Find<TextBox>(frm, "tbx_InsertX").Text = "1000";
                 Find<Button>(frm, "btn_OK").PerformClick();
-            }, frm =>
-            {
-                // Mono's file dialog: the folder, then the file, each typed into the file name box with Open.
-                ComboBox cmbName = frm.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "");
-                Button btnOpen = frm.Controls.OfType<Button>().First(b => b.Text == "Open");
-                cmbName.Text = Path.GetDirectoryName(strDwy);
-                btnOpen.PerformClick();
-                cmbName.Text = strDwy;
-                btnOpen.PerformClick();
-            });
+            }, OpenFile(strDwy), CloseBox(lstMsg));
 
+            Assert.Equal(new[] { "请输入正确的插入点和比例!" }, lstMsg);
             Assert.Equal("施工图：\r\n    类型：梁施工图\r\n    楼层：第3层", strIdentify);
             // 轴线 is left out: the line, the circle's two halves, two polyline segments and the
             // dimension's two extension lines.
@@ -152,6 +150,37 @@ namespace RevitTemplete.Tests
             trans.Commit();
             PlugIn(new Hi_DeleteLinerMap(), cmdData);
             Assert.Equal(new[] { dcOwn.Id }, InView<Element>(doc).Select(e => e.Id));
+        }
+
+        [Fact]
+        public void LinerMap_ADwyWithoutLayersListsNone()
+        {
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir);
+            string strDwy = Path.Combine(strDir, "设计结果", "wpj2.dwy");
+            WriteDwy(strDwy, "");
+            int nRow = -1;
+            PlugIn(new Hi_LinerMap(), cmdData, frm =>
+            {
+                Find<Button>(frm, "btn_LoadDwy").PerformClick();
+                nRow = Find<DataGridView>(frm, "dgv_SelectLay").RowCount;
+                frm.Close();
+            }, OpenFile(strDwy));
+            Assert.Equal(0, nRow);
+        }
+
+        // Mono's file dialog: the folder, then the file, each typed into the file name box with Open.
+        private static Action<Form> OpenFile(string strPath)
+        {
+            return frm =>
+            {
+                ComboBox cmbName = frm.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "");
+                Button btnOpen = frm.Controls.OfType<Button>().First(b => b.Text == "Open");
+                cmbName.Text = Path.GetDirectoryName(strPath);
+                btnOpen.PerformClick();
+                cmbName.Text = strPath;
+                btnOpen.PerformClick();
+            };
         }
 
         [Theory]
@@ -241,14 +270,18 @@ namespace RevitTemplete.Tests
             para.strLays.Add("文字");
             WriteDwy(para.strDwyPath, "INSERT INTO Layer VALUES(1,'文字'),(2,'其他');INSERT INTO Entity VALUES(1,1,0,0,0),(2,2,0,0,0);" +
                 "INSERT INTO Text VALUES(1,0,0,'a',0,150,17,100),(1,0,0,'b',0,225,17,100),(1,0,0,'c',0.5235987755983,300,17,100)," +
-                "(1,0,0,'d',0,301,17,100),(1,0,0,'e',1.5707963267949,150,17,100),(2,0,0,'f',0,150,17,100);");
+                "(1,0,0,'d',0,301,17,100),(1,0,0,'e',1.5707963267949,150,17,100),(2,0,0,'f',0,150,17,100);" +
+                "INSERT INTO MText VALUES(1,0,0,'1\n2\n3\n4\n5\n6\n7\n8\n9\n10\n11',0,150,17,100);");
 
             RunSta(() => new Hi_LinerMapDraw(new Hi_TCommandData(cmdData), para).DrawLinerPic(doc.ActiveView));
 
             List<FamilyInstance> lstText = InView<FamilyInstance>(doc);
-            Assert.Equal(new[] { "水平黑色文字:文字1.0mm", "水平黑色文字:文字2.0mm", "水平黑色文字:文字2.5mm", "水平黑色文字:文字4.0mm", "垂直黑色文字:文字1.0mm" },
+            Assert.Equal(new[] { "水平黑色文字:文字1.0mm", "水平黑色文字:文字2.0mm", "水平黑色文字:文字2.5mm", "水平黑色文字:文字4.0mm", "垂直黑色文字:文字1.0mm", "水平黑色文字:文字1.0mm" },
                 lstText.Select(fi => fi.Symbol.FamilyName + ":" + fi.Symbol.Name));
-            Assert.Equal(new[] { 0.0, 0, 30, 0, 0 }, lstText.Select(fi => Math.Round(((LocationPoint)fi.Location).Rotation * 180 / Math.PI, 3)));
+            Assert.Equal(new[] { 0.0, 0, 30, 0, 0, 0 }, lstText.Select(fi => Math.Round(((LocationPoint)fi.Location).Rotation * 180 / Math.PI, 3)));
+            // Of eleven lines the first ten are written, the tenth into 第一行.
+            Assert.Equal("10", lstText[5].LookupParameter("第一行").AsString());
+            Assert.Equal("1", lstText[5].LookupParameter("第十行").AsString());
             Assert.Equal(1, lstText[0].LookupParameter("中上可见").AsInteger());
             Assert.Equal(0, lstText[0].LookupParameter("左下可见").AsInteger());
         }

@@ -107,6 +107,8 @@ namespace Autodesk.Revit.DB
         {
             m_owner = owner;
             m_def = new Definition(strName);
+            m_def.m_paraType = bLength ? ParameterType.Length : st == StorageType.Double ? ParameterType.Number
+                : st == StorageType.Integer ? ParameterType.Integer : ParameterType.Text;
             m_st = st;
             m_bip = bip;
             m_value = value;
