@@ -49,12 +49,13 @@ namespace RevitTemplete.Tests
             "structplan 结构平面1F 1F\nview3d {3D}\nactive 结构平面1F\n";
 
         /// <summary>
-        /// Opens the model with M_多行文字_Red loaded and a YJK project of three floors beside it.
+        /// Opens the model, with M_多行文字_Red loaded unless bRed is false, and a YJK project of
+        /// three floors beside it.
         /// </summary>
-        private static ExternalCommandData OpenProject(out string strDir)
+        private static ExternalCommandData OpenProject(out string strDir, bool bRed = true)
         {
             string strRed = Hi_TFilePath.ReturnProgramPath() + "Family/文字族/M_多行文字_Red.rfa";
-            ExternalCommandData cmdData = OpenModel(m_strModel + "family \"" + strRed + "\"\n");
+            ExternalCommandData cmdData = OpenModel(m_strModel + (bRed ? "family \"" + strRed + "\"\n" : ""));
             strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
             WriteFloors(cmdData, "(1,0,3600),(2,3600,7200),(3,7200,10800)");
             return cmdData;
@@ -64,9 +65,8 @@ namespace RevitTemplete.Tests
         public void CalcUnderlay_DrawsEveryCheckedFloorTaggedAndDelPJRemovesOnlyThose()
         {
             // Without M_多行文字_Red in the model: the command loads it for the two-line text.
-            ExternalCommandData cmdData = OpenModel(m_strModel);
-            string strDir = Path.GetDirectoryName(Doc(cmdData).PathName);
-            WriteFloors(cmdData, "(1,0,3600),(2,3600,7200),(3,7200,10800)");
+            string strDir;
+            ExternalCommandData cmdData = OpenProject(out strDir, false);
             Document doc = Doc(cmdData);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj1.dwy"), m_strCalcDwy);
             WriteDwy(Path.Combine(strDir, "设计结果", "wpj3.dwy"), m_strLineDwy);

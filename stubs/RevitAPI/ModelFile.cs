@@ -376,7 +376,7 @@ namespace Autodesk.Revit.DB
                         para.Store(int.Parse(strValue, CultureInfo.InvariantCulture));
                         break;
                     case StorageType.Double:
-                        para.Store(para.m_bLength ? Mm(strValue) : Number(strValue));
+                        para.Store(para.IsLength ? Mm(strValue) : Number(strValue));
                         break;
                     case StorageType.ElementId:
                         para.Store(elem.Document.Elements.First(e => e.Name == strValue).Id);

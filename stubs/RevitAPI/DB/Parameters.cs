@@ -100,7 +100,6 @@ namespace Autodesk.Revit.DB
         private StorageType m_st;
         private BuiltInParameter m_bip;
         private object m_value;
-        internal bool m_bLength;              // a length: stored in feet, shown in mm
         internal bool m_bSetSinceOpen;        // set through Set() since the document was opened
 
         internal Parameter(Element owner, string strName, StorageType st, BuiltInParameter bip, object value, bool bLength)
@@ -112,12 +111,17 @@ namespace Autodesk.Revit.DB
             m_st = st;
             m_bip = bip;
             m_value = value;
-            m_bLength = bLength;
         }
 
         internal Parameter CopyTo(Element owner)
         {
-            return new Parameter(owner, m_def.Name, m_st, m_bip, m_value, m_bLength);
+            return new Parameter(owner, m_def.Name, m_st, m_bip, m_value, IsLength);
+        }
+
+        // A length: stored in feet, shown in mm.
+        internal bool IsLength
+        {
+            get { return m_def.ParameterType == ParameterType.Length; }
         }
 
         public Definition Definition
@@ -168,7 +172,7 @@ namespace Autodesk.Revit.DB
             switch (m_st)
             {
                 case StorageType.Double:
-                    double dValue = m_bLength ? AsDouble() * ModelFile.FT : AsDouble();
+                    double dValue = IsLength ? AsDouble() * ModelFile.FT : AsDouble();
                     return dValue.ToString("0.###", CultureInfo.InvariantCulture);
                 case StorageType.Integer:
                     return AsInteger().ToString(CultureInfo.InvariantCulture);
