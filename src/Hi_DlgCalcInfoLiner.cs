@@ -119,8 +119,7 @@ namespace RevitTemplete
             List<string> strDwyPath = new List<string>();
             for (int i = 0; i < ckList_FlrList.Items.Count; i++)
             {
-                bool bl = ckList_FlrList.GetItemChecked(i);
-                if (bl == true)
+                if (ckList_FlrList.GetItemChecked(i))
                 {
                     int j = flrList[i];
                     string strPath = ReturnDwyPath(j);
@@ -136,27 +135,27 @@ namespace RevitTemplete
             // the end of this method.
             Hi_CstDwyInfo.OpenCstDwy(strDwyPath);
             Hi_CstDwyInfo dwyInfo = Hi_CstDwyInfo.LoadCstDwyInfo();
-            List<Hi_DrawCurve> Pline = dwyInfo.ReturnLine();
-            List<Hi_DrawPolyCurve> pLine = dwyInfo.ReturnPoly();
-            List<Hi_DrawText> pText = dwyInfo.ReturnText();
-            List<Hi_DrawText> pMText = dwyInfo.ReturnMText();
+            List<Hi_DrawCurve> lstCurve = dwyInfo.ReturnLine();
+            List<Hi_DrawPolyCurve> lstPolyCurve = dwyInfo.ReturnPoly();
+            List<Hi_DrawText> lstText = dwyInfo.ReturnText();
+            List<Hi_DrawText> lstMText = dwyInfo.ReturnMText();
             this.Close();
 
             Hi_TDlgProgressBar prgDlg = new Hi_TDlgProgressBar();
             prgDlg.Show();
-            int nTol = Pline.Count + pLine.Count + pText.Count + pMText.Count;
+            int nTotal = lstCurve.Count + lstPolyCurve.Count + lstText.Count + lstMText.Count;
             // Progress runs as a percentage. With 400 items, each step adds 0.25.
-            double dRatio = 100.0 / nTol;
+            double dRatio = 100.0 / nTotal;
             int nV = 0;
 
             List<Element> daList = new List<Element>();
-            foreach (Hi_DrawCurve Hi_Line in Pline)
+            foreach (Hi_DrawCurve drawCurve in lstCurve)
             {
                 // With the base plan off, only items on layers whose names contain "dsp" or "SPRE"
                 // are drawn. Skipped items do not advance the progress bar.
                 if (chk_DrawBasePlan.Checked == false)
                 {
-                    string strLay = dwyInfo.ReturnLayNameById(Hi_Line.nObjID);
+                    string strLay = dwyInfo.ReturnLayNameById(drawCurve.nObjID);
                     if (!strLay.Contains("dsp") && !strLay.Contains("SPRE")) continue;
                 }
                 prgDlg.SetValue((int)(nV * dRatio), "生成计算衬图");
@@ -166,9 +165,9 @@ namespace RevitTemplete
                 // A closed arc, with ends within 1.0 of each other in 2D, is a full circle. A
                 // single bound arc cannot close, so the circle is drawn as two halves between the
                 // points left and right of the centre.
-                if (Hi_Line.Cv.IsArc && Hi_Line.Cv.EndPoint1.Equal2D(Hi_Line.Cv.EndPoint2, 1.0))
+                if (drawCurve.Cv.IsArc && drawCurve.Cv.EndPoint1.Equal2D(drawCurve.Cv.EndPoint2, 1.0))
                 {
-                    Mi_Arc arc = Hi_Line.Cv as Mi_Arc;
+                    Mi_Arc arc = drawCurve.Cv as Mi_Arc;
                     double dR = arc.EndPointC.Distance3D(arc.EndPoint1);
                     Mi_XYZ P1 = arc.EndPointC + new Mi_XYZ(dR * -1.0, 0, 0);
                     Hi_TPosPara.ChangeJdCoord(ref P1);
@@ -191,27 +190,27 @@ namespace RevitTemplete
                 {
                     // Open curves shorter than 5 are dropped. The length is measured before
                     // coordinate conversion, so the limit is in the source drawing's units.
-                    if (Hi_Line.Cv.Length() < 5) continue;
+                    if (drawCurve.Cv.Length() < 5) continue;
                     // The curve is copied so that the in-place conversion does not alter the data
                     // loaded from dwyInfo.
-                    Mi_Curve Cv = Hi_Line.Cv.Copy();
+                    Mi_Curve Cv = drawCurve.Cv.Copy();
                     Hi_TPosPara.ChangeCurveCoord(ref Cv);
                     DetailCurve rev = Hi_TDwBase.CreateLine(m_Doc, Cv, m_Doc.ActiveView);
                     daList.Add(rev);
                 }
             }
 
-            foreach (Hi_DrawPolyCurve Hi_pLine in pLine)
+            foreach (Hi_DrawPolyCurve drawPoly in lstPolyCurve)
             {
                 if (chk_DrawBasePlan.Checked == false)
                 {
-                    string strLay = dwyInfo.ReturnLayNameById(Hi_pLine.nObjID);
+                    string strLay = dwyInfo.ReturnLayNameById(drawPoly.nObjID);
                     if (!strLay.Contains("dsp") && !strLay.Contains("SPRE")) continue;
                 }
                 prgDlg.SetValue((int)(nV * dRatio), "生成计算衬图");
                 nV++;
 
-                Mi_PolyCurve PolyCv = Hi_pLine.Pc;
+                Mi_PolyCurve PolyCv = drawPoly.Pc;
                 Hi_TPosPara.ChangePolyCurveCoord(ref PolyCv);
                 DetailCurveArray Dcs = Hi_TDwBase.CreatePolyCurve(m_Doc, PolyCv, m_Doc.ActiveView);
                 foreach (DetailCurve dl in Dcs)
@@ -222,18 +221,18 @@ namespace RevitTemplete
 
             // Types are found by family name and type name. LoadTextFamilySymbol, called from
             // btn_OK_Click, loads this family and the red one first if the document lacks them.
-            FamilySymbol revLevel1 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.1mm");
-            FamilySymbol revLevel2 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字4.2mm");
-            FamilySymbol revLevel3 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字8.4mm");
-            FamilySymbol revLevel4 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.8mm");
-            FamilySymbol revLevel5 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字1.4mm");
+            FamilySymbol symGrey21 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.1mm");
+            FamilySymbol symGrey42 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字4.2mm");
+            FamilySymbol symGrey84 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字8.4mm");
+            FamilySymbol symGrey28 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.8mm");
+            FamilySymbol symGrey14 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字1.4mm");
 
             int nRot = 0;
-            foreach (Hi_DrawText Hi_Text in pText)
+            foreach (Hi_DrawText drawText in lstText)
             {
                 if (chk_DrawBasePlan.Checked == false)
                 {
-                    string strLay = dwyInfo.ReturnLayNameById(Hi_Text.nObjID);
+                    string strLay = dwyInfo.ReturnLayNameById(drawText.nObjID);
                     if (!strLay.Contains("dsp") && !strLay.Contains("SPRE")) continue;
                 }
                 prgDlg.SetValue((int)(nV * dRatio), "生成计算衬图");
@@ -242,19 +241,19 @@ namespace RevitTemplete
                 FamilySymbol sel = null;
                 // Text about 210 high (±5) takes the smaller size. 1：100 gives 2.1mm, 1：50 gives
                 // 4.2mm and 1：150 gives 1.4mm. Other heights go one step up: 4.2, 8.4 and 2.8mm.
-                if(Math.Abs(Hi_Text.dHeight - 210.0) < 5) 
+                if(Math.Abs(drawText.dHeight - 210.0) < 5) 
                 {
-                    if(cbx_DrawRatio.SelectedIndex==1) sel = revLevel1;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = revLevel2;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = revLevel5;
-                    else sel = revLevel1;
+                    if(cbx_DrawRatio.SelectedIndex==1) sel = symGrey21;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symGrey42;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symGrey14;
+                    else sel = symGrey21;
                 }
                 else 
                 {
-                   if(cbx_DrawRatio.SelectedIndex==1) sel = revLevel2;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = revLevel3;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = revLevel4;
-                    else sel = revLevel2;
+                   if(cbx_DrawRatio.SelectedIndex==1) sel = symGrey42;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symGrey84;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symGrey28;
+                    else sel = symGrey42;
                 }
                 // Revit requires a family symbol to be activated before instances of it are
                 // placed.
@@ -263,7 +262,7 @@ namespace RevitTemplete
                     sel.Activate();
                 }
 
-                Mi_XYZ pt = Hi_Text.GetMidCenPt();
+                Mi_XYZ pt = drawText.GetMidCenPt();
                 Hi_TPosPara.ChangeJdCoord(ref pt);
                 XYZ point = Hi_TGeo.TransPt(pt);
 
@@ -271,57 +270,57 @@ namespace RevitTemplete
                 // Text within 1° of vertical uses the family's 90度/0度 switches rather than a
                 // rotation. Any other non-zero angle rotates the instance by dAng, in radians,
                 // about a vertical axis through the insertion point.
-                if (Math.Abs(Hi_Text.dAng * Mi_Angle.RTA - 90) < 1)
+                if (Math.Abs(drawText.dAng * Mi_Angle.RTA - 90) < 1)
                 {
                     Hi_TPara.SetParaValue(instance, "90度", 1);
                     Hi_TPara.SetParaValue(instance, "0度", 0);
                 }
-                else if (Math.Abs(Hi_Text.dAng) > 0.000001)
+                else if (Math.Abs(drawText.dAng) > 0.000001)
                 {
                     // The offset of 10 gives the axis two distinct points, as Line.CreateBound
                     // needs.
                     XYZ pEnd1 = new XYZ(point.X, point.Y, point.Z + 10);
                     Line lCenter = Line.CreateBound(point, pEnd1);
-                    ElementTransformUtils.RotateElement(m_Doc, instance.Id, lCenter, Hi_Text.dAng);
+                    ElementTransformUtils.RotateElement(m_Doc, instance.Id, lCenter, drawText.dAng);
                     nRot++;
                 }
 
                 // Spaces are removed from the text before it is written to the parameter.
-                Hi_TPara.SetParaValue(instance, "第一行", Hi_Text.strValue.Replace(" ", ""));
+                Hi_TPara.SetParaValue(instance, "第一行", drawText.strValue.Replace(" ", ""));
                 daList.Add(instance);
             }
 
-            FamilySymbol revLevel6 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.1mm");
-            FamilySymbol revLevel7 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字4.2mm");
-            FamilySymbol revLevel8 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字8.4mm");
-            FamilySymbol revLevel9 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字1.4mm");
-            FamilySymbol revLevel10 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.8mm");
+            FamilySymbol symRed21 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.1mm");
+            FamilySymbol symRed42 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字4.2mm");
+            FamilySymbol symRed84 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字8.4mm");
+            FamilySymbol symRed14 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字1.4mm");
+            FamilySymbol symRed28 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.8mm");
 
 
-            foreach (Hi_DrawText Hi_MText in pMText)
+            foreach (Hi_DrawText drawMText in lstMText)
             {
                 if (chk_DrawBasePlan.Checked == false)
                 {
-                    string strLay = dwyInfo.ReturnLayNameById(Hi_MText.nObjID);
+                    string strLay = dwyInfo.ReturnLayNameById(drawMText.nObjID);
                     if (!strLay.Contains("dsp") && !strLay.Contains("SPRE")) continue;
                 }
                 prgDlg.SetValue((int)(nV * dRatio), "生成计算衬图");
                 nV++;
 
                 FamilySymbol sel = null;
-                if (Math.Abs(Hi_MText.dHeight - 210.0) < 5)
+                if (Math.Abs(drawMText.dHeight - 210.0) < 5)
                 {
-                    if (cbx_DrawRatio.SelectedIndex == 1) sel = revLevel6;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = revLevel7;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = revLevel9;
-                    else sel = revLevel6;
+                    if (cbx_DrawRatio.SelectedIndex == 1) sel = symRed21;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symRed42;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symRed14;
+                    else sel = symRed21;
                 }
                 else
                 {
-                    if (cbx_DrawRatio.SelectedIndex == 1) sel = revLevel7;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = revLevel8;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = revLevel10;
-                    else sel = revLevel7;
+                    if (cbx_DrawRatio.SelectedIndex == 1) sel = symRed42;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symRed84;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symRed28;
+                    else sel = symRed42;
                 }
 
                 if (!sel.IsActive)
@@ -329,34 +328,34 @@ namespace RevitTemplete
                     sel.Activate();
                 }
 
-                Mi_XYZ pt = Hi_MText.GetMidCenPt();
+                Mi_XYZ pt = drawMText.GetMidCenPt();
                 Hi_TPosPara.ChangeJdCoord(ref pt);
                 XYZ point = Hi_TGeo.TransPt(pt);
 
                 FamilyInstance instance = m_Doc.Create.NewFamilyInstance(point, sel, m_Doc.ActiveView);
 
-                if (Math.Abs(Hi_MText.dAng * Mi_Angle.RTA - 90) < 1)
+                if (Math.Abs(drawMText.dAng * Mi_Angle.RTA - 90) < 1)
                 {
                     Hi_TPara.SetParaValue(instance, "90度", 1);
                     Hi_TPara.SetParaValue(instance, "0度", 0);
                 }
-                else if (Math.Abs(Hi_MText.dAng) > 0.000001)
+                else if (Math.Abs(drawMText.dAng) > 0.000001)
                 {
                     XYZ pEnd1 = new XYZ(point.X, point.Y, point.Z + 10);
                     Line lCenter = Line.CreateBound(point, pEnd1);
-                    ElementTransformUtils.RotateElement(m_Doc, instance.Id, lCenter, Hi_MText.dAng);
+                    ElementTransformUtils.RotateElement(m_Doc, instance.Id, lCenter, drawMText.dAng);
                     nRot++;
                 }
 
                 // The family holds at most five lines of text, so lines after the fifth are
                 // dropped.
-                List<string> strUnderLine = new List<string> {"第一行", "第二行", "第三行", "第四行", "第五行" };
+                List<string> lstLinePara = new List<string> {"第一行", "第二行", "第三行", "第四行", "第五行" };
 
-                for (int i=0;i< Hi_MText.strMtValue.Count;i++)
+                for (int i=0;i< drawMText.strMtValue.Count;i++)
                 {
                     if (i <= 4)
                     {
-                        Hi_TPara.SetParaValue(instance, strUnderLine[i], Hi_MText.strMtValue[i].Replace(" ", ""));
+                        Hi_TPara.SetParaValue(instance, lstLinePara[i], drawMText.strMtValue[i].Replace(" ", ""));
                     }
                 }
 
@@ -368,8 +367,8 @@ namespace RevitTemplete
             foreach (Element el in daList)
             {
                 prgDlg.SetValue(100, "刷新计算衬图");
-                List<string> EleName1 = new List<string> { "YJKCT" };
-                Hi_TPara.AddElementEntity(el, "YJKCT", EleName1, EleName1);
+                List<string> lstTag = new List<string> { "YJKCT" };
+                Hi_TPara.AddElementEntity(el, "YJKCT", lstTag, lstTag);
             }
 
             prgDlg.Close();
@@ -384,8 +383,7 @@ namespace RevitTemplete
 
         private Family LoadTextFamilySymbol()
         {
-            Family revFamily = null;
-            revFamily = Hi_TFamily.FindFamilyByName(m_Doc, "YJK_多行文字_浅灰", "");
+            Family revFamily = Hi_TFamily.FindFamilyByName(m_Doc, "YJK_多行文字_浅灰", "");
             if (revFamily == null)
             {
                 string strPath = Hi_TFilePath.ReturnProgramPath() + @"Family\文字族\YJK_多行文字_浅灰.rfa";
@@ -411,17 +409,16 @@ namespace RevitTemplete
             ICollection<Element> elems = fec.OfClass(typeof(FamilyInstance)).OfCategory(BuiltInCategory.OST_DetailComponents).ToElements();
             foreach (Element el in elems)
             {
-                FamilyInstance fam = el as FamilyInstance;
-                string strValue = Hi_TPara.GetElementEntity(fam,"YJKCT", "YJKCT");
+                string strValue = Hi_TPara.GetElementEntity(el, "YJKCT", "YJKCT");
                 if (strValue != "NULL")
                 {
                     m_Doc.Delete(el.Id);
                 }
             }
 
-            FilteredElementCollector fczz = new FilteredElementCollector(m_Doc, m_Doc.ActiveView.Id);
-            ICollection<Element> elemsA = fczz.OfClass(typeof(CurveElement)).ToElements();
-            foreach (Element el in elemsA)
+            FilteredElementCollector fecCurve = new FilteredElementCollector(m_Doc, m_Doc.ActiveView.Id);
+            ICollection<Element> elemsCurve = fecCurve.OfClass(typeof(CurveElement)).ToElements();
+            foreach (Element el in elemsCurve)
             {
                 string strValue = Hi_TPara.GetElementEntity(el, "YJKCT", "YJKCT");
                 if (strValue != "NULL")
@@ -434,9 +431,9 @@ namespace RevitTemplete
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            List<string> strYjkPath = FindDwyPath();
+            List<string> lstDwyPath = FindDwyPath();
             // When no floor is checked, the method returns before any transaction opens.
-            if (strYjkPath.Count == 0) 
+            if (lstDwyPath.Count == 0) 
             {
                 MessageBox.Show("计算数据未找到，请在YJK软件计算结果中导出图形结果!");
                 return;
@@ -454,7 +451,7 @@ namespace RevitTemplete
             // One transaction covers every selected floor, so all of their elements are committed
             // together by TransEnd.
             Transaction t = Hi_TSystem.TransStart(m_Doc, "YJKTrans");
-            if (strYjkPath.Count != 0)
+            if (lstDwyPath.Count != 0)
             {
                // Loads the light-grey and the red text family if they are missing, before
                // DrawLinerPic looks up their types.
@@ -464,16 +461,16 @@ namespace RevitTemplete
             // This must run before the drawing loop, because DrawLinerPic converts every point
             // through Hi_TPosPara.
             Hi_TPosPara.ReadParaFromTxt(m_Doc);
-            foreach (string strDwyCtlPath in strYjkPath)
+            foreach (string strDwyPath in lstDwyPath)
             {
                 // A file deleted since the dialog loaded is skipped, and a single message is shown
                 // after the transaction ends.
-                if (!File.Exists(strDwyCtlPath + ".dwy"))
+                if (!File.Exists(strDwyPath + ".dwy"))
                 {
-                    strMsgBox += strDwyCtlPath + "\r\n";
+                    strMsgBox += strDwyPath + "\r\n";
                     continue;
                 }
-                DrawLinerPic(strDwyCtlPath);
+                DrawLinerPic(strDwyPath);
             }
             Hi_TSystem.TransEnd(t);
             if (strMsgBox != "")

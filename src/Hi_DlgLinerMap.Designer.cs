@@ -53,8 +53,8 @@ namespace RevitTemplete
         {
             for (int i = 0; i < this.dgv_SelectLay.Rows.Count; i++)
             {
-                bool snaped = Convert.ToBoolean(dgv_SelectLay.Rows[i].Cells[0].EditedFormattedValue);
-                dgv_SelectLay.Rows[i].Cells[0].Value = !snaped;
+                bool bSnapped = Convert.ToBoolean(dgv_SelectLay.Rows[i].Cells[0].EditedFormattedValue);
+                dgv_SelectLay.Rows[i].Cells[0].Value = !bSnapped;
             }
         }
 
@@ -71,11 +71,11 @@ namespace RevitTemplete
             this.m_LnPara.strDwyPath = this.tbx_DwyPath.Text;
             for (int i = 0; i < this.dgv_SelectLay.Rows.Count; i++)
             {
-                bool snaped = Convert.ToBoolean(dgv_SelectLay.Rows[i].Cells[0].EditedFormattedValue);
-                string LayName = Convert.ToString(dgv_SelectLay.Rows[i].Cells[1].Value);
-                if (snaped)
+                bool bSnapped = Convert.ToBoolean(dgv_SelectLay.Rows[i].Cells[0].EditedFormattedValue);
+                string strLayName = Convert.ToString(dgv_SelectLay.Rows[i].Cells[1].Value);
+                if (bSnapped)
                 {
-                    this.m_LnPara.strLays.Add(LayName);
+                    this.m_LnPara.strLays.Add(strLayName);
                 }
             }
 
@@ -107,74 +107,74 @@ namespace RevitTemplete
 
         private void IndentifyDwy()
         {
-            string path = this.tbx_DwyPath.Text;
-            string[] path_split = path.Split('\\', '/');
-            string foldername = path_split[path_split.Length - 2];
-            string filename = path_split[path_split.Length - 1];
-            filename = filename.Remove(filename.Length - 4);
-            string name = "";
-            string num = "";
+            string strPath = this.tbx_DwyPath.Text;
+            string[] astrPath = strPath.Split('\\', '/');
+            string strFolderName = astrPath[astrPath.Length - 2];
+            string strFileName = astrPath[astrPath.Length - 1];
+            strFileName = strFileName.Remove(strFileName.Length - 4);
+            string strType = "";
+            string strFloorNum = "";
 
-            for (int i = 0; i < filename.Length; i++)
+            for (int i = 0; i < strFileName.Length; i++)
             {
-                if (filename[i] <= '9' & filename[i] >= '0')
+                if (strFileName[i] <= '9' & strFileName[i] >= '0')
                 {
-                    num += filename[i];
+                    strFloorNum += strFileName[i];
                 }
                 else
                 {
-                    name += filename[i];
+                    strType += strFileName[i];
                 }
             }
 
-            string foldername_out = "未成功识别";
+            string strIdentify = "未成功识别";
             //施工图
-            if (foldername == "施工图")
+            if (strFolderName == "施工图")
             {
-                foldername_out = "施工图：\r\n";
-                switch (name)
+                strIdentify = "施工图：\r\n";
+                switch (strType)
                 {
                     case "BeamPlan":
-                        name = "梁施工图";
+                        strType = "梁施工图";
                         break;
                     case "ColList":
-                        name = "柱施工图-列表注写法";
+                        strType = "柱施工图-列表注写法";
                         break;
                     case "ColPlan":
-                        name = "柱施工图-截面注写法";
+                        strType = "柱施工图-截面注写法";
                         break;
                     case "Detail":
-                        name = "墙梁板柱整体施工图";
+                        strType = "墙梁板柱整体施工图";
                         break;
                     case "Precast":
-                        name = "预制构件施工图";
+                        strType = "预制构件施工图";
                         break;
                     case "SlabPm":
-                        name = "楼板施工图";
+                        strType = "楼板施工图";
                         break;
                     case "WallP":
-                        name = "墙施工图-平面整体法";
+                        strType = "墙施工图-平面整体法";
                         break;
                     case "WallS":
-                        name = "墙施工图-截面注写法";
+                        strType = "墙施工图-截面注写法";
                         break;
                     case "WallT":
-                        name = "墙施工图-列表注写法";
+                        strType = "墙施工图-列表注写法";
                         break;
                 }
-                foldername_out += "    类型：" + name + "\r\n";
-                foldername_out += "    楼层：第" + num + "层";
+                strIdentify += "    类型：" + strType + "\r\n";
+                strIdentify += "    楼层：第" + strFloorNum + "层";
             }
             //设计结果
-            else if (foldername == "设计结果")
+            else if (strFolderName == "设计结果")
             {
-                foldername_out = "设计结果：\r\n";
-                foldername_out += "    类型：" + name + "\r\n";
-                foldername_out += "    楼层：第" + num + "层";
+                strIdentify = "设计结果：\r\n";
+                strIdentify += "    类型：" + strType + "\r\n";
+                strIdentify += "    楼层：第" + strFloorNum + "层";
 
             }
 
-            this.tbx_IndentifyDraw.Text = foldername_out;
+            this.tbx_IndentifyDraw.Text = strIdentify;
         }
     }
 }

@@ -51,10 +51,8 @@ namespace RevitTemplete
         public Mi_XYZ PickInsertPoint()
         {
             Selection selection = m_Cmd.uiDoc.Selection;
-            Mi_XYZ Point = new Mi_XYZ();
-            XYZ point = selection.PickPoint("请选择插入点");
-            Point = Hi_TGeo.TransPt(point);
-            return Point;
+            XYZ ptPicked = selection.PickPoint("请选择插入点");
+            return Hi_TGeo.TransPt(ptPicked);
         }
         public void DrawLinerPic(Autodesk.Revit.DB.View vPlan)
         {
@@ -121,8 +119,8 @@ namespace RevitTemplete
                 {
                     // Only elements carrying the m_Flag entity with a value other than "NULL" are
                     // deleted. The flag must match the one used when drawing.
-                    String LinerPic = Hi_TPara.GetElementEntity(element, m_Flag, m_Flag);
-                    if (LinerPic != "NULL")
+                    String strFlagValue = Hi_TPara.GetElementEntity(element, m_Flag, m_Flag);
+                    if (strFlagValue != "NULL")
                     {
                         m_Cmd.Doc.Delete(element.Id);
                         nCountDel++;
@@ -141,7 +139,7 @@ namespace RevitTemplete
             Hi_TSystem.TransEnd(trans);
 
            // Returns the number of elements deleted.
-           return nCountDel++;
+           return nCountDel;
         }
 
         public void DelActivePic()
@@ -315,9 +313,9 @@ namespace RevitTemplete
                 // A grey filled-region type is requested for every hatch.
                 Color color = new Color(192, 192, 192);
                 FilledRegionType frt = Hi_TDwBase.CreateFilledRegionType(m_Cmd.Doc, color, "NULL");
-                Mi_Area areaFill =  drawHatch.Area.Copy() as Mi_Area;
+                Mi_Area areaFill =  drawHatch.Area.Copy();
                 if (m_Bopera.isNeedChange)                  //坐标修改
-                    areaFill = m_Bopera.CvY2R(areaFill) as Mi_Area;
+                    areaFill = m_Bopera.CvY2R(areaFill);
                 ChangePcDirction(ref areaFill);
                 var arFill = Hi_TDwBase.CreateHatch(m_Cmd.Doc, areaFill, frt, m_curViewPlan);
                 List<string> lstLF = new List<string> { m_Flag };
@@ -434,15 +432,15 @@ namespace RevitTemplete
                     pt = m_Bopera.CvY2R(pt);
                 ChangeJdDirction( ref pt);
 
-                XYZ psZN = Hi_TGeo.TransPt(pt);
+                XYZ ptInsert = Hi_TGeo.TransPt(pt);
                 if (!bSingle && curText.strMtValue == null) continue;
-                FamilyInstance fTextN = m_Cmd.Doc.Create.NewFamilyInstance(psZN, fsText, m_curViewPlan);
+                FamilyInstance fiText = m_Cmd.Doc.Create.NewFamilyInstance(ptInsert, fsText, m_curViewPlan);
                 if (bSingle)
                 {
                     string strValue = curText.strValue.Replace(" ", "\u3000");
                     Hi_TString.SwitchRebarGradeText(ref strValue);                        //f换钢筋强度符号
-                    TextAlignType(curText.wdAlign, fTextN);
-                    Hi_TPara.SetParaValue<string>(fTextN, "第一行", strValue);
+                    TextAlignType(curText.wdAlign, fiText);
+                    Hi_TPara.SetParaValue<string>(fiText, "第一行", strValue);
                 }
                 else
                 {
@@ -456,10 +454,10 @@ namespace RevitTemplete
                         {
                             string strValue = curText.strMtValue[nj].Replace(" ", "\u3000");
                             Hi_TString.SwitchRebarGradeText(ref strValue);
-                            TextAlignType(curText.wdAlign, fTextN);
+                            TextAlignType(curText.wdAlign, fiText);
                             // Lines are written in reverse. With 3 lines, entry 0 goes to 第三行 and
                             // entry 2 goes to 第一行, so the last written line fills 第一行.
-                            Hi_TPara.SetParaValue<string>(fTextN, strLists[Math.Min(curText.strMtValue.Count, 10) - nj - 1], strValue);
+                            Hi_TPara.SetParaValue<string>(fiText, strLists[Math.Min(curText.strMtValue.Count, 10) - nj - 1], strValue);
                         }
                     }
                 }
@@ -467,15 +465,15 @@ namespace RevitTemplete
                 //文字需要旋转：不允许族文字旋转，需要角度为零时不旋转
                 if (Math.Abs(curText.dAng) > 0.000001 && (fsY == null || fs.Id != fsY.Id))
                 {
-                    XYZ pt1 = new XYZ(psZN.X, psZN.Y, psZN.Z + 10);
-                    Autodesk.Revit.DB.Line line2 = Autodesk.Revit.DB.Line.CreateBound(psZN, pt1);
-                    ElementTransformUtils.RotateElement(m_Cmd.Doc, fTextN.Id, line2, curText.dAng);
+                    XYZ pt1 = new XYZ(ptInsert.X, ptInsert.Y, ptInsert.Z + 10);
+                    Autodesk.Revit.DB.Line line2 = Autodesk.Revit.DB.Line.CreateBound(ptInsert, pt1);
+                    ElementTransformUtils.RotateElement(m_Cmd.Doc, fiText.Id, line2, curText.dAng);
 
                 }
 
 
                 List<string> lstLF = new List<string> { m_Flag };
-                Hi_TPara.AddElementEntity(fTextN, m_Flag, lstLF, lstLF);
+                Hi_TPara.AddElementEntity(fiText, m_Flag, lstLF, lstLF);
             }
         }
         /// <summary>
@@ -484,9 +482,7 @@ namespace RevitTemplete
         /// </summary>
         private Family LoadTextFamilySymbolVb()
         {
-            Family fs = null;
-
-            fs = Hi_TFamily.FindFamilyByName(m_Cmd.Doc, "垂直黑色文字", "");
+            Family fs = Hi_TFamily.FindFamilyByName(m_Cmd.Doc, "垂直黑色文字", "");
             if (fs == null)
             {
                 string strFamilyPath = Hi_TFilePath.ReturnProgramPath() + @"Family\文字族\垂直黑色文字.rfa";
@@ -496,9 +492,7 @@ namespace RevitTemplete
         }
         private Family LoadTextFamilySymbolHb()
         {
-            Family fs = null;
-
-            fs = Hi_TFamily.FindFamilyByName(m_Cmd.Doc, "水平黑色文字", "");
+            Family fs = Hi_TFamily.FindFamilyByName(m_Cmd.Doc, "水平黑色文字", "");
             if (fs == null)
             {
                 string strFamilyPath = Hi_TFilePath.ReturnProgramPath() + @"Family\文字族\水平黑色文字.rfa";
@@ -510,7 +504,7 @@ namespace RevitTemplete
         /// Sets the visibility parameter whose code matches nAlign to 1 and every other one to 0,
         /// so exactly one alignment shows.
         /// </summary>
-        private void TextAlignType(int nAlign,FamilyInstance fsText)                                                //修改单行文字族的参数
+        private void TextAlignType(int nAlign,FamilyInstance fiText)                                                //修改单行文字族的参数
         {
             int[] nAligns = new int[9]{16, 32, 48, 17, 33, 49, 18, 34, 50};
             string[] strAligns = new string[9] {"右上可见","右中可见","右下可见","中上可见","中中可见","中下可见"
@@ -519,16 +513,16 @@ namespace RevitTemplete
 
             for(int i=0;i<9;i++)
             {
-                string strParaNmae = strAligns[i];
+                string strParaName = strAligns[i];
                 if(nAligns[i] == nAlign)
                 {
 
-                    Hi_TPara.SetParaValue<int>(fsText, strParaNmae, 1);
+                    Hi_TPara.SetParaValue<int>(fiText, strParaName, 1);
                 }
                 else
                 {
 
-                    Hi_TPara.SetParaValue<int>(fsText, strParaNmae, 0);
+                    Hi_TPara.SetParaValue<int>(fiText, strParaName, 0);
                 }
             }
         }
