@@ -62,13 +62,13 @@ namespace RevitTemplete
             }
 
             // 结构层
-            foreach(string content in StructLevel)
+            foreach(string strLevel in StructLevel)
             {
-                this.cbx_RfLevel1.Items.Add(content);
-                this.cbx_RfLevel2.Items.Add(content);
-                this.cbx_EmLevel1.Items.Add(content);
-                this.cbx_EmLevel2.Items.Add(content);
-                this.cbx_FixEnd.Items.Add(content);
+                this.cbx_RfLevel1.Items.Add(strLevel);
+                this.cbx_RfLevel2.Items.Add(strLevel);
+                this.cbx_EmLevel1.Items.Add(strLevel);
+                this.cbx_EmLevel2.Items.Add(strLevel);
+                this.cbx_FixEnd.Items.Add(strLevel);
             }
 
             // 加强层和起始层赋值

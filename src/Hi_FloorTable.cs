@@ -21,14 +21,14 @@ namespace RevitTemplete
         {
             //生成表格
             RevitTool.Hi_TCommandData tCmd = new RevitTool.Hi_TCommandData(m_commandData);
-            Hi_DlgFloorTable dlgLayer = new Hi_DlgFloorTable(tCmd);
+            Hi_DlgFloorTable dlgFloorTable = new Hi_DlgFloorTable(tCmd);
             
-            if (DialogResult.OK == dlgLayer.ShowDialog())
+            if (DialogResult.OK == dlgFloorTable.ShowDialog())
             {
                 Hi_FloorTableDraw fltDraw = new Hi_FloorTableDraw(tCmd);
                 fltDraw.DrawFloorTable();
             }
-            dlgLayer.Dispose();
+            dlgFloorTable.Dispose();
         }
         public override bool IsCorrect()
         {

@@ -17,7 +17,7 @@ namespace RevitTemplete
         private Autodesk.Revit.DB.View m_curView;
         private Hi_TDwTable m_tdTable;
         private TextNoteType m_tntFt;
-        private TextNoteType m_btnFt;
+        private TextNoteType m_tntBottom;
         private GraphicsStyle m_lnStyleBase;
         private GraphicsStyle m_lnStyleThick;
 
@@ -53,12 +53,12 @@ namespace RevitTemplete
             Transaction trans = Hi_TSystem.TransStart(m_Cmd.Doc, "NORRATROTrans");
 
             m_tntFt = CreateTextType("层高表内容文字", 8);
-            m_btnFt = CreateTextType("层高表底部文字", 12);
+            m_tntBottom = CreateTextType("层高表底部文字", 12);
 
             CreateTableLine();
             CreateNoteContent();
             CreateTableContent();
-            CreateButtonText();
+            CreateBottomText();
 
             Hi_TSystem.TransEnd(trans);
         }
@@ -155,7 +155,7 @@ namespace RevitTemplete
             // Table row 0 is the top. The level at list index k sits in row nRow - k - 2. Row nRow
             // - k - 1 is the next row down, and that row gets the thick line for the fixed-end
             // level.
-            int nEnd = StructLevel.FindIndex(s => s == Hi_FloorTablePara.FeLevel);
+            int nFixEnd = StructLevel.FindIndex(s => s == Hi_FloorTablePara.FeLevel);
             for (int i = 0; i < nCol; i++)
             {
                 m_tdTable.SetColWidth(i, 6000);
@@ -163,18 +163,18 @@ namespace RevitTemplete
             }
             // Any column label longer than 7 characters is split across lines in
             // CreateTableContent, so the header row (the last row) is drawn at double height.
-            bool IsEightWords = false;
+            bool bLongLabel = false;
             foreach (string item in Hi_FloorTablePara.SelectionValue)
             {
                 if (item.Length > 7)
                 {
-                    IsEightWords = true;
+                    bLongLabel = true;
                     break;
                 }
             }
             for (int j = 0; j < nRow; j++)
             {
-                if (j == nRow - 1 && IsEightWords != false)
+                if (j == nRow - 1 && bLongLabel != false)
                 {
                     m_tdTable.SetRowHeight(j, 3200);
                 }
@@ -183,7 +183,7 @@ namespace RevitTemplete
                     m_tdTable.SetRowHeight(j, 1600);
                 }   
                 if (Hi_FloorTablePara.FixEnd && 
-                    Hi_FloorTablePara.FixThickLine && j == nRow - nEnd - 1)
+                    Hi_FloorTablePara.FixThickLine && j == nRow - nFixEnd - 1)
                 {
                     m_tdTable.SetRowGraphicsStyle(j, m_lnStyleThick);
                 }
@@ -477,7 +477,7 @@ namespace RevitTemplete
         /// the 2100 spacing below the table bottom. The underline spans 4100 units on each side of
         /// the centre, half a spacing under the text.
         /// </summary>
-        private void CreateButtonText()
+        private void CreateBottomText()
         {
             double dWidth = 2100 * m_dRatio;
             double dWidth1 = 4100 * m_dRatio;
@@ -488,7 +488,7 @@ namespace RevitTemplete
             td.AdjustPtCoord();
             td.CreateTextNote();
             TextNote tnLow = td.ReturnTextNote();
-            tnLow.TextNoteType = m_btnFt;
+            tnLow.TextNoteType = m_tntBottom;
 
             Mi_XYZ ptStart = ptText - new Mi_XYZ(dWidth1, dWidth * 0.5, 0);
             Mi_XYZ ptEnd = ptText - new Mi_XYZ(dWidth1  * -1, dWidth * 0.5, 0);
@@ -504,12 +504,12 @@ namespace RevitTemplete
                 double dEl = level.Elevation;
                 string strEl = (Math.Round(dEl * 304.8) * 0.001).ToString("0.000");
                 string strFix = "上部结构嵌固端位置：" + strEl;
-                Mi_XYZ ptEnd2 = ptText - new Mi_XYZ(0, dWidth * 1.7, 0);
-                td = new Hi_TDwText(m_Cmd.Doc, m_curView, ptEnd2.Copy(), strFix, 0, 1, 8);
+                Mi_XYZ ptFixText = ptText - new Mi_XYZ(0, dWidth * 1.7, 0);
+                td = new Hi_TDwText(m_Cmd.Doc, m_curView, ptFixText.Copy(), strFix, 0, 1, 8);
                 td.AdjustPtCoord();
                 td.CreateTextNote();
                 TextNote tnLow2 = td.ReturnTextNote();
-                tnLow2.TextNoteType = m_btnFt;
+                tnLow2.TextNoteType = m_tntBottom;
             }
         }
 
@@ -524,17 +524,17 @@ namespace RevitTemplete
             {
                 case "层号":
                     {
-                        // Floors up to nOwerLevel are numbered downward with a B prefix, and the
-                        // ones above restart at 1. For example, with nOwerLevel = 2, floors 1, 2
+                        // Floors up to nBasementNum are numbered downward with a B prefix, and the
+                        // ones above restart at 1. For example, with nBasementNum = 2, floors 1, 2
                         // and 3 show "B2", "B1" and "1".
-                        int nOwerLevel = Convert.ToInt32(dbModel.m_ProjectPara.Where(e => e.ID == 106).First().ParaVal);
-                        if (flrInfo.No < nOwerLevel + 1)
+                        int nBasementNum = Convert.ToInt32(dbModel.m_ProjectPara.Where(e => e.ID == 106).First().ParaVal);
+                        if (flrInfo.No < nBasementNum + 1)
                         {
-                            strText = "B" + (nOwerLevel + 1 - flrInfo.No).ToString();
+                            strText = "B" + (nBasementNum + 1 - flrInfo.No).ToString();
                         }
                         else
                         {
-                            strText = (flrInfo.No - nOwerLevel).ToString();
+                            strText = (flrInfo.No - nBasementNum).ToString();
                         }    
                     }
                     break;
@@ -581,11 +581,11 @@ namespace RevitTemplete
                     strText = "C" + ((int)fconBm * 0.1).ToString();
                     break;
                 case "梁钢筋保护层厚度":
-                    float fLevelBm = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 0).dParas;
+                    float fCoverBm = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 0).dParas;
                     // A stored 9999 is shown as a cover of 20. Any other value is truncated to
                     // whole millimetres.
-                    int nLMCHouDu = (int)fLevelBm == 9999 ? 20 : (int)fLevelBm;
-                    strText = nLMCHouDu.ToString();
+                    int nCoverBm = (int)fCoverBm == 9999 ? 20 : (int)fCoverBm;
+                    strText = nCoverBm.ToString();
                     break;
                 case "梁主筋类别":
                     float fMZJinLeiBieBM = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 7).dParas;
@@ -600,9 +600,9 @@ namespace RevitTemplete
                     strText = "C" + ((int)fconZB * 0.1).ToString();
                     break;
                 case "柱钢筋保护层厚度":
-                    float fLevelZb = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 14).dParas;
-                    int nLMCHouDuzb = (int)fLevelZb == 9999 ? 20 : (int)fLevelZb;
-                    strText = nLMCHouDuzb.ToString();
+                    float fCoverZb = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 14).dParas;
+                    int nCoverZb = (int)fCoverZb == 9999 ? 20 : (int)fCoverZb;
+                    strText = nCoverZb.ToString();
                     break;
                 case "柱主筋类别":
                     float fMZJinLeiBieZB = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 8).dParas;
@@ -617,9 +617,9 @@ namespace RevitTemplete
                     strText = "C" + ((int)fconBan * 0.1).ToString();
                     break;
                 case "板钢筋保护层厚度":         
-                    float fLevelBanm = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 3).dParas;
-                    int nLMCHou = (int)fLevelBanm == 9999 ? 20 : (int)fLevelBanm;
-                    strText = nLMCHou.ToString();
+                    float fCoverBan = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 3).dParas;
+                    int nCoverBan = (int)fCoverBan == 9999 ? 20 : (int)fCoverBan;
+                    strText = nCoverBan.ToString();
                     break;
                 case "墙混凝土强度等级":
                     float fconQ = dbModel.m_StdFlrPara.FirstOrDefault(e => e.nStdFlrID == flrInfo.StdFlrID && e.nKind == 6).dParas;
