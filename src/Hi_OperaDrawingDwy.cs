@@ -44,8 +44,7 @@ namespace RevitTemplete
         }
         public int ReturnFloorNum()
         {
-            int nNum = m_bdrPrj.FloorNum();
-            return nNum;
+            return m_bdrPrj.FloorNum();
         }
 
         /// <summary>
@@ -56,11 +55,11 @@ namespace RevitTemplete
         {
             List<string> strNameLst = new List<string>();
             strNameLst.Add("新建视图");
-            var planLst = RevitTool.Hi_TView.ReturnViewPlanList(m_tCmd.Doc);
+            var lstAllPlan = RevitTool.Hi_TView.ReturnViewPlanList(m_tCmd.Doc);
 
-            List<ViewPlan> planList = planLst.Where(q => q.GenLevel.Name.Equals(levName)).ToList();
+            List<ViewPlan> lstLevelPlan = lstAllPlan.Where(q => q.GenLevel.Name.Equals(levName)).ToList();
 
-            strNameLst.AddRange(planList.ConvertAll(e => e.Name));
+            strNameLst.AddRange(lstLevelPlan.ConvertAll(e => e.Name));
             return strNameLst;
         }
 
@@ -180,8 +179,8 @@ namespace RevitTemplete
         public List<string> GetDwyFilePath(int nType, int nFlrNo)
         {
             string strFilePath = "";
-            string strTmp = "";
-            string strTmp1 = "";
+            string strPadTens = "";
+            string strPadHundreds = "";
             int nFlrNum = m_bdrPrj.FloorNum();
             // Pads the floor number with zeros to the digit count of the floor total. Example:
             // with 25 floors, floor 3 becomes "03". With 120 floors, 7 becomes "007", 45 becomes
@@ -190,11 +189,11 @@ namespace RevitTemplete
             {
                 if (nFlrNo > 9)
                 {
-                    strTmp = "";
+                    strPadTens = "";
                 }
                 else
                 {
-                    strTmp = "0";
+                    strPadTens = "0";
                 }    
             }
             if (nFlrNum > 99)
@@ -202,13 +201,13 @@ namespace RevitTemplete
                 //大于99层    
                 if (nFlrNo < 10)
                 {
-                    strTmp = "0";
-                    strTmp1 = "0";
+                    strPadTens = "0";
+                    strPadHundreds = "0";
                 }
                 else if(nFlrNo >= 10 && nFlrNo < 100)
                 {
-                    strTmp = "";
-                    strTmp1 = "0";
+                    strPadTens = "";
+                    strPadHundreds = "0";
                 }
             }   
             
@@ -220,7 +219,7 @@ namespace RevitTemplete
             {
                 case 0:
                     //梁
-                    strFilePath = strDwyPath + "BeamPlan" + strTmp1 + strTmp + nFlrNo.ToString() + ".dwy";
+                    strFilePath = strDwyPath + "BeamPlan" + strPadHundreds + strPadTens + nFlrNo.ToString() + ".dwy";
                     if (File.Exists(strFilePath))
                     {
                         strLst.Add(strFilePath);
@@ -228,12 +227,12 @@ namespace RevitTemplete
                     break;
                 case 1:
                     //柱
-                    strFilePath = strDwyPath + "ColPlan" + strTmp1 + strTmp + nFlrNo.ToString() + ".dwy";
+                    strFilePath = strDwyPath + "ColPlan" + strPadHundreds + strPadTens + nFlrNo.ToString() + ".dwy";
                     if (File.Exists(strFilePath))
                     {
                         strLst.Add(strFilePath);
                     }
-                    strFilePath = strDwyPath + "ColList" + strTmp1 + strTmp + nFlrNo.ToString() + ".dwy";
+                    strFilePath = strDwyPath + "ColList" + strPadHundreds + strPadTens + nFlrNo.ToString() + ".dwy";
                     if (File.Exists(strFilePath))
                     {
                         strLst.Add(strFilePath);
@@ -249,17 +248,17 @@ namespace RevitTemplete
                     break;
                 case 2:
                     //墙
-                    strFilePath = strDwyPath + "WallP" + strTmp1 + strTmp + nFlrNo.ToString() + ".dwy";
+                    strFilePath = strDwyPath + "WallP" + strPadHundreds + strPadTens + nFlrNo.ToString() + ".dwy";
                     if (File.Exists(strFilePath))
                     {
                         strLst.Add(strFilePath);
                     }
-                    strFilePath = strDwyPath + "WallS" + strTmp1 + strTmp + nFlrNo.ToString() + ".dwy";
+                    strFilePath = strDwyPath + "WallS" + strPadHundreds + strPadTens + nFlrNo.ToString() + ".dwy";
                     if (File.Exists(strFilePath))
                     {
                         strLst.Add(strFilePath);
                     }
-                    strFilePath = strDwyPath + "WallT" + strTmp1 + strTmp + nFlrNo.ToString() + ".dwy";
+                    strFilePath = strDwyPath + "WallT" + strPadHundreds + strPadTens + nFlrNo.ToString() + ".dwy";
                     if (File.Exists(strFilePath))
                     {
                         strLst.Add(strFilePath);
@@ -298,58 +297,58 @@ namespace RevitTemplete
                     //柱
                     if (Style == 0)
                     {
-                        IEnumerable<string> values = from q in strContent
+                        IEnumerable<string> dwyColPlan = from q in strContent
                                                      where q.Contains("ColPlan")
                                                      select q;
-                        if (values.Count() == 0)
+                        if (dwyColPlan.Count() == 0)
                         {
                             return "图纸不存在";
                         }
-                        return values.First();
+                        return dwyColPlan.First();
 
                     }
-                    IEnumerable<string> values1 = from q in strContent
+                    IEnumerable<string> dwyColList = from q in strContent
                                                   where q.Contains("ColList")
                                                   select q;
-                    if (values1.Count() == 0)
+                    if (dwyColList.Count() == 0)
                     {
                         return "图纸不存在";
                     }
-                    return values1.First();
+                    return dwyColList.First();
                     
                 case 2:
                     //墙
                     if (Style == 0)
                     {
-                        IEnumerable<string> values = from q in strContent
+                        IEnumerable<string> dwyWallS = from q in strContent
                                                      where q.Contains("WallS")
                                                      select q;
-                        if (values.Count() == 0)
+                        if (dwyWallS.Count() == 0)
                         {
                             return "图纸不存在";
                         }
-                        return values.First();
+                        return dwyWallS.First();
 
                     }
                     if (Style == 1)
                     {
-                        IEnumerable<string> values3 = from q in strContent
+                        IEnumerable<string> dwyWallT = from q in strContent
                                                       where q.Contains("WallT")
                                                       select q;
-                        if (values3.Count() == 0)
+                        if (dwyWallT.Count() == 0)
                         {
                             return "图纸不存在";
                         }
-                        return values3.First();
+                        return dwyWallT.First();
                     }
-                    IEnumerable<string> values2 = from q in strContent
+                    IEnumerable<string> dwyWallP = from q in strContent
                                                   where q.Contains("WallP")
                                                   select q;
-                    if (values2.Count() == 0)
+                    if (dwyWallP.Count() == 0)
                     {
                         return "图纸不存在";
                     }
-                    return values2.First();
+                    return dwyWallP.First();
 
                 default:
                     break;
@@ -400,8 +399,8 @@ namespace RevitTemplete
                 ViewFamilyType vFamilyType = RevitTool.Hi_TView.CreateViewFamilyType(m_tCmd.Doc, "结构施工图", ViewFamily.StructuralPlan);
                 Level level = RevitTool.Hi_TLevel.FindLevelByName(m_tCmd.Doc, para.strLevelName);
 
-                string strTmp = ReturnTypeName(nType) + "施工图" + para.nFlrNo.ToString() ;
-                view = RevitTool.Hi_TView.CreateViewFamily(m_tCmd.Doc, strTmp, vFamilyType,level);
+                string strViewName = ReturnTypeName(nType) + "施工图" + para.nFlrNo.ToString() ;
+                view = RevitTool.Hi_TView.CreateViewFamily(m_tCmd.Doc, strViewName, vFamilyType,level);
                 RevitTool.Hi_TSystem.TransEnd(trans);
             }
             // The new or found view becomes active before drawing.

@@ -33,10 +33,10 @@ namespace RevitTemplete
         /// <returns></returns>
         public List<string> ReturnColumnParaName()
         {
-            List<string> m_strKey = new List<string>() { "柱截面","柱名称","角筋",
+            List<string> lstKey = new List<string>() { "柱截面","柱名称","角筋",
                 "B边纵筋","H边纵筋", "箍筋肢数","节点核心区箍筋"};
 
-            return m_strKey;
+            return lstKey;
         }
         /// <summary>
         ///返回梁参数名
@@ -47,9 +47,9 @@ namespace RevitTemplete
             // The order of this list is meaningful: ReturnBeamValue casts a name's index to
             // ENUM_RCBEAMLABEL. Reordering or inserting names here changes which label every beam
             // parameter receives.
-            List<string> m_strKeyBeam = new List<string>() { "下筋","左支座筋","右支座筋",
+            List<string> lstKeyBeam = new List<string>() { "下筋","左支座筋","右支座筋",
                 "通长筋与架立筋","箍筋" , "腰筋","腰筋拉结筋","截面尺寸","高差","梁名称"};
-            return m_strKeyBeam;
+            return lstKeyBeam;
         }
 
         /// <summary>
@@ -58,9 +58,9 @@ namespace RevitTemplete
         /// <returns></returns>
         public List<string> ReturnWallBodyParaName()
         {
-            List<string> m_strKeyWallBody = new List<string>() { "墙身名称", "水平分布筋", "外皮水平分布筋", "内皮水平分布筋", "内部水平分布筋",
+            List<string> lstKeyWallBody = new List<string>() { "墙身名称", "水平分布筋", "外皮水平分布筋", "内皮水平分布筋", "内部水平分布筋",
             "竖向分布筋","外皮竖向分布筋","内皮竖向分布筋","内部竖向分布筋","拉筋","拉筋类型","分布筋排数"};
-            return m_strKeyWallBody;
+            return lstKeyWallBody;
         }
         /// <summary>
         /// 墙梁参数名
@@ -70,9 +70,9 @@ namespace RevitTemplete
         {
             // The order is meaningful: ReturnWallBeamValue casts a name's index to
             // EnumRcWallBeamLabel, so this list must stay aligned with that enum.
-            List<string> m_strKeyWallBeam = new List<string>() { "下筋","上筋","箍筋","腰筋",
+            List<string> lstKeyWallBeam = new List<string>() { "下筋","上筋","箍筋","腰筋",
             "对角斜筋","对角暗撑的箍筋","截面尺寸","高差","墙梁名称" };
-            return m_strKeyWallBeam;
+            return lstKeyWallBeam;
         }
         /// <summary>
         /// 暗柱参数名
@@ -81,8 +81,8 @@ namespace RevitTemplete
         /// <returns></returns>
         public List<string> ReturnEdgeMemberParaName()
         {
-            List<string> m_strKeyEdgeMember = new List<string>() { "边缘构件名称", "纵筋", "箍筋" };
-            return m_strKeyEdgeMember;
+            List<string> lstKeyEdgeMember = new List<string>() { "边缘构件名称", "纵筋", "箍筋" };
+            return lstKeyEdgeMember;
         }
         /// <summary>
         /// 板参数名
@@ -90,8 +90,8 @@ namespace RevitTemplete
         /// <returns></returns>
         public List<string> ReturnSlabParaName()
         {
-            List<string> m_strKeySlab = new List<string>() { "板底X向", "板底Y向", "板顶X向","板顶Y向" };
-            return m_strKeySlab;
+            List<string> lstKeySlab = new List<string>() { "板底X向", "板底Y向", "板顶X向","板顶Y向" };
+            return lstKeySlab;
         }
         /// <summary>
         /// 返回列字符串
@@ -133,8 +133,8 @@ namespace RevitTemplete
             // The label is the position of strName in ReturnBeamParaName. For example, "箍筋" is at
             // index 4, so it becomes label 4. A name not in the list gives IndexOf = -1, and that
             // is cast to the enum unchanged.
-            List<string> m_strKeyBeam = ReturnBeamParaName();
-            int nIdx = m_strKeyBeam.IndexOf(strName);
+            List<string> lstKeyBeam = ReturnBeamParaName();
+            int nIdx = lstKeyBeam.IndexOf(strName);
             RevitData.ENUM_RCBEAMLABEL nLabel = (RevitData.ENUM_RCBEAMLABEL)nIdx;
             string strValue = beamSpan.FormatLabelModify(nLabel);
 
@@ -194,8 +194,8 @@ namespace RevitTemplete
         {
             // Same index-to-enum mapping as the beam case. A name missing from the list produces
             // label -1.
-            List<string> m_strKeyWallBeam = ReturnWallBeamParaName();
-            int nIdx = m_strKeyWallBeam.IndexOf(strName);
+            List<string> lstKeyWallBeam = ReturnWallBeamParaName();
+            int nIdx = lstKeyWallBeam.IndexOf(strName);
             RevitData.EnumRcWallBeamLabel nLabel = (RevitData.EnumRcWallBeamLabel)nIdx;
 
             return wbSpan.FormatLabel(nLabel);
@@ -275,8 +275,8 @@ namespace RevitTemplete
             Transaction t = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
             BindRebarShareParamter(paraList);
 
-            Category categoryBeam = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Walls);
-            RevitTool.Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, categoryBeam, "钢筋信息", paraList, BuiltInParameterGroup.PG_DATA);
+            Category categoryWall = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Walls);
+            RevitTool.Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, categoryWall, "钢筋信息", paraList, BuiltInParameterGroup.PG_DATA);
             RevitTool.Hi_TSystem.TransEnd(t);
         }
         /// <summary>
@@ -288,8 +288,8 @@ namespace RevitTemplete
             Transaction t = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
             BindRebarShareParamter(paraList);
 
-            Category categoryBeam = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Floors);
-            RevitTool.Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, categoryBeam, "钢筋信息", paraList, BuiltInParameterGroup.PG_DATA);
+            Category categoryFloor = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Floors);
+            RevitTool.Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, categoryFloor, "钢筋信息", paraList, BuiltInParameterGroup.PG_DATA);
             RevitTool.Hi_TSystem.TransEnd(t);
         }
         /// <summary>
@@ -301,8 +301,8 @@ namespace RevitTemplete
             Transaction t = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
             BindRebarShareParamter(paraList);
 
-            Category categoryBeam = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_GenericModel);
-            RevitTool.Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, categoryBeam, "钢筋信息", paraList, BuiltInParameterGroup.PG_DATA);
+            Category categoryGeneric = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_GenericModel);
+            RevitTool.Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, categoryGeneric, "钢筋信息", paraList, BuiltInParameterGroup.PG_DATA);
             RevitTool.Hi_TSystem.TransEnd(t);
         }
         /// <summary>
@@ -318,8 +318,7 @@ namespace RevitTemplete
 
             // If the column data fails to load, the transaction is still ended before returning,
             // so the document is not left with an open transaction.
-            bool bValidResult = loadData.LoadRcColumnData();
-            if (!bValidResult)
+            if (!loadData.LoadRcColumnData())
             {
                 RevitTool.Hi_TSystem.TransEnd(t);
                 return;
@@ -335,9 +334,9 @@ namespace RevitTemplete
                 RevitElment.Hi_RcColumn rcColumn = new RevitElment.Hi_RcColumn(m_Cmd.commandData, lstInstanceColumn[i]);
                 if (rcColumn.Point == null)
                     continue;
-                double nElevationAverage =
+                double dElevationAverage =
                     (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
-                RevitGeo.Mi_XYZ ptColumnAverage = new RevitGeo.Mi_XYZ(rcColumn.Point.X, rcColumn.Point.Y, nElevationAverage);
+                RevitGeo.Mi_XYZ ptColumnAverage = new RevitGeo.Mi_XYZ(rcColumn.Point.X, rcColumn.Point.Y, dElevationAverage);
                 RevitGeo.Mi_XYZ pt = m_Bopera.CvR2Y3D(ptColumnAverage.Copy(), true);
                 //根据几何信息查找截面
 
@@ -347,7 +346,7 @@ namespace RevitTemplete
                 // keyList and valueList are parallel. keyList[k] is the data field name, and
                 // valueList[k] is the Revit parameter it is written to. valueList must have at
                 // least as many entries as keyList.
-                for (int j = keyList.Count, k = 0; k < j; k++) 
+                for (int nKeyNum = keyList.Count, k = 0; k < nKeyNum; k++) 
                 {
                     // Elements that lack the parameter are skipped silently rather than treated as
                     // an error.
@@ -379,7 +378,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcBeamData(true);
                 RevitData.Hi_BuildFloor buildFloor =     flrRcData.LoadFloorInfo();
-                double nLevelAbsoluteHeight = buildFloor.FloorInfo().LevelTop;          //绝对标高](标准层顶面标高)
+                double dLevelAbsoluteHeight = buildFloor.FloorInfo().LevelTop;          //绝对标高](标准层顶面标高)
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<FamilyInstance> lstInstanceFraming = rcTraveler.ReturnFamilyInstance(BuiltInCategory.OST_StructuralFraming);
 
@@ -389,7 +388,7 @@ namespace RevitTemplete
                     // 100 is the level-matching tolerance in the document's elevation units. A
                     // beam whose reference level differs by more than that is left for another
                     // floor.
-                    if (rcFraming.Instance==null||rcFraming.Curve == null|| Math.Abs(nLevelAbsoluteHeight - rcFraming.RefLevel.Elevation) > 100)
+                    if (rcFraming.Instance==null||rcFraming.Curve == null|| Math.Abs(dLevelAbsoluteHeight - rcFraming.RefLevel.Elevation) > 100)
                         continue;
                     // The curve is copied before conversion, so the element's own curve is not
                     // modified by the coordinate transform.
@@ -397,7 +396,7 @@ namespace RevitTemplete
                     RevitData.Hi_BeamSpan beamSpanDtl = flrRcData.FindBeamSpanBySegGeo(pcv);
                     if (beamSpanDtl == null)
                         continue;
-                    for (int k = keyList.Count, s = 0; s < k; s++)
+                    for (int nKeyNum = keyList.Count, s = 0; s < nKeyNum; s++)
                     {
                         Parameter para = rcFraming.Instance.LookupParameter(valueList[s]);
                         if (para != null)
@@ -427,8 +426,8 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nlevelBaseHeight = buildFloor.FloorInfo().LevelBottom;              //绝对标高](标准层底面标高)
-                double nlevelTopHeight = buildFloor.FloorInfo().LevelTop;               //绝对标高](标准层顶面标高)
+                double dLevelBaseHeight = buildFloor.FloorInfo().LevelBottom;              //绝对标高](标准层底面标高)
+                double dLevelTopHeight = buildFloor.FloorInfo().LevelTop;               //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<RevitElment.Hi_RcWall>  lstRcWall = rcTraveler.ReturnWall();
@@ -439,8 +438,8 @@ namespace RevitTemplete
                     if (rcWall.wall == null)
                         continue;
 
-                    double nWallAverageH=rcWall.BaseConstraint.Elevation+rcWall.Height*0.5;
-                    if (nlevelBaseHeight > nWallAverageH || nlevelTopHeight < nWallAverageH)
+                    double dWallAverageH=rcWall.BaseConstraint.Elevation+rcWall.Height*0.5;
+                    if (dLevelBaseHeight > dWallAverageH || dLevelTopHeight < dWallAverageH)
                         continue;
                     if (rcWall.Curve == null)
                         continue;
@@ -467,7 +466,7 @@ namespace RevitTemplete
                     // One parameter value is built from all matched bodies. The first body's value
                     // comes first, and a "|" is placed before the second. For example, "A" and "B"
                     // become "A|B". With no matches, an empty string is written.
-                    for (int k= keyList.Count, s = 0; s < k; s++)
+                    for (int nKeyNum= keyList.Count, s = 0; s < nKeyNum; s++)
                     {
                         Parameter para = rcWall.wall.LookupParameter(valueList[s]);
                         if (para != null)
@@ -505,7 +504,7 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelAbsoluteHeight = buildFloor.FloorInfo().LevelTop;          //绝对标高](标准层顶面标高)
+                double dLevelAbsoluteHeight = buildFloor.FloorInfo().LevelTop;          //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<RevitElment.Hi_RcWall> lstRcWall = rcTraveler.ReturnWall();
@@ -514,7 +513,7 @@ namespace RevitTemplete
                 {
                     RevitElment.Hi_RcWall rcWall = lstRcWall[j];
                     // Wall beams use a tighter level tolerance of 50 than beams use.
-                    if (rcWall.wall == null || Math.Abs(nLevelAbsoluteHeight - rcWall.HightType.Elevation) > 50 || 
+                    if (rcWall.wall == null || Math.Abs(dLevelAbsoluteHeight - rcWall.HightType.Elevation) > 50 || 
                         (rcWall.Curve==null))
                         continue;
 
@@ -531,7 +530,7 @@ namespace RevitTemplete
                     RevitData.Hi_RcWallBeam wbSpanDtl = flrRcData.ReturnRcWallBeam(wbBase.RcWallBeamIdx());
                     if (wbSpanDtl== null)
                         continue;
-                    for (int k = keyList.Count, s = 0; s < k; s++)
+                    for (int nKeyNum = keyList.Count, s = 0; s < nKeyNum; s++)
                     {
                         Parameter para = rcWall.wall.LookupParameter(valueList[s]);
                         if (para != null)
@@ -559,8 +558,8 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层底面标高)
-                double nLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
+                double dLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层底面标高)
+                double dLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<FamilyInstance> lstInstanceColumn = rcTraveler.ReturnFamilyInstance(BuiltInCategory.OST_StructuralColumns);
                 for (int j = 0; j < lstInstanceColumn.Count; j++)
@@ -568,9 +567,9 @@ namespace RevitTemplete
                     RevitElment.Hi_RcColumn rcColumn = new RevitElment.Hi_RcColumn(m_Cmd.commandData, lstInstanceColumn[j]);
                     if (rcColumn.Point == null)
                         continue;
-                    double nElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
+                    double dElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
                     //找最邻近的边缘构件数据
-                    if (nElevationAverage < nLevelBottomHeight || nElevationAverage > nLevelTopHeight)
+                    if (dElevationAverage < dLevelBottomHeight || dElevationAverage > dLevelTopHeight)
                         continue;
                     RevitGeo.Mi_XYZ ptColumn = m_Bopera.CvR2Y3D(rcColumn.Point.Copy(), true);
                     RevitData.Hi_CntEdgeM cntEm = flrRcData.FindEdgeMemberByGeo(ptColumn);
@@ -579,7 +578,7 @@ namespace RevitTemplete
                     RevitData.Hi_RcEdgeM rcEm = flrRcData.ReturnRcCntEdgeM(cntEm.RcEmIdx());
                     if (rcEm == null)
                         continue;
-                    for (int j1 = keyList.Count, k = 0; k < j1; k++)
+                    for (int nKeyNum = keyList.Count, k = 0; k < nKeyNum; k++)
                     {
                         Parameter para = rcColumn.Instance.LookupParameter(valueList[k]);
                         if (para != null)
@@ -594,11 +593,11 @@ namespace RevitTemplete
                     }
                 }
                 //如果柱子就没被布置边缘构件，我们可以通过体量定位
-                FilteredElementCollector directShape = new FilteredElementCollector(m_Cmd.Doc);
+                FilteredElementCollector fecShape = new FilteredElementCollector(m_Cmd.Doc);
                 // DirectShape elements are matched by their base face. The first edge member whose
                 // anchor point falls within 50 of that face wins, and both loops stop searching
                 // once it is found.
-                ICollection<Element> directShapeCollection = directShape.OfClass(typeof(DirectShape)).ToElements();
+                ICollection<Element> directShapeCollection = fecShape.OfClass(typeof(DirectShape)).ToElements();
                 foreach (var fi in directShapeCollection)
                 {
                     RevitGeo.Mi_Area areaBase = RevitTool.Hi_TGeo.ReturnElementBaseFace(fi); //取底面积
@@ -614,11 +613,10 @@ namespace RevitTemplete
                             RevitGeo.Mi_XYZ ptCntEm = m_Bopera.CvY2R(v.PointAnchor().Copy());
                             // The tolerance of 50 lets an anchor just outside the face boundary
                             // still count as inside.
-                            bool bLieInZoon=areaBase.PtIn(ptCntEm,50);
-                            if (bLieInZoon)
+                            if (areaBase.PtIn(ptCntEm,50))
                             {
                                 //插入边缘构件数据
-                                for (int k1 = keyList.Count, l = 0; l < k1; l++)
+                                for (int nKeyNum = keyList.Count, l = 0; l < nKeyNum; l++)
                                 {
                                     Parameter para = fi.LookupParameter(valueList[l]);
                                     if (para != null)
@@ -657,8 +655,8 @@ namespace RevitTemplete
                 RevitData.Hi_LoadFlrRcData flrRcData = loadData.FlrRcDataAt(i);
                 flrRcData.LoadRcWallData();
                 RevitData.Hi_BuildFloor buildFloor = flrRcData.LoadFloorInfo();
-                double nLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层底面标高)
-                double nLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
+                double dLevelBottomHeight = buildFloor.FloorInfo().LevelBottom;         //绝对标高](标准层底面标高)
+                double dLevelTopHeight = buildFloor.FloorInfo().LevelTop;              //绝对标高](标准层顶面标高)
 
                 RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
                 List<FamilyInstance> lstInstanceColumn = rcTraveler.ReturnFamilyInstance(BuiltInCategory.OST_StructuralColumns);
@@ -668,8 +666,8 @@ namespace RevitTemplete
                     RevitElment.Hi_RcColumn rcColumn = new RevitElment.Hi_RcColumn(m_Cmd.commandData, lstInstanceColumn[j]);
                     if (rcColumn.Point == null)
                         continue;
-                    double nElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
-                    if (nElevationAverage < nLevelBottomHeight || nElevationAverage > nLevelTopHeight)
+                    double dElevationAverage = (rcColumn.TopLevel.Elevation + rcColumn.TopOffset + rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset) * 0.5;
+                    if (dElevationAverage < dLevelBottomHeight || dElevationAverage > dLevelTopHeight)
                         continue;
                     //找最邻近的暗柱数据
                     RevitGeo.Mi_XYZ ptColumn = m_Bopera.CvR2Y3D(rcColumn.Point.Copy(), true);
@@ -678,7 +676,7 @@ namespace RevitTemplete
                     RevitData.Hi_ColSpan colSpanDtl = flrRcData.FindBKZBySegGeo(ptColumn);
                     if (colSpanDtl == null)
                         continue;
-                    for (int j1 = keyList.Count, s = 0; s < j1; s++)
+                    for (int nKeyNum = keyList.Count, s = 0; s < nKeyNum; s++)
                     {
                         Parameter para = rcColumn.Instance.LookupParameter(valueList[s]);
                         if (para != null)
@@ -718,15 +716,15 @@ namespace RevitTemplete
             readInfo.ReadDataBase();
             RevitData.Hi_DbModelData dataModelDtl = readInfo.ReturnDtlModel();
             RevitElment.Hi_RcTravelElement rcTraveler = new RevitElment.Hi_RcTravelElement(m_Cmd.commandData);
-            List<RevitElment.Hi_RcFloor> rcFloor = rcTraveler.ReturnFloor();
+            List<RevitElment.Hi_RcFloor> lstRcFloor = rcTraveler.ReturnFloor();
 
             for (int i = 0; i < dataModelDtl.m_Floor.Count; i++)
             {
                 RevitData.Mdl_Floor flModel = dataModelDtl.m_Floor[i];
                 // The absolute top of a model floor is its base level plus its height. This value
                 // is compared with the Revit floor level using a tolerance of 50.
-                double nFlrHeight = flModel.Height + flModel.LevelB;
-                foreach (var fl in rcFloor)
+                double dFlrTop = flModel.Height + flModel.LevelB;
+                foreach (var fl in lstRcFloor)
                 {
                     if (fl.Instance == null)
                         continue;
@@ -734,7 +732,7 @@ namespace RevitTemplete
                     if (lstAreaPlan.Count == 0)
                         continue;
 
-                    if (Math.Abs(nFlrHeight - fl.Level.Elevation) > 50)
+                    if (Math.Abs(dFlrTop - fl.Level.Elevation) > 50)
                         continue;
                     //根据标准层ID寻找板数据，板块数据的范围在施工图的平面布置图转变中产生的，需要判断顶点和平面布置图的重合来产生关系
                     foreach (var sb in dataModelDtl.m_Slab)
@@ -789,7 +787,7 @@ namespace RevitTemplete
             // The model database is closed before the slab drawing database is opened.
             readInfo.CloseDataBase();
             //开始实例钢筋信息
-            RevitData.Hi_DbReadInfo rrDbCslSlab = new RevitData.Hi_DbCstSlabReadInfo();
+            RevitData.Hi_DbReadInfo readInfoSlab = new RevitData.Hi_DbCstSlabReadInfo();
             string strFilePathCslSlab = RevitTool.Hi_TFilePath.ReturnFilePath(strYjkFilePath, RevitTool.EN_FILETYPE.CSLData);
             // Unlike the earlier early return, a missing slab drawing file is reported to the user
             // before the transaction is ended.
@@ -800,26 +798,26 @@ namespace RevitTemplete
                 return;
             }
 
-            rrDbCslSlab.OpenDataBase(strYjkFilePath);
-            rrDbCslSlab.ReadDataBase();
-            rrDbCslSlab.ReadTable(2);
-            RevitData.Hi_DbCstSlabData slabDtl = rrDbCslSlab.ReturnDtlRcSlab();
+            readInfoSlab.OpenDataBase(strYjkFilePath);
+            readInfoSlab.ReadDataBase();
+            readInfoSlab.ReadTable(2);
+            RevitData.Hi_DbCstSlabData slabDtl = readInfoSlab.ReturnDtlRcSlab();
 
-            foreach (var fl in rcFloor)
+            foreach (var fl in lstRcFloor)
             {
                 if (fl.Instance == null)
                     continue;
                 int nFloorID = fl.Instance.Id.IntegerValue;
                 if (!dicPair.ContainsKey(nFloorID))
                     continue;
-                int SlabID = dicPair[nFloorID];
+                int nSlabID = dicPair[nFloorID];
                 // Only floors that were paired in the first pass are processed, and only if the
                 // slab drawing data has a row with that slab id.
                 RevitData.RcSlab_BOTTOMCALTYPE bottomData = slabDtl.m_RsBOTTOMCALTYPE.
-                     FirstOrDefault(e => e.id == SlabID);
+                     FirstOrDefault(e => e.id == nSlabID);
                 if (bottomData == null)
                     continue;
-                for (int j = keyList.Count, k = 0; k < j; k++)
+                for (int nKeyNum = keyList.Count, k = 0; k < nKeyNum; k++)
                 {
                     Parameter para = fl.Instance.LookupParameter(valueList[k]);
                     if (para != null)
@@ -829,7 +827,7 @@ namespace RevitTemplete
                     }
                 }
             }
-            rrDbCslSlab.CloseDataBase();
+            readInfoSlab.CloseDataBase();
 
             RevitTool.Hi_TSystem.TransEnd(t);
         }
@@ -860,7 +858,7 @@ namespace RevitTemplete
             RevitGeo.Mi_Curve pcv = new RevitGeo.Mi_Curve();  //墙的中心线
             FilteredElementCollector collector = new FilteredElementCollector(doc);
             ICollection<Element> c = collector.OfClass(typeof(Opening)).ToElements();
-            Opening openModidy = null;
+            Opening openModify = null;
             foreach (Element e in c)
             {
                 var op = e as Opening;
@@ -868,15 +866,15 @@ namespace RevitTemplete
                 // ignored.
                 if (op.Host != null && op.Host.Id == wall.Id)  //是已经被墙打洞，应该指的就是
                 {
-                    openModidy = op;
+                    openModify = op;
                     break;
                 }
             }
-            if (openModidy == null)
+            if (openModify == null)
                 return null;
             else
             {
-                IList<XYZ> rect = openModidy.BoundaryRect;
+                IList<XYZ> rect = openModify.BoundaryRect;
                 // Opening boundary points are in feet and are scaled by 304.8 into millimetres,
                 // the units the model geometry uses. Z is dropped, so the curve is planar.
                 RevitGeo.Mi_XYZ ptStart = new RevitGeo.Mi_XYZ(rect[0].X, rect[0].Y, 0)*304.8;
@@ -914,7 +912,7 @@ namespace RevitTemplete
             RevitGeo.Mi_Curve pcv =RevitTool.Hi_TGeo.TransCv(curvewall);
             FilteredElementCollector collector = new FilteredElementCollector(doc);
             ICollection<Element> c = collector.OfClass(typeof(Opening)).ToElements();
-            Opening openModidy = null;
+            Opening openModify = null;
 
             //墙洞口修改，说明墙身有N段
             foreach (Element e in c)
@@ -922,18 +920,18 @@ namespace RevitTemplete
                 var op = e as Opening;
                 if (op.Host != null && op.Host.Id == wall.Id)  //是已经被墙打洞，应该指的就是
                 {
-                    openModidy = op;
+                    openModify = op;
                     break;
                 }
             }
             //墙段分开，墙体没有被改变，不存在洞口
-            if (openModidy == null)
+            if (openModify == null)
             {
                 lstCurve.Add(pcv);
             }
             else
             {
-                IList<XYZ> rect = openModidy.BoundaryRect;
+                IList<XYZ> rect = openModify.BoundaryRect;
                 // Unlike GetWallBeamCurve, Z is kept here. The points are scaled from feet to
                 // millimetres.
                 RevitGeo.Mi_XYZ ptStartOpen = new RevitGeo.Mi_XYZ(rect[0].X, rect[0].Y, rect[0].Z)*304.8;
@@ -961,7 +959,7 @@ namespace RevitTemplete
                     ptEnd = (ptWallE + ptStartOpen) * 0.5;
                     RevitGeo.Mi_XYZ ptSwap = ptStartOpen; ptStartOpen = ptEndOpen; ptEndOpen = ptSwap;
                 }
-                RevitGeo.Mi_Curve m_pFlag = null; //判断墙身图元开始点和墙开洞构建
+                RevitGeo.Mi_Curve cvDir = null; //判断墙身图元开始点和墙开洞构建
                 if (pcv.IsArc)
                 {
                     RevitGeo.Mi_XYZ ptR = ((RevitGeo.Mi_Arc)pcv).EndPointC;
@@ -969,18 +967,18 @@ namespace RevitTemplete
                     wallAftE = new RevitGeo.Mi_Arc(ptWallE, ptEndOpen, ptR);
                     // For arcs the direction line is built end-to-start, the reverse of the
                     // straight-wall case. This changes which piece is listed first.
-                    m_pFlag = new RevitGeo.Mi_Line(ptEnd, ptStart);
+                    cvDir = new RevitGeo.Mi_Line(ptEnd, ptStart);
                 }
                 else
                 {
                     wallAftS = new RevitGeo.Mi_Line(ptWallS, ptStartOpen);
                     wallAftE = new RevitGeo.Mi_Line(ptWallE, ptEndOpen);
-                    m_pFlag = new RevitGeo.Mi_Line(ptStart, ptEnd);
+                    cvDir = new RevitGeo.Mi_Line(ptStart, ptEnd);
                 }
 
                 // The output order follows the direction line, which fixes the left-then-right
                 // order that the "|" join in InsertRebarInfoToWallBody relies on.
-                if (m_pFlag.IsLeftToRigth())
+                if (cvDir.IsLeftToRigth())
                 {
                     lstCurve.Add(wallAftS);
                     lstCurve.Add(wallAftE);
