@@ -138,8 +138,8 @@ namespace RevitTemplete
                 case "是否调幅梁":
                     // Any nonzero value is written as "1", unlike the other flags which become
                     // "是"/"否". For example, 2 gives "1".
-                    int bFuTiao = spBeam.BeamIsTiaofu();
-                    if (bFuTiao == 0)
+                    int nTiaoFu = spBeam.BeamIsTiaofu();
+                    if (nTiaoFu == 0)
                         strValue = "0";
                     else
                         strValue = "1";
@@ -198,24 +198,24 @@ namespace RevitTemplete
                     strValue = Math.Round(spBeam.BeamMianwai(), 2).ToString("0.00");
                     break;
                 case "左端刚域":
-                    float db1 = 0, db2 = 0;
-                    spBeam.BeamRigid(ref db1, ref db2);
-                    strValue = db1.ToString("0.00");
+                    float fRigidStart1 = 0, fRigidEnd1 = 0;
+                    spBeam.BeamRigid(ref fRigidStart1, ref fRigidEnd1);
+                    strValue = fRigidStart1.ToString("0.00");
                     break;
                 case "右端刚域":
-                    float de1 = 0, de2 = 0;
-                    spBeam.BeamRigid(ref de1,ref de2);
-                    strValue = de2.ToString("0.00");
+                    float fRigidStart2 = 0, fRigidEnd2 = 0;
+                    spBeam.BeamRigid(ref fRigidStart2,ref fRigidEnd2);
+                    strValue = fRigidEnd2.ToString("0.00");
                     break;
                 case "底框梁左端轴力":
-                    float df1 = 0, df2 = 0;
-                    spBeam.BeamDKF(ref df1,ref df2);
-                    strValue = df1.ToString("0.00");
+                    float fAxialStart1 = 0, fAxialEnd1 = 0;
+                    spBeam.BeamDKF(ref fAxialStart1,ref fAxialEnd1);
+                    strValue = fAxialStart1.ToString("0.00");
                     break;
                 case "底框梁右端轴力":
-                    float dh1 = 0, dh2 = 0;
-                    spBeam.BeamDKF(ref dh1,ref dh2);
-                    strValue = dh2.ToString("0.00");
+                    float fAxialStart2 = 0, fAxialEnd2 = 0;
+                    spBeam.BeamDKF(ref fAxialStart2,ref fAxialEnd2);
+                    strValue = fAxialEnd2.ToString("0.00");
                     break;
                 case "梁活荷载折减":
                     // Without a format string, the trailing zeros are dropped here: 0.50 gives
@@ -331,35 +331,35 @@ namespace RevitTemplete
                 case "柱底端约束":
                     // ColumnRest fills two restraint values; this key takes the one passed as the
                     // second argument.
-                    int nBtn1 = 0, nBtn2=0; 
-                    spColumn.ColumnRest(ref nBtn2,ref nBtn1);
-                    strValue = ConvertToRestString(nBtn1);
+                    int nBottom1 = 0, nTop1=0; 
+                    spColumn.ColumnRest(ref nTop1,ref nBottom1);
+                    strValue = ConvertToRestString(nBottom1);
                     break;
                 case "柱顶端约束":
                     // This key takes the value passed as the first argument of the same call.
-                    int nTop1 = 0, nTop2 = 0;
-                    spColumn.ColumnRest(ref nTop1,ref nTop2);
-                    strValue = ConvertToRestString(nTop1);
+                    int nTop2 = 0, nBottom2 = 0;
+                    spColumn.ColumnRest(ref nTop2,ref nBottom2);
+                    strValue = ConvertToRestString(nTop2);
                     break;
                 case "柱底端刚域":
-                    float du1 = 0, du2 = 0;
-                    spColumn.ColumnRigid(ref du1,ref du2);
-                    strValue = du1.ToString("0.00");
+                    float fRigidBottom1 = 0, fRigidTop1 = 0;
+                    spColumn.ColumnRigid(ref fRigidBottom1,ref fRigidTop1);
+                    strValue = fRigidBottom1.ToString("0.00");
                     break;
                 case "柱顶端刚域":
-                    float dg1 = 0, dg2 = 0;
-                    spColumn.ColumnRigid(ref dg1,ref dg2);
-                    strValue = dg2.ToString("0.00");
+                    float fRigidBottom2 = 0, fRigidTop2 = 0;
+                    spColumn.ColumnRigid(ref fRigidBottom2,ref fRigidTop2);
+                    strValue = fRigidTop2.ToString("0.00");
                     break;
                 case "柱X向剪力系数":
-                    float dnk1 = 0, dnk2 = 0;
-                    spColumn.ColumnShear(ref dnk1,ref dnk2);
-                    strValue = dnk1.ToString("0.00");
+                    float fShearX1 = 0, fShearY1 = 0;
+                    spColumn.ColumnShear(ref fShearX1,ref fShearY1);
+                    strValue = fShearX1.ToString("0.00");
                     break;
                 case "柱Y向剪力系数":
-                    float dmk1 = 0, dmk2 = 0;
-                    spColumn.ColumnShear(ref dmk1,ref dmk2);
-                    strValue = dmk2.ToString("0.00");
+                    float fShearX2 = 0, fShearY2 = 0;
+                    spColumn.ColumnShear(ref fShearX2,ref fShearY2);
+                    strValue = fShearY2.ToString("0.00");
                     break;
                 case "柱钢号":
                     strValue = spColumn.ColumnSteelGrade();
@@ -471,17 +471,17 @@ namespace RevitTemplete
                         strData = "耗能";
                     break;
                 case "支撑底端约束":
-                    // BraceRest is called here with the locals in reversed order; the bottom key
-                    // reads the one passed second.
-                    int nE1 = 0, nE2 = 0;
-                    spBrace.BraceRest(ref nE2,ref nE1);
-                    strData = ConvertToRestString(nE1);
+                    // BraceRest fills the top and then the bottom restraint; the bottom key reads
+                    // the one passed second.
+                    int nBottom1 = 0, nTop1 = 0;
+                    spBrace.BraceRest(ref nTop1,ref nBottom1);
+                    strData = ConvertToRestString(nBottom1);
                     break;
                 case "支撑顶端约束":
                     // The top key reads the one passed first in this call.
-                    int nB1 = 0,nB2 = 0;
-                    spBrace.BraceRest(ref nB2,ref nB1);
-                    strData = ConvertToRestString(nB2);
+                    int nBottom2 = 0,nTop2 = 0;
+                    spBrace.BraceRest(ref nTop2,ref nBottom2);
+                    strData = ConvertToRestString(nTop2);
                     break;
                 case "支撑钢号":
                     strData = spBrace.BraceSteelGrade();
@@ -627,12 +627,12 @@ namespace RevitTemplete
         {
             // The wall-column lookup returns a list of slots, some of which may be null. The code
             // below counts the non-null ones to decide how many of them it reports.
-            List<Hi_SpreWallColumnInfo> spWallColumn = new List<Hi_SpreWallColumnInfo>();
-            bool bW = m_SpreInfo.ReturnSpreWCInfoByMdlNo(nWallColumnNo,ref spWallColumn);
+            List<Hi_SpreWallColumnInfo> lstWallColumn = new List<Hi_SpreWallColumnInfo>();
+            bool bW = m_SpreInfo.ReturnSpreWCInfoByMdlNo(nWallColumnNo,ref lstWallColumn);
             if (!bW)
                 return "";
             int nNum = 0;
-            foreach( var wc in spWallColumn)
+            foreach( var wc in lstWallColumn)
             {
                 if (wc != null)
                     nNum++;
@@ -645,21 +645,21 @@ namespace RevitTemplete
             {
                 // With one non-null entry, the first non-null among slots 0, 1 and 2 is used. This
                 // indexing assumes the list has three slots whenever the earlier ones are null.
-                if (spWallColumn[0] != null)
-                    spWC1 = spWallColumn[0];
-                else if (spWallColumn[1] != null)
-                    spWC1 = spWallColumn[1];
-                else if (spWallColumn[2] != null)
-                    spWC1 = spWallColumn[2];
+                if (lstWallColumn[0] != null)
+                    spWC1 = lstWallColumn[0];
+                else if (lstWallColumn[1] != null)
+                    spWC1 = lstWallColumn[1];
+                else if (lstWallColumn[2] != null)
+                    spWC1 = lstWallColumn[2];
             }
             else {
                 // With two or more entries, the primary value comes from slot 0 or 1. The
                 // secondary always comes from slot 2, which may itself be null.
-                if (spWallColumn[0] != null)
-                    spWC1 = spWallColumn[0];
-                else if (spWallColumn[1] != null)
-                    spWC1 = spWallColumn[1];
-                spWC2 = spWallColumn[2];
+                if (lstWallColumn[0] != null)
+                    spWC1 = lstWallColumn[0];
+                else if (lstWallColumn[1] != null)
+                    spWC1 = lstWallColumn[1];
+                spWC2 = lstWallColumn[2];
             }
             if (spWC1 == null && spWC2 == null)
                 return "";
@@ -756,8 +756,8 @@ namespace RevitTemplete
                         strValue = spWC1.WallColumnSteelGrade();
                         break;
                     case "墙柱保护层厚度":
-                        int nWallBeamCover = spWC1.WallColumnStlCover();
-                        strValue = nWallBeamCover.ToString();
+                        int nWallColumnCover = spWC1.WallColumnStlCover();
+                        strValue = nWallColumnCover.ToString();
                         break;
                     case "钢板剪力墙钢板厚度":
                         strValue = spWC1.WallColumnStlThick().ToString();
@@ -838,8 +838,8 @@ namespace RevitTemplete
             Transaction trans = Hi_TSystem.TransStart(m_Cmd.Doc, "NORRATROTrans"); //事务运行
             BindPreShareParamter(paraList);
             //定义获得柱族实例类别
-            Category beamCate = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralColumns);
-            Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, beamCate, "前处理计算参数", paraList, BuiltInParameterGroup.PG_DATA);
+            Category columnCate = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_StructuralColumns);
+            Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, columnCate, "前处理计算参数", paraList, BuiltInParameterGroup.PG_DATA);
             Hi_TSystem.TransEnd(trans); //事务运行
         }
         //绑定墙参数到建筑信息模型
@@ -848,8 +848,8 @@ namespace RevitTemplete
             Transaction trans = Hi_TSystem.TransStart(m_Cmd.Doc, "NORRATROTrans"); //事务运行
             BindPreShareParamter(paraList);
             //定义获得墙实例类别
-            Category beamCate = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Walls);
-            Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, beamCate, "前处理计算参数", paraList, BuiltInParameterGroup.PG_DATA);
+            Category wallCate = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Walls);
+            Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, wallCate, "前处理计算参数", paraList, BuiltInParameterGroup.PG_DATA);
             Hi_TSystem.TransEnd(trans); //事务运行
         }
         //绑定楼板参数到建筑信息模型
@@ -858,8 +858,8 @@ namespace RevitTemplete
             Transaction trans = Hi_TSystem.TransStart(m_Cmd.Doc, "NORRATROTrans"); //事务运行
             BindPreShareParamter(paraList);
             //定义获得楼板实例类别
-            Category beamCate = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Floors);
-            Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, beamCate, "前处理计算参数", paraList, BuiltInParameterGroup.PG_DATA);
+            Category slabCate = m_Cmd.Doc.Settings.Categories.get_Item(BuiltInCategory.OST_Floors);
+            Hi_TPara.BindSharedParameter(m_Cmd.Doc, m_Cmd.Apc, slabCate, "前处理计算参数", paraList, BuiltInParameterGroup.PG_DATA);
             Hi_TSystem.TransEnd(trans); //事务运行
         }
         //参数项到梁族实例参数项
@@ -943,8 +943,8 @@ namespace RevitTemplete
                     Mi_XYZ beginPoint = new Mi_XYZ( iCurveInfo.Point.X,iCurveInfo.Point.Y,iCurveInfo.BaseLevel.Elevation+iCurveInfo.BaseOffset);
                     Mi_XYZ endPoint = new Mi_XYZ( iCurveInfo.Point.X, iCurveInfo.Point.Y, iCurveInfo.TopLevel.Elevation + iCurveInfo.TopOffset);
                     Mi_Line revitLine = new Mi_Line( beginPoint, endPoint);
-                    Mi_Line columnLIne = m_Bopera.CvR2Y3D(revitLine.Copy(), true) as Mi_Line; //Revit曲线信息转YJK曲线信息
-                    Hi_ColumnSeg columnSeg = buildFlr.FindColumnByGeo(columnLIne, 500); //查找YJK中对应柱信息
+                    Mi_Line columnLine = m_Bopera.CvR2Y3D(revitLine.Copy(), true) as Mi_Line; //Revit曲线信息转YJK曲线信息
+                    Hi_ColumnSeg columnSeg = buildFlr.FindColumnByGeo(columnLine, 500); //查找YJK中对应柱信息
                     if (columnSeg != null)
                     {
                         int nColNo = columnSeg.Idx + 1; //柱模型编号
@@ -991,8 +991,8 @@ namespace RevitTemplete
                     Mi_XYZ beginPoint = new Mi_XYZ(iCurveInfo.Curve.EndPoint1.X, iCurveInfo.Curve.EndPoint1.Y, iCurveInfo.BaseLevel.Elevation + iCurveInfo.BaseOffset);
                     Mi_XYZ endPoint = new Mi_XYZ(iCurveInfo.Curve.EndPoint2.X, iCurveInfo.Curve.EndPoint2.Y, iCurveInfo.TopLevel.Elevation + iCurveInfo.TopOffset);
                     Mi_Line revitLine = new Mi_Line(beginPoint, endPoint);
-                    Mi_Line columnLIne = m_Bopera.CvR2Y3D(revitLine.Copy(), true) as Mi_Line; //Revit曲线信息转YJK曲线信息
-                    Hi_BraceSeg braceSeg = buildFlr.FindBraceByGeo(columnLIne,500); //查找YJK中对应支撑信息
+                    Mi_Line braceLine = m_Bopera.CvR2Y3D(revitLine.Copy(), true) as Mi_Line; //Revit曲线信息转YJK曲线信息
+                    Hi_BraceSeg braceSeg = buildFlr.FindBraceByGeo(braceLine,500); //查找YJK中对应支撑信息
                     if (braceSeg != null)
                     {
                         int nBraceNo = braceSeg.Idx + 1; //支撑模型编号
@@ -1152,11 +1152,11 @@ namespace RevitTemplete
             {
                 // The wall midpoint is base level plus base offset plus half the height. For
                 // example, 0 + 0 + 3000 × 0.5 gives 1500.
-                double dB = iWall.BaseConstraint.Elevation + iWall.BaseOffset + iWall.Height*0.5; //墙中点
+                double dMid = iWall.BaseConstraint.Elevation + iWall.BaseOffset + iWall.Height*0.5; //墙中点
                 // Both bounds are shifted up by 1, so with bottom 0 and top 3000 the midpoint must
                 // lie strictly between 1 and 3001. A midpoint exactly on the floor top is kept;
                 // one exactly on the bottom is not.
-                if (dB > dLevelBtn + 1 && dB < dLevelTop + 1)
+                if (dMid > dLevelBtn + 1 && dMid < dLevelTop + 1)
                     outList.Add(iWall);
             }
             return outList;
@@ -1169,9 +1169,9 @@ namespace RevitTemplete
             List<Hi_RcFloor> outList = new List<Hi_RcFloor>();
             foreach(var iFloor in allList)
             {
-                double de = iFloor.Level.Elevation;
+                double dElev = iFloor.Level.Elevation;
                 // Slabs are kept when their level is within 50 of the floor top.
-                if (Math.Abs(dLevel - de) > 50)
+                if (Math.Abs(dLevel - dElev) > 50)
                     continue;
                 outList.Add(iFloor);         
             }
@@ -1250,13 +1250,13 @@ namespace RevitTemplete
         private void BindPreShareParamter(List<string> paraName)
         {
             //定义参数族并绑定参数
-            DefinitionGroup defGroupEnvelop = Hi_TPara.CreateShareParameterGroup(m_Cmd.Apc, "前处理计算参数");
+            DefinitionGroup defGroupPre = Hi_TPara.CreateShareParameterGroup(m_Cmd.Apc, "前处理计算参数");
             for (int i = 0; i < paraName.Count; i++)
             {
                 string strName = paraName[i];
                 // Every definition is created as Text, so parameters bound through this class take
                 // the String branch of InsertParaValue.
-                Hi_TPara.CreateShareParamterRow(defGroupEnvelop, strName, ParameterType.Text, true); //构件共享属性参数
+                Hi_TPara.CreateShareParamterRow(defGroupPre, strName, ParameterType.Text, true); //构件共享属性参数
             }
         }
         //返回性能类型字符串

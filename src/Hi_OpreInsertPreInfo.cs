@@ -192,22 +192,22 @@ namespace RevitTemplete
                     strVal = beaminfo.BeamMainStl();
                     break;
                 case "扭矩折减系数":
-                    double dValx = Math.Round(beaminfo.BeamNiuZhuanCoef(), 2);
-                    strVal = dValx.ToString("0.00");
+                    double dNiuZhuan = Math.Round(beaminfo.BeamNiuZhuanCoef(), 2);
+                    strVal = dNiuZhuan.ToString("0.00");
                     break;
                 case "左端约束情况":
-                    int nOval=0;
-                    int nOval2=0;
+                    int nStart1=0;
+                    int nEnd1=0;
                     // The left end keeps the first out value of BeamRest, and the right-end case
                     // below keeps the second. Each case calls BeamRest again.
-                    beaminfo.BeamRest(ref nOval, ref nOval2);
-                    strVal = ConvertToRestString(nOval);
+                    beaminfo.BeamRest(ref nStart1, ref nEnd1);
+                    strVal = ConvertToRestString(nStart1);
                     break;
                 case "右端约束情况":
-                    int nOval3=0;
-                    int nOval4=0;
-                    beaminfo.BeamRest(ref nOval3,ref nOval4);
-                    strVal= ConvertToRestString(nOval4);
+                    int nStart2=0;
+                    int nEnd2=0;
+                    beaminfo.BeamRest(ref nStart2,ref nEnd2);
+                    strVal= ConvertToRestString(nEnd2);
                     break;
                 case "梁钢号":
                     strVal = beaminfo.BeamSteelGrade();
@@ -242,32 +242,32 @@ namespace RevitTemplete
                     strVal = ConvertToString(beaminfo.IsBeamSolid());
                     break;
                 case "平面外长度":
-                    double dval=Math.Round(beaminfo.BeamMianwai(),2);
-                    strVal = dval.ToString("0.00");
+                    double dMianwai=Math.Round(beaminfo.BeamMianwai(),2);
+                    strVal = dMianwai.ToString("0.00");
                     break;
                 case "左端刚域":
-                    float dvalas = 0, dvalass = 0;
+                    float fRigidStart1 = 0, fRigidEnd1 = 0;
                     // The left end keeps the first out value of BeamRigid, and the right-end case
                     // keeps the second.
-                    beaminfo.BeamRigid(ref dvalas, ref dvalass);
-                    strVal = dvalas.ToString("0.00");
+                    beaminfo.BeamRigid(ref fRigidStart1, ref fRigidEnd1);
+                    strVal = fRigidStart1.ToString("0.00");
                     break;
                 case "右端刚域":
-                    float dvalass1 = 0, dvalass2 = 0;
-                    beaminfo.BeamRigid(ref dvalass1, ref dvalass2);
-                    strVal = dvalass2.ToString("0.00");
+                    float fRigidStart2 = 0, fRigidEnd2 = 0;
+                    beaminfo.BeamRigid(ref fRigidStart2, ref fRigidEnd2);
+                    strVal = fRigidEnd2.ToString("0.00");
                     break;
                 case "底框梁左端轴力":
-                    float dDyn1 = 0, dDyn2 = 0;
+                    float fAxialStart1 = 0, fAxialEnd1 = 0;
                     // The left end keeps the first out value of BeamDKF, and the right-end case
                     // keeps the second.
-                    beaminfo.BeamDKF(ref dDyn1, ref dDyn2);
-                    strVal = dDyn1.ToString("0.00");
+                    beaminfo.BeamDKF(ref fAxialStart1, ref fAxialEnd1);
+                    strVal = fAxialStart1.ToString("0.00");
                     break;
                 case "底框梁右端轴力":
-                    float dDyn3 = 0, dDyn4 = 0;
-                    beaminfo.BeamDKF(ref dDyn3, ref dDyn4);
-                    strVal = dDyn4.ToString("0.00");
+                    float fAxialStart2 = 0, fAxialEnd2 = 0;
+                    beaminfo.BeamDKF(ref fAxialStart2, ref fAxialEnd2);
+                    strVal = fAxialEnd2.ToString("0.00");
                     break;
                 case "梁活荷载折减":
                     double dHhzj = Math.Round(beaminfo.BeamHHZJXS(), 2);
@@ -276,8 +276,8 @@ namespace RevitTemplete
                     strVal = dHhzj.ToString();
                     break;
                 case "梁活荷质量折减系数":
-                    double dValss = beaminfo.BeamHHGEXS();
-                    strVal = dValss.ToString("0.00");
+                    double dHhge = beaminfo.BeamHHGEXS();
+                    strVal = dHhge.ToString("0.00");
                     break;
                 case "梁是否包络设计":
                     strVal = ConvertToString(beaminfo.IsBeamEnvelope());
@@ -402,37 +402,37 @@ namespace RevitTemplete
                     }
                     break;
                 case "柱底端约束":
-                    int nval = 0, nval2 = 0;
+                    int nBottom1 = 0, nTop1 = 0;
                     // The bottom end keeps the second out value of ColumnRest, and the top end
                     // below keeps the first.
-                    columninfo.ColumnRest(ref nval2, ref nval);
-                    strVal =ConvertToRestString(nval);
+                    columninfo.ColumnRest(ref nTop1, ref nBottom1);
+                    strVal =ConvertToRestString(nBottom1);
                     break;
                 case "柱顶端约束":
-                    int nvalx = 0, nvalxx = 0;
-                    columninfo.ColumnRest(ref nvalxx, ref nvalx);
-                    strVal = ConvertToRestString(nvalxx);
+                    int nBottom2 = 0, nTop2 = 0;
+                    columninfo.ColumnRest(ref nTop2, ref nBottom2);
+                    strVal = ConvertToRestString(nTop2);
                     break;
                 case "柱底端刚域":
-                    float At = 0, Bct = 0;
-                    columninfo.ColumnRigid(ref At, ref Bct);
-                    strVal = At.ToString("0.00");
+                    float fRigidBottom1 = 0, fRigidTop1 = 0;
+                    columninfo.ColumnRigid(ref fRigidBottom1, ref fRigidTop1);
+                    strVal = fRigidBottom1.ToString("0.00");
                     break;
                 case "柱顶端刚域":
-                    float At1 = 0, Bct1 = 0;
-                    columninfo.ColumnRigid(ref At1, ref Bct1);
-                    strVal = Bct1.ToString("0.00");
+                    float fRigidBottom2 = 0, fRigidTop2 = 0;
+                    columninfo.ColumnRigid(ref fRigidBottom2, ref fRigidTop2);
+                    strVal = fRigidTop2.ToString("0.00");
                     break;
                 case "柱X向剪力系数":
-                    float Ad = 0, B = 0;
+                    float fShearX1 = 0, fShearY1 = 0;
                     // X keeps the first out value of ColumnShear, and the Y case keeps the second.
-                    columninfo.ColumnShear(ref Ad, ref B);
-                    strVal=Ad.ToString("0.00");
+                    columninfo.ColumnShear(ref fShearX1, ref fShearY1);
+                    strVal=fShearX1.ToString("0.00");
                     break;
                 case "柱Y向剪力系数":
-                    float Ad1 = 0, B1 = 0;
-                    columninfo.ColumnShear(ref Ad1, ref B1);
-                    strVal = B1.ToString("0.00");
+                    float fShearX2 = 0, fShearY2 = 0;
+                    columninfo.ColumnShear(ref fShearX2, ref fShearY2);
+                    strVal = fShearY2.ToString("0.00");
                     break;
                 case "柱钢号":
                     strVal = columninfo.ColumnSteelGrade();
@@ -483,26 +483,26 @@ namespace RevitTemplete
                 return "";
             }
 
-            float M2 = 0, M3 = 0, M4 = 0, M5 = 0;
+            float fCdy = 0, fCdx = 0, fCay = 0, fCax = 0;
             // Out order: the first is the X coefficient, the second the Y coefficient, the third
             // the X length and the fourth the Y length.
-            braceinfo.BraceCL(ref M5, ref M4, ref M3, ref M2);
+            braceinfo.BraceCL(ref fCax, ref fCay, ref fCdx, ref fCdy);
 
             string strVal = "";
 
             switch (strName) 
             {
                 case "支撑X向计算长度系数":
-                    strVal = M5.ToString("0.00");
+                    strVal = fCax.ToString("0.00");
                     break;
                 case "支撑Y向计算长度系数":
-                    strVal = M4.ToString("0.00");    
+                    strVal = fCay.ToString("0.00");    
                     break;
                 case "支撑X向计算长度":
-                    strVal=M3.ToString("0.00");
+                    strVal=fCdx.ToString("0.00");
                     break;
                 case "支撑Y向计算长度":
-                    strVal=M2.ToString("0.00");
+                    strVal=fCdy.ToString("0.00");
                     break;
                 case "支撑混凝土强度":
                     strVal = braceinfo.BraceConcreteGrade();
@@ -557,16 +557,16 @@ namespace RevitTemplete
                     }
                     break;
                 case "支撑底端约束":
-                    int nval = 0, nval2 = 0;
+                    int nBottom1 = 0, nTop1 = 0;
                     // The bottom end keeps the second out value of BraceRest, and the top end
                     // below keeps the first.
-                    braceinfo.BraceRest(ref nval2, ref nval);
-                    strVal = ConvertToRestString(nval);
+                    braceinfo.BraceRest(ref nTop1, ref nBottom1);
+                    strVal = ConvertToRestString(nBottom1);
                     break;
                 case "支撑顶端约束":
-                    int nvalx = 0, nvalxx = 0;
-                    braceinfo.BraceRest(ref nvalxx, ref nvalx);
-                    strVal = ConvertToRestString(nvalxx);
+                    int nBottom2 = 0, nTop2 = 0;
+                    braceinfo.BraceRest(ref nTop2, ref nBottom2);
+                    strVal = ConvertToRestString(nTop2);
                     break;
                 case "支撑钢号":
                     strVal = braceinfo.BraceSteelGrade();
@@ -644,19 +644,19 @@ namespace RevitTemplete
                         strVal = wallbeaminfo.WallBeamConcreteGrade();
                         break;
                     case "墙梁重要性系数":
-                        double dval = wallbeaminfo.WallBeamEta();
-                        strVal=dval.ToString("0.00");
+                        double dEta = wallbeaminfo.WallBeamEta();
+                        strVal=dEta.ToString("0.00");
                         break;
                     case "连梁折减系数":
-                        double dval2 = wallbeaminfo.WallBeamGDZJ();
-                        strVal=dval2.ToString("0.00");
+                        double dGdzj = wallbeaminfo.WallBeamGDZJ();
+                        strVal=dGdzj.ToString("0.00");
                         break;
                     case "墙抗震构造措施的抗震等级":
                         strVal = wallbeaminfo.WallBeamGZKZDJ();
                         break;
                     case "墙梁活荷重力荷载代表值组合系数":
-                        double dval3 = wallbeaminfo.WallBeamHHGEXS();
-                        strVal=dval3.ToString("0.00");
+                        double dHhge = wallbeaminfo.WallBeamHHGEXS();
+                        strVal=dHhge.ToString("0.00");
                         break;
                     case "墙梁活荷载折减系数":
                         strVal = wallbeaminfo.WallBeamHHZJXS().ToString("0.00");
@@ -699,8 +699,7 @@ namespace RevitTemplete
                         strVal = wallbeaminfo.WallBeamSteelGrade();
                         break;
                     case "墙梁保护层厚度":
-                        int vl = wallbeaminfo.WallBeamStlCover();
-                        strVal=vl.ToString();
+                        strVal=wallbeaminfo.WallBeamStlCover().ToString();
                         break;
                     case "钢板剪力墙钢板厚度":
                         strVal = wallbeaminfo.WallBeamStlThick().ToString();
@@ -841,16 +840,16 @@ namespace RevitTemplete
                     {
                         break;
                     }
-                    double add = wallcolumninfo.LinKongLoad();
-                    strVal = add.ToString("0.00");
+                    double dLinKongLoad = wallcolumninfo.LinKongLoad();
+                    strVal = dLinKongLoad.ToString("0.00");
                     break;
                 case "墙柱水平分布筋等级":
                     strVal = wallcolumninfo.WallColumnDsStl();
                     break;
                 case "墙柱的重要性系数":
                     // The sign is dropped before formatting, so -1.2 is written as "1.20".
-                    double aaa = Math.Abs(wallcolumninfo.WallColumnEta());
-                    strVal = aaa.ToString("0.00");
+                    double dEta = Math.Abs(wallcolumninfo.WallColumnEta());
+                    strVal = dEta.ToString("0.00");
                     if (wallcolumninfo2 != null)
                     {
                         strVal = strVal + ";" + Math.Abs(wallcolumninfo2.WallColumnEta()).ToString("0.00");
@@ -860,14 +859,14 @@ namespace RevitTemplete
                     strVal = wallcolumninfo.WallColumnGZKZDJ();
                     break;
                 case "墙柱活荷载重力荷载代表值组合值系数":
-                    double aas = wallcolumninfo.WallColumnHHGEXS();
-                    strVal = aas.ToString("0.00");
+                    double dHhge = wallcolumninfo.WallColumnHHGEXS();
+                    strVal = dHhge.ToString("0.00");
                     break;
                 case "墙柱活荷载折减系数":
-                    double duesds = Math.Round(wallcolumninfo.WallColumnHHZJXS(), 2);
+                    double dHhzj = Math.Round(wallcolumninfo.WallColumnHHZJXS(), 2);
                     // Formatted without a pattern after rounding, so 0.5 is written as "0.5", not
                     // "0.50".
-                    strVal = duesds.ToString();
+                    strVal = dHhzj.ToString();
                     break;
                 case "墙柱是否为混凝土":
                     strVal = ConvertToString(wallcolumninfo.WallColumnIsConcrete());
@@ -896,8 +895,7 @@ namespace RevitTemplete
                     strVal = wallcolumninfo.WallColumnSteelGrade();
                     break;
                 case "墙柱保护层厚度":
-                    int duae = wallcolumninfo.WallColumnStlCover();
-                    strVal = duae.ToString();
+                    strVal = wallcolumninfo.WallColumnStlCover().ToString();
                     break;
                 case "钢板剪力墙钢板厚度":
                     strVal = wallcolumninfo.WallColumnStlThick().ToString();
@@ -933,29 +931,25 @@ namespace RevitTemplete
             // Lists the parameter names found on structural framing instances, for pairing with
             // setting names.
             List<Parameter> lstPara = RevitTool.Hi_TPara.ReturnFamilyInstancPara(m_Cmd.commandData, BuiltInCategory.OST_StructuralFraming);
-            List<string> Strname = lstPara.ConvertAll<string>(converter);
-            return Strname;
+            return lstPara.ConvertAll<string>(converter);
         }
 
         public List<string> ReturnColumnFamilyInstancePara() 
         {
             List<Parameter> lstPara = RevitTool.Hi_TPara.ReturnFamilyInstancPara(m_Cmd.commandData, BuiltInCategory.OST_StructuralColumns);
-            List<string> Strname = lstPara.ConvertAll<string>(converter);
-            return Strname;
+            return lstPara.ConvertAll<string>(converter);
         }
 
         public List<string> ReturnWallInstancePara() 
         {
             List<Parameter> lstPara = RevitTool.Hi_TPara.ReturnWallPara(m_Cmd.commandData);
-            List<string> Strname = lstPara.ConvertAll<string>(converter);
-            return Strname;
+            return lstPara.ConvertAll<string>(converter);
         }
 
         public List<string> ReturnSlabInstance() 
         {
             List<Parameter> lstPara = RevitTool.Hi_TPara.ReturnSlabPara(m_Cmd.commandData);
-            List<string> Strname = lstPara.ConvertAll<string>(converter);
-            return Strname;
+            return lstPara.ConvertAll<string>(converter);
         }
 
         public void BindBeamPreShareParamter(List<string>  paraList) 
@@ -1000,8 +994,8 @@ namespace RevitTemplete
         {
             Transaction trans = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
 
-            string strModeName = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
-            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strModeName, false);
+            string strYjkFilePath = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
+            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strYjkFilePath, false);
             prInfo.LoadFloorInfoAll();
             int nFlrNum = prInfo.FloorNum();
             
@@ -1014,16 +1008,16 @@ namespace RevitTemplete
                 // only.
                 m_SpreInfo = RevitData.Hi_LoadSpre.LoadSpre(FlrIdx + 1, RevitData.Hi_LoadSpre.EN_SPREINFOTYPE.SPRE_BEAM);
                 List<RevitElment.Hi_RcFraming> beamList = ReturnBeamCurves(FlrBuild.FloorInfo().LevelTop);
-                foreach (RevitElment.Hi_RcFraming datainfo in beamList)
+                foreach (RevitElment.Hi_RcFraming rcFraming in beamList)
                 {
                     // The match uses a tolerance of 500. Instances with no model segment within it
                     // get nothing written.
-                    RevitData.Hi_BeamSeg BeamRevit = FlrBuild.FindBeamByGeo(datainfo.ActrualCurve, 500);
-                    if (BeamRevit != null)
+                    RevitData.Hi_BeamSeg beamSeg = FlrBuild.FindBeamByGeo(rcFraming.ActrualCurve, 500);
+                    if (beamSeg != null)
                     {
                         // Segment Idx is zero-based and the lookup takes one-based model numbers.
                         // For example, Idx 4 is read as member 5.
-                        int nMdlIdx = BeamRevit.Idx + 1;
+                        int nMdlIdx = beamSeg.Idx + 1;
                         // keyList and valueList run in parallel. keyList[j] is the setting name
                         // for the lookup switch, and valueList[j] is the Revit parameter that
                         // receives it. valueList needs at least keyList.Count entries or the index
@@ -1032,13 +1026,13 @@ namespace RevitTemplete
 
                         for (int j = 0; j < nKey; j++)
                         {
-                            Parameter para = datainfo.Instance.LookupParameter(valueList[j]);
+                            Parameter para = rcFraming.Instance.LookupParameter(valueList[j]);
                             // Instances lacking the target parameter are skipped without a
                             // message.
                             if (para != null)
                             {
                                 string strVal = ReturnBeamParaValue(keyList[j], nMdlIdx);
-                                InsertParaValue(datainfo.Instance, para, strVal);
+                                InsertParaValue(rcFraming.Instance, para, strVal);
                             }
                         }
 
@@ -1053,8 +1047,8 @@ namespace RevitTemplete
         {
             Transaction trans = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
 
-            string strModeName = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
-            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strModeName, false);
+            string strYjkFilePath = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
+            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strYjkFilePath, false);
             prInfo.LoadFloorInfoAll();
             int nFlrNum = prInfo.FloorNum();
 
@@ -1065,15 +1059,15 @@ namespace RevitTemplete
                 m_SpreInfo = RevitData.Hi_LoadSpre.LoadSpre(FlrIdx + 1, RevitData.Hi_LoadSpre.EN_SPREINFOTYPE.SPRE_COLUMN);
                 List<RevitElment.Hi_RcColumn> columnList = ReturnColumnCurves(FlrBuild.FloorInfo().LevelTop);
 
-                foreach (RevitElment.Hi_RcColumn datainfo in columnList) 
+                foreach (RevitElment.Hi_RcColumn rcColumn in columnList) 
                 {
-                    if (datainfo.Point != null) 
+                    if (rcColumn.Point != null) 
                     {
-                        RevitGeo.Mi_XYZ TopPt = new RevitGeo.Mi_XYZ(datainfo.Point.X, datainfo.Point.Y, 
-                            datainfo.BaseLevel.Elevation + datainfo.BaseOffset);
-                        RevitGeo.Mi_XYZ BasePt = new RevitGeo.Mi_XYZ(datainfo.Point.X, datainfo.Point.Y,
-                            datainfo.TopLevel.Elevation + datainfo.TopOffset);
-                        RevitGeo.Mi_Line curveLnk = new RevitGeo.Mi_Line(TopPt, BasePt);
+                        RevitGeo.Mi_XYZ ptBottom = new RevitGeo.Mi_XYZ(rcColumn.Point.X, rcColumn.Point.Y, 
+                            rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset);
+                        RevitGeo.Mi_XYZ ptTop = new RevitGeo.Mi_XYZ(rcColumn.Point.X, rcColumn.Point.Y,
+                            rcColumn.TopLevel.Elevation + rcColumn.TopOffset);
+                        RevitGeo.Mi_Line curveLnk = new RevitGeo.Mi_Line(ptBottom, ptTop);
                         // A vertical line through the column point between its two elevations is
                         // matched against model columns within 500.
                         RevitData.Hi_ColumnSeg columnSeg = FlrBuild.FindColumnByGeo(curveLnk, 500);
@@ -1083,11 +1077,11 @@ namespace RevitTemplete
                             int nKey = keyList.Count;
                             for (int j = 0; j < nKey; j++)
                             {
-                                Parameter para = datainfo.Instance.LookupParameter(valueList[j]);
+                                Parameter para = rcColumn.Instance.LookupParameter(valueList[j]);
                                 if (para != null)
                                 {
                                     string strVal = ReturnColumnParaValue(keyList[j], nMdlIdx);
-                                    InsertParaValue(datainfo.Instance, para, strVal);
+                                    InsertParaValue(rcColumn.Instance, para, strVal);
                                 }
                             }
                         }
@@ -1102,8 +1096,8 @@ namespace RevitTemplete
         {
             Transaction trans = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
 
-            string strModeName = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
-            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strModeName, false);
+            string strYjkFilePath = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
+            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strYjkFilePath, false);
             prInfo.LoadFloorInfoAll();
             int nFlrNum = prInfo.FloorNum();
 
@@ -1116,27 +1110,27 @@ namespace RevitTemplete
                 m_SpreInfo = RevitData.Hi_LoadSpre.LoadSpre(FlrIdx + 1, RevitData.Hi_LoadSpre.EN_SPREINFOTYPE.SPRE_BRACE);
                 List<RevitElment.Hi_RcColumn> columnList = ReturnColumnCurves(FlrBuild.FloorInfo().LevelTop, false);
 
-                foreach (RevitElment.Hi_RcColumn datainfo in columnList)
+                foreach (RevitElment.Hi_RcColumn rcColumn in columnList)
                 {
-                    if (datainfo.Curve != null)
+                    if (rcColumn.Curve != null)
                     {
-                        RevitGeo.Mi_XYZ TopPt = new RevitGeo.Mi_XYZ(datainfo.Curve.EndPoint1.X, datainfo.Curve.EndPoint1.Y,
-                            datainfo.BaseLevel.Elevation + datainfo.BaseOffset);
-                        RevitGeo.Mi_XYZ BasePt = new RevitGeo.Mi_XYZ(datainfo.Curve.EndPoint2.X, datainfo.Curve.EndPoint2.Y,
-                            datainfo.TopLevel.Elevation + datainfo.TopOffset);
-                        RevitGeo.Mi_Line curveLnk = new RevitGeo.Mi_Line(TopPt, BasePt);
-                        RevitData.Hi_BraceSeg substraSeg = FlrBuild.FindBraceByGeo(curveLnk, 500);
-                        if (substraSeg != null)
+                        RevitGeo.Mi_XYZ ptBottom = new RevitGeo.Mi_XYZ(rcColumn.Curve.EndPoint1.X, rcColumn.Curve.EndPoint1.Y,
+                            rcColumn.BaseLevel.Elevation + rcColumn.BaseOffset);
+                        RevitGeo.Mi_XYZ ptTop = new RevitGeo.Mi_XYZ(rcColumn.Curve.EndPoint2.X, rcColumn.Curve.EndPoint2.Y,
+                            rcColumn.TopLevel.Elevation + rcColumn.TopOffset);
+                        RevitGeo.Mi_Line curveLnk = new RevitGeo.Mi_Line(ptBottom, ptTop);
+                        RevitData.Hi_BraceSeg braceSeg = FlrBuild.FindBraceByGeo(curveLnk, 500);
+                        if (braceSeg != null)
                         {
-                            int nMdlIdx = substraSeg.Idx + 1;
+                            int nMdlIdx = braceSeg.Idx + 1;
                             int nKey = keyList.Count;
                             for (int j = 0; j < nKey; j++)
                             {
-                                Parameter para = datainfo.Instance.LookupParameter(valueList[j]);
+                                Parameter para = rcColumn.Instance.LookupParameter(valueList[j]);
                                 if (para != null)
                                 {
                                     string strVal = RetrunBraceParaValue(keyList[j], nMdlIdx);
-                                    InsertParaValue(datainfo.Instance, para, strVal);
+                                    InsertParaValue(rcColumn.Instance, para, strVal);
                                 }
                             }
                         }
@@ -1155,8 +1149,8 @@ namespace RevitTemplete
         {
             Transaction trans = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
 
-            string strModeName = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
-            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strModeName, false);
+            string strYjkFilePath = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
+            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strYjkFilePath, false);
             prInfo.LoadFloorInfoAll();
             int nFlrNum = prInfo.FloorNum();
 
@@ -1167,32 +1161,32 @@ namespace RevitTemplete
                 m_SpreInfo = RevitData.Hi_LoadSpre.LoadSpre(FlrIdx + 1, RevitData.Hi_LoadSpre.EN_SPREINFOTYPE.SPRE_WALL);
                 List<RevitElment.Hi_RcWall> wallList = ReturnWallCurve(FlrBuild.FloorInfo().LevelTop);
 
-                foreach (RevitElment.Hi_RcWall datainfo in wallList)
+                foreach (RevitElment.Hi_RcWall rcWall in wallList)
                 {
-                    if (datainfo.Curve != null)
+                    if (rcWall.Curve != null)
                     {
                         // A wall is kept only if its base (base level elevation plus base offset)
                         // is within 50 of the floor bottom, on top of ReturnWallCurve's top test.
                         // With a floor from 3000 to 6000, a wall based at 3000 and 3000 high
                         // passes. A wall based at 0 and 6000 high fails on that floor and on the
                         // floor below, so it gets nothing.
-                        if (Math.Abs(datainfo.BaseConstraint.Elevation + datainfo.BaseOffset - FlrBuild.FloorInfo().LevelBottom) > 50)                       
+                        if (Math.Abs(rcWall.BaseConstraint.Elevation + rcWall.BaseOffset - FlrBuild.FloorInfo().LevelBottom) > 50)                       
                         {
                             continue;
                         }
 
 
-                        RevitData.Hi_WallSeg WallRevit = FlrBuild.FindWallByGeo(datainfo.Curve, 500);
-                        if (WallRevit == null)
+                        RevitData.Hi_WallSeg wallSeg = FlrBuild.FindWallByGeo(rcWall.Curve, 500);
+                        if (wallSeg == null)
                         {
                             continue;
                         }
-                        int nMdlIdx = WallRevit.Idx + 1;
+                        int nMdlIdx = wallSeg.Idx + 1;
                         int nKey = keyList.Count;
 
                         for (int j = 0; j < nKey; j++)
                         {
-                            Parameter para = datainfo.wall.LookupParameter(valueList[j]);
+                            Parameter para = rcWall.wall.LookupParameter(valueList[j]);
                             if (para != null)
                             {
                                 string strVal = "";
@@ -1205,7 +1199,7 @@ namespace RevitTemplete
                                     strVal = ReturnWallColumnParaValue(keyList[j], nMdlIdx);
                                 }
 
-                                InsertParaValue(datainfo.wall, para, strVal);
+                                InsertParaValue(rcWall.wall, para, strVal);
                             }
                         }
                     }
@@ -1218,8 +1212,8 @@ namespace RevitTemplete
         {
             Transaction trans = RevitTool.Hi_TSystem.TransStart(m_Cmd.Doc, "YJKTrans");
 
-            string strModeName = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
-            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strModeName, false);
+            string strYjkFilePath = RevitTool.Hi_TFilePath.ReturnYjkPath(m_Cmd.Doc.PathName);
+            RevitData.Hi_BuildProject prInfo = RevitData.Hi_BuildProject.BdrProjectInfo(strYjkFilePath, false);
             prInfo.LoadFloorInfoAll();
             int nFlrNum = prInfo.FloorNum();
 
@@ -1313,16 +1307,16 @@ namespace RevitTemplete
             List<RevitElment.Hi_RcWall> instanceWall = travel.ReturnWall();
 
             List<RevitElment.Hi_RcWall> renWallList = new List<RevitElment.Hi_RcWall>();
-            foreach (RevitElment.Hi_RcWall walllnk in instanceWall) 
+            foreach (RevitElment.Hi_RcWall rcWall in instanceWall) 
             {
                 // The top is base level elevation plus Height, for example 3000 + 3000 = 6000. A
                 // wall is kept when that value is within 50 of dLevel.
-                double dwallTop = walllnk.BaseConstraint.Elevation + walllnk.Height;
+                double dwallTop = rcWall.BaseConstraint.Elevation + rcWall.Height;
                 if (Math.Abs(dLevel - dwallTop) > 50)
                 {
                     continue;
                 }
-                renWallList.Add(walllnk);
+                renWallList.Add(rcWall);
 
             }
 
@@ -1335,15 +1329,15 @@ namespace RevitTemplete
             List<RevitElment.Hi_RcFloor> instanceFloor = travel.ReturnFloor();
 
             List<RevitElment.Hi_RcFloor> renFloorList = new List<RevitElment.Hi_RcFloor>();
-            foreach (RevitElment.Hi_RcFloor floorlnk in instanceFloor)
+            foreach (RevitElment.Hi_RcFloor rcFloor in instanceFloor)
             {
                 // Slabs belong to the floor whose top elevation is within 50 of their level.
-                double dfloorTop = floorlnk.Level.Elevation;
+                double dfloorTop = rcFloor.Level.Elevation;
                 if (Math.Abs(dLevel - dfloorTop) > 50)
                 {
                     continue;
                 }
-                renFloorList.Add(floorlnk);
+                renFloorList.Add(rcFloor);
 
             }
 
