@@ -44,8 +44,8 @@ namespace RevitGeo
         public double Distance3D(Mi_XYZ pt)
         {
             double dz = pt.Z - m_dZ;
-            double d2 = Distance2D(pt);
-            return Math.Sqrt(d2 * d2 + dz * dz);
+            double dDist2D = Distance2D(pt);
+            return Math.Sqrt(dDist2D * dDist2D + dz * dz);
         }
         /// <summary>
         /// True when the plan distance is at most dTol; Z is ignored.

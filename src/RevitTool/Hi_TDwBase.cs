@@ -146,17 +146,17 @@ namespace RevitTool
         public static Dimension CreateDimension(Document doc, Mi_XYZ pt1, Mi_XYZ pt2, string strValue, DimensionType dimType)
         {
             View view = doc.ActiveView;
-            XYZ p1 = Hi_TGeo.TransPt(pt1);
-            XYZ p2 = Hi_TGeo.TransPt(pt2);
-            XYZ vecDir = (p2 - p1).Normalize();
+            XYZ ptFt1 = Hi_TGeo.TransPt(pt1);
+            XYZ ptFt2 = Hi_TGeo.TransPt(pt2);
+            XYZ vecDir = (ptFt2 - ptFt1).Normalize();
             XYZ vecSide = new XYZ(-vecDir.Y, vecDir.X, 0) * (100 / 304.8);
             ReferenceArray refArray = new ReferenceArray();
-            foreach (XYZ pt in new XYZ[] { p1, p2 })
+            foreach (XYZ pt in new XYZ[] { ptFt1, ptFt2 })
             {
                 DetailCurve dcExt = doc.Create.NewDetailCurve(view, Line.CreateBound(pt - vecSide, pt));
                 refArray.Append(new Reference(dcExt));
             }
-            Dimension dim = doc.Create.NewDimension(view, Line.CreateBound(p1, p2), refArray, dimType);
+            Dimension dim = doc.Create.NewDimension(view, Line.CreateBound(ptFt1, ptFt2), refArray, dimType);
             dim.ValueOverride = strValue;
             return dim;
         }
