@@ -221,11 +221,11 @@ namespace RevitTemplete
 
             // Types are found by family name and type name. LoadTextFamilySymbol, called from
             // btn_OK_Click, loads this family and the red one first if the document lacks them.
-            FamilySymbol symGrey21 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.1mm");
-            FamilySymbol symGrey42 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字4.2mm");
-            FamilySymbol symGrey84 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字8.4mm");
-            FamilySymbol symGrey28 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.8mm");
-            FamilySymbol symGrey14 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字1.4mm");
+            FamilySymbol fsGrey21 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.1mm");
+            FamilySymbol fsGrey42 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字4.2mm");
+            FamilySymbol fsGrey84 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字8.4mm");
+            FamilySymbol fsGrey28 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字2.8mm");
+            FamilySymbol fsGrey14 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "YJK_多行文字_浅灰", "YJK_文字1.4mm");
 
             int nRot = 0;
             foreach (Hi_DrawText drawText in lstText)
@@ -243,17 +243,17 @@ namespace RevitTemplete
                 // 4.2mm and 1：150 gives 1.4mm. Other heights go one step up: 4.2, 8.4 and 2.8mm.
                 if(Math.Abs(drawText.dHeight - 210.0) < 5) 
                 {
-                    if(cbx_DrawRatio.SelectedIndex==1) sel = symGrey21;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symGrey42;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symGrey14;
-                    else sel = symGrey21;
+                    if(cbx_DrawRatio.SelectedIndex==1) sel = fsGrey21;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = fsGrey42;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = fsGrey14;
+                    else sel = fsGrey21;
                 }
                 else 
                 {
-                   if(cbx_DrawRatio.SelectedIndex==1) sel = symGrey42;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symGrey84;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symGrey28;
-                    else sel = symGrey42;
+                   if(cbx_DrawRatio.SelectedIndex==1) sel = fsGrey42;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = fsGrey84;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = fsGrey28;
+                    else sel = fsGrey42;
                 }
                 // Revit requires a family symbol to be activated before instances of it are
                 // placed.
@@ -290,11 +290,11 @@ namespace RevitTemplete
                 daList.Add(instance);
             }
 
-            FamilySymbol symRed21 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.1mm");
-            FamilySymbol symRed42 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字4.2mm");
-            FamilySymbol symRed84 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字8.4mm");
-            FamilySymbol symRed14 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字1.4mm");
-            FamilySymbol symRed28 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.8mm");
+            FamilySymbol fsRed21 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.1mm");
+            FamilySymbol fsRed42 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字4.2mm");
+            FamilySymbol fsRed84 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字8.4mm");
+            FamilySymbol fsRed14 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字1.4mm");
+            FamilySymbol fsRed28 = Hi_TFamily.FindFamilySymbolByName(m_Doc, "M_多行文字_Red", "YJK_文字2.8mm");
 
 
             foreach (Hi_DrawText drawMText in lstMText)
@@ -310,17 +310,17 @@ namespace RevitTemplete
                 FamilySymbol sel = null;
                 if (Math.Abs(drawMText.dHeight - 210.0) < 5)
                 {
-                    if (cbx_DrawRatio.SelectedIndex == 1) sel = symRed21;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symRed42;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symRed14;
-                    else sel = symRed21;
+                    if (cbx_DrawRatio.SelectedIndex == 1) sel = fsRed21;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = fsRed42;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = fsRed14;
+                    else sel = fsRed21;
                 }
                 else
                 {
-                    if (cbx_DrawRatio.SelectedIndex == 1) sel = symRed42;
-                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = symRed84;
-                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = symRed28;
-                    else sel = symRed42;
+                    if (cbx_DrawRatio.SelectedIndex == 1) sel = fsRed42;
+                    else if (cbx_DrawRatio.SelectedIndex == 0) sel = fsRed84;
+                    else if (cbx_DrawRatio.SelectedIndex == 2) sel = fsRed28;
+                    else sel = fsRed42;
                 }
 
                 if (!sel.IsActive)

@@ -297,58 +297,58 @@ namespace RevitTemplete
                     //柱
                     if (Style == 0)
                     {
-                        IEnumerable<string> dwyColPlan = from q in strContent
+                        IEnumerable<string> strColPlan = from q in strContent
                                                      where q.Contains("ColPlan")
                                                      select q;
-                        if (dwyColPlan.Count() == 0)
+                        if (strColPlan.Count() == 0)
                         {
                             return "图纸不存在";
                         }
-                        return dwyColPlan.First();
+                        return strColPlan.First();
 
                     }
-                    IEnumerable<string> dwyColList = from q in strContent
+                    IEnumerable<string> strColList = from q in strContent
                                                   where q.Contains("ColList")
                                                   select q;
-                    if (dwyColList.Count() == 0)
+                    if (strColList.Count() == 0)
                     {
                         return "图纸不存在";
                     }
-                    return dwyColList.First();
+                    return strColList.First();
                     
                 case 2:
                     //墙
                     if (Style == 0)
                     {
-                        IEnumerable<string> dwyWallS = from q in strContent
+                        IEnumerable<string> strWallS = from q in strContent
                                                      where q.Contains("WallS")
                                                      select q;
-                        if (dwyWallS.Count() == 0)
+                        if (strWallS.Count() == 0)
                         {
                             return "图纸不存在";
                         }
-                        return dwyWallS.First();
+                        return strWallS.First();
 
                     }
                     if (Style == 1)
                     {
-                        IEnumerable<string> dwyWallT = from q in strContent
+                        IEnumerable<string> strWallT = from q in strContent
                                                       where q.Contains("WallT")
                                                       select q;
-                        if (dwyWallT.Count() == 0)
+                        if (strWallT.Count() == 0)
                         {
                             return "图纸不存在";
                         }
-                        return dwyWallT.First();
+                        return strWallT.First();
                     }
-                    IEnumerable<string> dwyWallP = from q in strContent
+                    IEnumerable<string> strWallP = from q in strContent
                                                   where q.Contains("WallP")
                                                   select q;
-                    if (dwyWallP.Count() == 0)
+                    if (strWallP.Count() == 0)
                     {
                         return "图纸不存在";
                     }
-                    return dwyWallP.First();
+                    return strWallP.First();
 
                 default:
                     break;
